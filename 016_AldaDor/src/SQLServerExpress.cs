@@ -1,0 +1,96 @@
+using System;
+using System.Data.SqlClient;
+
+class SQLServerExpress
+{
+    /// <summary>
+    /// Inserts one contact row through named parameters; a null argument is stored as an empty
+    /// string, not as NULL. The result is false whether or not the insert succeeds.
+    /// </summary>
+    public bool KontaktHinzuSql(SqlConnection connection, string Namen, string Adresse, string Telefon, string EMail)
+    {
+        string sqlcommand = "INSERT INTO Kontakte (Namen, Adresse, Telefon, EMail) VALUES (@Namen, @Adresse, @Telefon, @EMail)";
+        using (SqlCommand Command = new SqlCommand(sqlcommand, connection))
+        {
+            Command.Parameters.AddWithValue("@Namen", Namen ?? "");
+            Command.Parameters.AddWithValue("@Adresse", Adresse ?? "");
+            Command.Parameters.AddWithValue("@Telefon", Telefon ?? "");
+            Command.Parameters.AddWithValue("@EMail", EMail ?? "");
+            Command.ExecuteNonQuery();
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Maps a type name, compared in upper case, to a SQL Server column type; a name not in the
+    /// list passes through unchanged as the column type.
+    /// </summary>
+    public bool FeldHinzufuegenSql(SqlConnection connection, string Tabelle, string Feld, string Typ, int Groesse = 0, bool NullErlauben = true)
+    {
+        string SQLServerTyp = "";
+        string TypGross = Typ.ToUpper();
+        switch (TypGross)
+        {
+            case "DATETIME":
+                {
+                    SQLServerTyp = "DATETIME";
+                    break;
+                }
+
+            case "DATE":
+                {
+                    SQLServerTyp = "DATETIME";
+                    break;
+                }
+
+            case "TEXT":
+                {
+                    // Groesse goes straight into the length, so the default of 0 yields
+                    // VARCHAR(0).
+                    SQLServerTyp = "VARCHAR(" + Groesse + ")";
+                    break;
+                }
+
+            case "BOOLEAN":
+                {
+                    SQLServerTyp = "BIT";
+                    break;
+                }
+
+            case "LONG":
+                {
+                    SQLServerTyp = "BIGINT";
+                    break;
+                }
+
+            case "DOUBLE":
+                {
+                    SQLServerTyp = "FLOAT";
+                    break;
+                }
+
+            case "CURRENCY":
+                {
+                    // DECIMAL without precision takes the server's default precision and scale.
+                    SQLServerTyp = "DECIMAL";
+                    break;
+                }
+        }
+
+        if (SQLServerTyp == "")
+            SQLServerTyp = TypGross;
+        string sqlcommand;
+        if (NullErlauben == false)
+            sqlcommand = "ALTER TABLE " + Tabelle + " ADD " + Feld + " " + SQLServerTyp + " NOT NULL";
+        else
+            sqlcommand = "ALTER TABLE " + Tabelle + " ADD " + Feld + " " + SQLServerTyp + " NULL";
+
+        using (SqlCommand Befehl = new SqlCommand(sqlcommand, connection))
+        {
+            Befehl.ExecuteNonQuery();
+        }
+        // Returns false after a successful ALTER as well; a failure surfaces as an exception from
+        // ExecuteNonQuery.
+        return false;
+    }
+}
