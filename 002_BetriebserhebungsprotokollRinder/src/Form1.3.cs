@@ -3,14 +3,8 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using ValroroVarious;
-using ValroroFileFolder;
-using ValroroWindow;
-using ValroroProtocol;
-using ValroroDialog;
 using System.Data.OleDb;
 using System.IO;
-using ValroroInput;
 
 
 namespace BetriebserhebungsprotokollRinder

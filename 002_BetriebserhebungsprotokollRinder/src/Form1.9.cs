@@ -7,17 +7,10 @@ using System.IO;
 using System.Data.OleDb;
 using System.Threading;
 
-using ValroroVariablen;
-using ValroroART;
-using ValroroBootstrap;
-using ValroroCursor;
 using AldaDor;
 using TorreMex;
-using ValroroErrorIndex;
 using DalvoVan;
 using DaltaLix;
-using ValroroPDF;
-using ValroroSonstige;
 using AldeMex;
 
 using BetriebserhebungsprotokollRinder.Properties;

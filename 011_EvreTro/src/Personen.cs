@@ -364,6 +364,28 @@ namespace EvreTro
             }
             return a1;
         }
+
+        /// <summary>
+        /// Ein Feld einer Person als Text: 1 = Namen, 13 = Adresse, 34 = E-Mail ("" wenn es fehlt)
+        /// </summary>
+        public string NameHolen(OleDbConnection KontaktDB, int PersonenID, int Feld)
+        {
+            EvreTro.PersonTyp Person = NameHolen(KontaktDB, PersonenID);
+            string Inhalt = Feld == 1 ? Person.Namen : Feld == 13 ? Person.Adresse : Feld == 34 ? Person.AlleMailAdressen : "";
+            return Inhalt ?? "";
+        }
+
+        /// <summary>
+        /// Wie NameHolen(KontaktDB, PersonenID, Feld), die Verbindung zu Kontakt.mdb wird selbst geöffnet
+        /// </summary>
+        public string NameHolen(int PersonenID, int Feld)
+        {
+            using (OleDbConnection KontaktDB = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=Kontakt.mdb"))
+            {
+                KontaktDB.Open();
+                return NameHolen(KontaktDB, PersonenID, Feld);
+            }
+        }
         #endregion
     }
 

@@ -9,7 +9,6 @@ using AldaDor;
 using TorreMex;
 using ValroroDatum;
 using BradaVan;
-using ValroroProdukt;
 using SyleBex;
 using AldeMex;
 

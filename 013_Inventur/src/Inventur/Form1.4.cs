@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Diagnostics;
 using System.Linq;
 using ElteVio;
-using ValroroInventur;
 using DaltaLix;
 using DalvoVan;
 using AldaDor;

@@ -119,6 +119,22 @@ namespace DalvoVan
             return strKopfzeileText;
         }
 
+        public string KopfzeileErstellen(string ProgrammBezeichnung, DateTime VersionsDatum)
+        {
+            string strReturn = "";
+
+
+
+            // VersionsDatum is shown with a two-digit year and a 24-hour time after a fixed run of
+            // spaces.
+            strReturn = ProgrammBezeichnung + "          Version " + VersionsDatum.ToString("dd.MM.yy HH:mm");
+
+            return strReturn;
+
+
+
+        }
+
         /// <summary>
         /// Positioniert ein Panel oben rechts in einem Formular
         /// </summary>

@@ -72,5 +72,20 @@ namespace DalvoVan
                       
         } // void StatusAusgeben
 
+        /// <summary>
+        /// Zeigt einen Text im Label an, wahlweise fett; bei stopseconds &gt; 0 wird das Label danach wieder ausgeblendet,
+        /// sonst bleibt es sichtbar
+        /// </summary>
+        public void StatusAusgeben(System.Windows.Forms.Label lbl1, System.Drawing.Color Farbe, string strText, bool boldschrift = false, int stopseconds = 0)
+        {
+            StatusAusgeben(lbl1, Farbe, strText, -1);
+            if (boldschrift) { lbl1.Font = new System.Drawing.Font(lbl1.Font, System.Drawing.FontStyle.Bold); lbl1.Update(); }
+            if (stopseconds > 0)
+            {
+                System.Threading.Thread.Sleep(stopseconds * 1000);
+                lbl1.Visible = false;
+            }
+        }
+
     } // class
 } // namespace

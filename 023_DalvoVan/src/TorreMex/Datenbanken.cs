@@ -619,5 +619,26 @@ namespace TorreMex
             return bolRueckgabe;
         }
 
+        //Diese Function speichert einen Boolean Wert.
+        public Boolean FeldSpeichernBoolean(OleDbConnection DB, string Tabelle, int ID, string Feld, Boolean NeuerWert)
+        {
+            try
+            {
+                OleDbCommand command = new OleDbCommand();
+
+                // bool.ToString gives True or False, which Access SQL reads as boolean literals.
+                // The table must have a numeric ID column.
+                string strUpdate = "UPDATE " + Tabelle + " SET " + Feld + " = " + NeuerWert.ToString() + " WHERE ID = " + ID.ToString();
+                command = new OleDbCommand(strUpdate, DB);
+                command.ExecuteNonQuery();
+            }
+            catch
+            {
+                return false;
+            }
+
+            return true;
+        }
+
     }
 }

@@ -1,5 +1,4 @@
 using TorreMex;
-using ValroroBlau;
 using LansaRio;
 using System;
 using System.Data.OleDb;

@@ -165,7 +165,7 @@ namespace NortaTor
                                     // Takes the leftmost word. Replace then removes every
                                     // occurrence of that word from Stadt, so a word that appears
                                     // twice is consumed only once.
-                                    strWort = HoleEinWort.Nummerisolieren(Stadt, "links", charTrennsymbol: "\t");
+                                    strWort = HoleEinWort.Nummerisolieren(Stadt, "links", Trennzeichen: "\t");
                                     strWort = strWort.Trim();
                                     Stadt = Stadt.Replace(strWort, "");
                                     Stadt = Stadt.Trim();
@@ -609,7 +609,7 @@ namespace NortaTor
                                 if (p7 == -1)
                                 {
                                     // With no hyphen, the postcode is the leftmost word of PLZOrt.
-                                    s.PLZ = HoleEinWort.Nummerisolieren(s.PLZOrt.Trim(), "Links", charTrennsymbol: "\t");
+                                    s.PLZ = HoleEinWort.Nummerisolieren(s.PLZOrt.Trim(), "Links", Trennzeichen: "\t");
                                     if (s.Adresse.Length > 3)
                                     {
                                         //Hofname abtrennen NUR wenn Zahlen in der Adresse sind
@@ -769,65 +769,5 @@ namespace NortaTor
 
             return s;
         }
-    }
-
-    /// <summary>
-    /// A plain data holder with public fields. Only AnschriftErstellen fills it here; GeburtsDatum
-    /// and Bemerkung are never set by it.
-    /// </summary>
-    public class AnschriftTyp
-    {
-
-        public int PersonenID;
-        public string Anrede;
-        public string Vorname;
-        public string GanzeAnrede;
-        public string GanzerName;
-
-        public string NamenZusatzZeile;
-        public string Hofname;
-        public string Adresse;
-        public string PLZOrt;
-        public string Sehr_geehr;
-        public string Titel;
-        public string FamName;
-        public string TitelOben;
-        public string EMail;
-        public bool EMailRechnung;
-        public string Telefon;
-        public bool Du;
-
-        public string PLZ;
-        public string Ort;
-        public string Strasse;
-
-
-
-
-        public string OriginalNamen;
-        public string OriginalAdresse;
-        public string HomePage;
-        public string Bemerkung;
-
-        public string Betriebsnummer;
-        public string UIDNummer;
-
-        public bool UmsatzsteuerPauschaliert;
-        public Int16 keinMail;
-
-        public bool AlternativesRechnungsformular;
-        public bool UstFreiVerrechnen;
-        public string RechnungsName;
-        public bool AlternativesQuittungsformular;
-        public string IBAN;
-        public string BIC;
-        public DateTime GeburtsDatum;
-
-        public string Steuernummer;
-
-        public bool bolKeineAufteilungBeimNamen;
-
-        public string KundenNummer;
-        public string Land;
     }
 }

@@ -1,0 +1,69 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Praxis.Tests
+{
+    // Gemeinsame Hilfen der Tests: ein leerer Datenordner als Arbeitsordner, Programmausgabe mitlesen
+    public static class TestHilfen
+    {
+        public static readonly string Wurzel = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", ".."));
+
+        /// <summary>Legt einen leeren Ordner an und macht ihn zum Arbeitsordner</summary>
+        public static string DatenOrdner()
+        {
+            string ordner = Path.Combine(Path.GetTempPath(), "praxis-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(ordner);
+            Environment.CurrentDirectory = ordner;
+            return ordner;
+        }
+
+        /// <summary>Startet out/&lt;Teil&gt;.exe wie ein Benutzer im Arbeitsordner und liefert die Konsolenausgabe</summary>
+        public static string ExeStarten(string teil, string eingabe, params string[] args)
+        {
+            var info = new ProcessStartInfo("mono", "\"" + Path.Combine(Wurzel, "out", teil + ".exe") + "\" " + string.Join(" ", args))
+            {
+                WorkingDirectory = Environment.CurrentDirectory,
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            info.EnvironmentVariables["LANG"] = "de_AT.UTF-8";
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process p = Process.Start(info))
+            {
+                p.StandardInput.Write(eingabe ?? "");
+                p.StandardInput.Close();
+                var fehler = p.StandardError.ReadToEndAsync();
+                string ausgabe = p.StandardOutput.ReadToEnd();
+                if (!p.WaitForExit(120000)) { p.Kill(); }
+                return ausgabe + fehler.Result;
+            }
+        }
+
+        /// <summary>Startet einen Teil wie Start.exe es tut und liefert, was er auf die Konsole schreibt</summary>
+        public static string KonsolenTeilStarten(string teil, string eingabe, params string[] args)
+        {
+            TextWriter altOut = Console.Out;
+            TextReader altIn = Console.In;
+            var ausgabe = new StringWriter();
+            try
+            {
+                Console.SetOut(ausgabe);
+                Console.SetIn(new StringReader(eingabe ?? ""));
+                Praxis.Start.TeilStarten(teil, args);
+            }
+            finally
+            {
+                Console.SetOut(altOut);
+                Console.SetIn(altIn);
+            }
+            return ausgabe.ToString();
+        }
+    }
+}
