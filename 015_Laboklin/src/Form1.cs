@@ -30,7 +30,7 @@ namespace Laboklin
         AldaDor.Ordner HoleEigenenOrdner = new AldaDor.Ordner();
         AldaDor.Protokolle Prot = new AldaDor.Protokolle();
         DalvoVan.StatusZeile ZeigeStatus = new DalvoVan.StatusZeile();
-        ElteVioForms.UmgebungForms SchreibeTextInZwischenablage = new ElteVioForms.UmgebungForms();
+        DalvoVan.UmgebungFensterNotwendig SchreibeTextInZwischenablage = new DalvoVan.UmgebungFensterNotwendig();
 
 
         public static class Global
@@ -153,7 +153,7 @@ namespace Laboklin
 
         public async Task VerbindungHerstellen()
         {
-            Adresse = "https://rest.laboklin.com/api/v1/";
+            Adresse = Laboklin.Properties.Settings.Default.Serveradresse;
 
             string ProtText = "Verbindung wird hergestellt ...";
             Prot.ProtokollEintragSchreiben(Global.ProgrammKuerzel, ProtText, 0, 10);
@@ -164,7 +164,7 @@ namespace Laboklin
             {
                 // Testmodus
 
-                Adresse = "https://rest.laboklin.com/api/v1/oauth/token";
+                Adresse = Laboklin.Properties.Settings.Default.Serveradresse + "oauth/token";
 
                 ClientID = "YOUR_CLIENT_ID";
                 ClientSecret = "YOUR_CLIENT_SECRET";
@@ -286,7 +286,7 @@ namespace Laboklin
             Thread.Sleep(1000);
 
             // The query asks for the single report as JSON.
-            string BefundAdresse = "https://rest.laboklin.com/api/v1/reports/" + BefundNummer + "?format=json";
+            string BefundAdresse = Laboklin.Properties.Settings.Default.Serveradresse + "reports/" + BefundNummer + "?format=json";
 
             HttpClient client = new HttpClient { BaseAddress = new Uri(BefundAdresse) };
             client.DefaultRequestHeaders.Add("accept", "application/json");
@@ -342,7 +342,7 @@ namespace Laboklin
             // Abholen der Befunde
             Thread.Sleep(1000);
 
-            string BefundAdresse = "https://rest.laboklin.com/api/v1/reports";
+            string BefundAdresse = Laboklin.Properties.Settings.Default.Serveradresse + "reports";
 
             HttpClient client = new HttpClient { BaseAddress = new Uri(BefundAdresse) };
             client.DefaultRequestHeaders.Add("accept", "application/json");
@@ -828,8 +828,6 @@ namespace Laboklin
                     string EigentuemerOhneKontakt = WertAusBefundHolen(BefundInhaltZumDrucken, "petOwner");
                     DruckeText.TextDrucken(printDocument1, e, 50, 55, EigentuemerOhneKontakt, 0, 10, false, false, 170);
                 }
-                // Hole die Adresse
-                AktuelleZeile = DruckeAdresse.AdresseDrucken(printDocument1, e, conn, lngPersonenIDzumDrucken, 20, 60, 10);
                 
                 AktuelleZeile += 20;
                 //reportNo

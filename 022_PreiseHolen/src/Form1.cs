@@ -230,7 +230,7 @@ namespace PreiseHolen
                 string strStartkeys = "0000";
                 string strRestparameter = "";
                 strRestparameter = "&ps=1000&page=" + iSeite.ToString();
-                strStartkeys = "https://www2.richter-pharma.at/elord/getArtikel&startkeys=" + strStartkeys + strRestparameter;
+                strStartkeys = Properties.Settings.Default.RichterAdresse + "/elord/getArtikel&startkeys=" + strStartkeys + strRestparameter;
 
                 string result = "";
                 try
@@ -244,10 +244,14 @@ namespace PreiseHolen
                 }
                 result = result.Trim();
                 int iLaenge = result.Length;
-                // A trimmed page shorter than 10,000 characters counts as the end of the list and
-                // is not appended. A failed request leaves result at "", so an error also ends the
+                // A trimmed page shorter than 10,000 characters is the last one: it is appended and
+                // ends the list. A failed request leaves result at "", so an error also ends the
                 // loop here.
-                if (iLaenge < 10000) break; // nichts mehr zu loaden
+                if (iLaenge < 10000)
+                {
+                    if (iLaenge > 0) strText = strText + result + Environment.NewLine;
+                    break; // nichts mehr zu loaden
+                }
 
                 // This is pages times 1000, not the real count. After page index 2 it reports 3000
                 // even if that page was shorter.
@@ -303,9 +307,13 @@ namespace PreiseHolen
 
             }
 
-            Dateien SchreibeDatei = new Dateien();
-            bool geschrieben = SchreibeDatei.TextDateiSchreiben(strZielRichter, strText);
-            MeldeZeile.StatusAusgeben(lblStatus, Color.Yellow, "Neue Preisliste wurde geschrieben.", 3, 0, 0);
+            // After the FTP fallback the list from the internet stays; the failed web text is not written.
+            if (!geaendert)
+            {
+                Dateien SchreibeDatei = new Dateien();
+                bool geschrieben = SchreibeDatei.TextDateiSchreiben(strZielRichter, strText);
+                MeldeZeile.StatusAusgeben(lblStatus, Color.Yellow, "Neue Preisliste wurde geschrieben.", 3, 0, 0);
+            }
 
             // This always returns true, so timer2_Tick always takes the branch that checks age and
             // size.
@@ -481,7 +489,7 @@ namespace PreiseHolen
             {
                 string userName = "<FTP_BENUTZER>";
                 string passWord = "<FTP_PASSWORT>";
-                string server = "ftp.preisquelle.example";
+                string server = Properties.Settings.Default.FTPServer;
                 string folder = "Datenquellen/Richter/";
                 string remoteFileName = Gesucht;
 
@@ -590,7 +598,7 @@ namespace PreiseHolen
             bool gefunden = false;
             try
             {
-                FtpWebRequest ftpRequestA = (FtpWebRequest)System.Net.WebRequest.Create("ftp://ftp.preisquelle.example/Datenquellen/Richter/");
+                FtpWebRequest ftpRequestA = (FtpWebRequest)System.Net.WebRequest.Create("ftp://" + Properties.Settings.Default.FTPServer + "/Datenquellen/Richter/");
 
                 ftpRequestA.Credentials = new NetworkCredential("<FTP_BENUTZER>", "<FTP_PASSWORT>");
                 ftpRequestA.Method = WebRequestMethods.Ftp.ListDirectory;
@@ -695,7 +703,7 @@ namespace PreiseHolen
             string strStartkeys = "0000";
             string strRestparameter = "";
             strRestparameter = "&ps=1000&page=" + intSeite.ToString();
-            string result = await client.DownloadStringTaskAsync("https://www2.richter-pharma.at/elord/getArtikel&startkeys=" + strStartkeys + strRestparameter);
+            string result = await client.DownloadStringTaskAsync(Properties.Settings.Default.RichterAdresse + "/elord/getArtikel&startkeys=" + strStartkeys + strRestparameter);
             // Each page ends with a blank line in the file.
             string GanzerText = result + Environment.NewLine + Environment.NewLine;
             client.Dispose();

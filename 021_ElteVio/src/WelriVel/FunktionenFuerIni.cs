@@ -254,8 +254,8 @@ namespace WelriVel
                 {
                     string ersatz2 = Zeile + "=" + Wert + Environment.NewLine;
                     // A key not yet in the section is appended at the end of that section, ahead
-                    // of the next header.
-                    echtedaten = echtedaten + ersatz2;
+                    // of the next header, on a line of its own.
+                    echtedaten = echtedaten.TrimEnd('\r', '\n') + Environment.NewLine + ersatz2;
                     string gesamt = vonbis + echtedaten + ab;
                     AldaDor.Dateien Df6 = new AldaDor.Dateien();
                     Df6.TextDateiSchreiben(Dateiname, gesamt);
