@@ -67,8 +67,8 @@ namespace EMailSpaeterSenden
         {
             // Disabled first so the send run happens only once.
             timer1.Enabled = false;
-            // Queued mails are read from the subfolder SpaeterSenden next to the program.
-            string WörterbuchPfad = Application.StartupPath + "\\SpaeterSenden\\";
+            // Queued mails are read from the subfolder SpaeterSenden of the working folder, where TelvoLor stores them.
+            string WörterbuchPfad = Directory.GetCurrentDirectory() + "\\SpaeterSenden\\";
             // The folder is checked before the connection, so no connection test is made when
             // nothing is queued.
             bool Ok = VorbereiteteEMailsSindVorhanden(WörterbuchPfad);
@@ -193,7 +193,7 @@ namespace EMailSpaeterSenden
                 ClientSmtpOhneRueckfrage.Port = Convert.ToInt32(PortAlsText);
 
                 string Text1 = HoleXMLInhaltIrgendwo.TagInhaltIrgendwoHolen(Inhalt, "Passwort", false);
-                string Passwort = EntschluessleText.Entschluesseln(Text1, "<ENTSCHLUESSELUNGS_SCHLUESSEL>");
+                string Passwort = EntschluessleText.Entschluesseln(Text1, "<SCHLUESSEL-PLATZHALTER>");
                 // An empty result means no usable password. The mail is not sent and its file is
                 // kept.
                 if (Passwort == "") { return false; }

@@ -1682,9 +1682,8 @@ namespace TelvoLor
 			Client.Port = SMTPPort;
 
 			Client.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
-			// Order matters here. Setting UseDefaultCredentials to true replaces Credentials with
-			// the Windows logon, so the account credentials must be set after it.
-			Client.UseDefaultCredentials = true;
+			// The account credentials are used (the Windows logon, UseDefaultCredentials, would be
+			// replaced by them anyway, and Mono's SmtpClient throws on it).
 			Client.Credentials = new System.Net.NetworkCredential(txtBenutzername.Text, Password);
 
 			try
@@ -1964,6 +1963,8 @@ namespace TelvoLor
 
 			//Dateinamensvorbereitung
 			string LogFileName = currentDir+@"\MailDat_"+DateTime.Now.ToString("yyyyMMdd_HHmmss")+".xml";
+			Ordner OrdnerPruefen = new Ordner();
+			OrdnerPruefen.OrdnerFindenOderAnlegen(currentDir);
 
 			//Erstellen der xml-Datei im Ordner SpaeterSenden
 			string strDatenInhalt = "";
@@ -1976,7 +1977,7 @@ namespace TelvoLor
 			string txtPWverschlusselt = VerschluessleText.Verschluesseln(txtPasswort.Text,"<SCHLUESSEL-PLATZHALTER>");
 			strDatenInhalt+= "  <Passwort>"+txtPWverschlusselt+"</Passwort>\r\n";
 			string pwPasswortEntschuesselt = EntschluessleText.Entschluesseln(txtPWverschlusselt,"<SCHLUESSEL-PLATZHALTER>");
-			strDatenInhalt+= "  <Verschluesseln>"+chkVerschluesseln.Checked.ToString()+"</Verschluesseln>\r\n";
+			strDatenInhalt+= "  <Verschluesseln>"+chkVerschluesseln.Checked.ToString().ToLower()+"</Verschluesseln>\r\n";
 			strDatenInhalt+= "  <ReplyTo>"+txtReplyTo.Text+"</ReplyTo>\r\n";
 			strDatenInhalt+= "  <BCC>"+txtBCC.Text+"</BCC>\r\n";
 			strDatenInhalt+= "  <MeineFirmaOrganisation>"+txtMeineFirmaOrganisation.Text+"</MeineFirmaOrganisation>\r\n";

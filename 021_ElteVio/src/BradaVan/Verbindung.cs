@@ -125,6 +125,8 @@ namespace BradaVan
             {
                 Ping myPing = new Ping();
                 String host = "google.com";
+                // Einstellung PRAXIS_PINGHOST (Umgebung) richtet die Prüfung auf einen anderen Rechner, z. B. 127.0.0.1
+                host = Environment.GetEnvironmentVariable("PRAXIS_PINGHOST") ?? host;
                 int timeout = 500;
                 PingReply reply = myPing.Send(host, timeout);
                 return (reply.Status == IPStatus.Success);

@@ -429,5 +429,48 @@ namespace ElteVio
             }
         }
 
+        /// <summary>
+        /// Verschlüsselt den Text mit AES; der Schlüssel wird aus dem Schlüsseltext (SHA-256) gebildet.
+        /// Ergebnis ist Base64 (IV + Daten), passt also in XML.
+        /// </summary>
+        public string Verschluesseln(string Text, string Schluessel)
+        {
+            using (var aes = System.Security.Cryptography.Aes.Create())
+            using (var sha = System.Security.Cryptography.SHA256.Create())
+            {
+                aes.Key = sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(Schluessel));
+                byte[] Daten = System.Text.Encoding.UTF8.GetBytes(Text);
+                byte[] Verschluesselt = aes.CreateEncryptor().TransformFinalBlock(Daten, 0, Daten.Length);
+                byte[] Ergebnis = new byte[aes.IV.Length + Verschluesselt.Length];
+                aes.IV.CopyTo(Ergebnis, 0);
+                Verschluesselt.CopyTo(Ergebnis, aes.IV.Length);
+                return Convert.ToBase64String(Ergebnis);
+            }
+        }
+
+        /// <summary>
+        /// Umkehrung von Verschluesseln; "" wenn der Text nicht zu entschlüsseln ist.
+        /// </summary>
+        public string Entschluesseln(string Text, string Schluessel)
+        {
+            try
+            {
+                using (var aes = System.Security.Cryptography.Aes.Create())
+                using (var sha = System.Security.Cryptography.SHA256.Create())
+                {
+                    byte[] Daten = Convert.FromBase64String(Text);
+                    aes.Key = sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(Schluessel));
+                    byte[] IV = new byte[16];
+                    Array.Copy(Daten, IV, 16);
+                    aes.IV = IV;
+                    byte[] Entschluesselt = aes.CreateDecryptor().TransformFinalBlock(Daten, 16, Daten.Length - 16);
+                    return System.Text.Encoding.UTF8.GetString(Entschluesselt);
+                }
+            }
+            catch
+            {
+                return "";
+            }
+        }
     }
 }
