@@ -148,7 +148,8 @@ namespace AldaDor
 
                 // GetFiles is called again on every pass; if the folder changes during the loop,
                 // the indexes can shift.
-                strDatei = d.GetFiles(Vorgabe)[i].ToString();
+                // Name: under .NET Framework ToString() gives the name, under Mono the full path.
+                strDatei = d.GetFiles(Vorgabe)[i].Name;
                 if (i == (Wievielte - 1))
                 {
                     ErsteDateiHolen.Existiert = true;
