@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using Mono.Data.Sqlite;
 using System.Windows.Forms;
 using Xunit;
 
@@ -64,6 +65,36 @@ namespace Praxis.Tests
                 Console.SetIn(altIn);
             }
             return ausgabe.ToString();
+        }
+
+        /// <summary>Legt &lt;name&gt;.mdb im Arbeitsordner aus schema/&lt;name&gt;.sql an (eine SQLite-Datei wie für stubs/OleDb)</summary>
+        public static void Datenbank(string name)
+        {
+            string datei = Path.Combine(Environment.CurrentDirectory, name + ".mdb");
+            File.Delete(datei);
+            using (var db = new SqliteConnection("Data Source=" + datei + ";Version=3"))
+            {
+                db.Open();
+                using (var befehl = new SqliteCommand(File.ReadAllText(Path.Combine(Wurzel, "schema", name + ".sql")), db))
+                    befehl.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>Führt Jet-SQL, wie der Code es schreibt (#MM/dd/yyyy#, true/false, ?), auf &lt;db&gt;.mdb im Arbeitsordner aus;
+        /// werte füllen die ? der Reihe nach. Liefert den ersten Wert der ersten Zeile, wie SQLite ihn speichert (long, double, string; Datum als 'yyyy-MM-dd HH:mm:ss', Ja = -1)</summary>
+        public static object Sql(string db, string sql, params object[] werte)
+        {
+            using (var verbindung = new SqliteConnection("Data Source=" + Path.Combine(Environment.CurrentDirectory, db + ".mdb") + ";Version=3"))
+            {
+                verbindung.Open();
+                int anzahl;
+                using (var befehl = new SqliteCommand(System.Data.OleDb.JetSql.Uebersetzen(sql, out anzahl), verbindung))
+                {
+                    for (int i = 0; i < anzahl; i++)
+                        befehl.Parameters.Add(new SqliteParameter("@p" + i, System.Data.OleDb.JetSql.Speicherwert(werte[i])));
+                    return befehl.ExecuteScalar();
+                }
+            }
         }
     }
 }

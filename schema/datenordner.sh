@@ -1,0 +1,12 @@
+#!/bin/bash
+# Legt einen Datenordner mit leeren Datenbanken an: bash schema/datenordner.sh <Ordner>
+# Jede schema/<Name>.sql wird mit sqlite3 (Debian) zu <Ordner>/<Name>.mdb (eine SQLite-Datei für stubs/OleDb).
+set -e
+ordner="${1:?Ordner angeben}"
+mkdir -p "$ordner"
+for s in "$(dirname "$0")"/*.sql; do
+  db="$ordner/$(basename "$s" .sql).mdb"
+  rm -f "$db"
+  sqlite3 "$db" < "$s"
+done
+ls "$ordner"
