@@ -3,7 +3,7 @@ CREATE TABLE Produkte (ID INTEGER PRIMARY KEY AUTOINCREMENT, Bezeichnung TEXT(25
   EinheitMeldung TEXT(50) COLLATE NOCASE, Zulassungsnummer TEXT(50) COLLATE NOCASE, VerkaufPreis CURRENCY, UmsatzSteuer CURRENCY,
   PreisOhneUmsatzsteuer CURRENCY, EinkaufsPreisOhneUmsatzsteuer CURRENCY, EinkaufsPreisWirklich CURRENCY, Packungsgroesse DOUBLE,
   PackungsgroesseMeldung DOUBLE, Verstecken SHORT, ProduktTyp SHORT, NE YESNO NOT NULL DEFAULT 0, Spezialfall SHORT, ParentProduktID LONG,
-  [LetzteÄnderung] DATETIME);
+  [LetzteÄnderung] DATETIME, [Pharma-Zentralnummer] LONG, Zentralnummer LONG, RichterNummerNeu TEXT(50) COLLATE NOCASE);
 CREATE TABLE Lieferungen (ID INTEGER PRIMARY KEY AUTOINCREMENT, Bezeichnung TEXT(255) COLLATE NOCASE, Anzahl DOUBLE, Zeitpunkt DATETIME,
   PersonenID LONG, Preis CURRENCY, ProduktID LONG, [Rechnungsempfänger] LONG, Bemerkungen TEXT(255) COLLATE NOCASE, Behandlungsnummer LONG,
   PatientenID LONG, Tierarzt SHORT, Notiz TEXT(255) COLLATE NOCASE, Rabatt CURRENCY, [MWST-Satz] CURRENCY, [Letzte Aenderung] DATETIME,

@@ -84,6 +84,7 @@ namespace Praxis.Tests
         /// werte füllen die ? der Reihe nach. Liefert den ersten Wert der ersten Zeile, wie SQLite ihn speichert (long, double, string; Datum als 'yyyy-MM-dd HH:mm:ss', Ja = -1)</summary>
         public static object Sql(string db, string sql, params object[] werte)
         {
+            System.Data.OleDb.JetSql.Registrieren();
             using (var verbindung = new SqliteConnection("Data Source=" + Path.Combine(Environment.CurrentDirectory, db + ".mdb") + ";Version=3"))
             {
                 verbindung.Open();

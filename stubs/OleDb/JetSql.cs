@@ -5,14 +5,46 @@
 //   ? und @Name (außerhalb von Texten)                          -> @p0, @p1 ... nach Stellung
 //   "Text"                                                      -> 'Text' (Jet-Textliteral)
 //   [Tabelle.Spalte]                                            -> [Tabelle].[Spalte]
-// [Namen] mit Umlauten oder '-', LIKE mit %, UNION, GROUP BY, BETWEEN, MAX/SUM/COUNT versteht SQLite selbst.
+// [Namen] mit Umlauten oder '-', UNION, GROUP BY, BETWEEN, MAX/SUM/COUNT versteht SQLite selbst.
+// Texte vergleicht Jet ohne Groß-/Kleinschreibung, auch bei Umlauten, und ordnet sie nach der Sprache:
+// darum ersetzt JetLike das LIKE von SQLite (% und _) und JetText die Sortierfolge NOCASE der Textspalten.
 using System.Globalization;
 using System.Text;
+using System.Text.RegularExpressions;
+using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
 {
+    [SqliteFunction(Name = "like", Arguments = 2, FuncType = FunctionType.Scalar)]
+    internal class JetLike : SqliteFunction
+    {
+        public override object Invoke(object[] args)
+        {
+            if (args[0] is DBNull || args[1] is DBNull) return DBNull.Value;
+            string muster = "^" + Regex.Escape(Convert.ToString(args[0], CultureInfo.InvariantCulture)).Replace("%", ".*").Replace("_", ".") + "$";
+            return Regex.IsMatch(Convert.ToString(args[1], CultureInfo.InvariantCulture), muster, RegexOptions.IgnoreCase | RegexOptions.Singleline) ? 1 : 0;
+        }
+    }
+
+    [SqliteFunction(Name = "NOCASE", FuncType = FunctionType.Collation)]
+    internal class JetText : SqliteFunction
+    {
+        public override int Compare(string x, string y) { return string.Compare(x, y, StringComparison.CurrentCultureIgnoreCase); }
+    }
+
     internal static class JetSql
     {
+        static bool registriert;
+
+        /// <summary>Meldet JetLike und JetText bei Mono.Data.Sqlite an (gilt für jede danach geöffnete Verbindung)</summary>
+        internal static void Registrieren()
+        {
+            if (registriert) return;
+            SqliteFunction.RegisterFunction(typeof(JetLike));
+            SqliteFunction.RegisterFunction(typeof(JetText));
+            registriert = true;
+        }
+
         internal const string DatumFormat = "yyyy-MM-dd HH:mm:ss";
         static readonly string[] DatumFormate = { "M/d/yyyy", "M/d/yyyy H:m:s", "M/d/yyyy H.m.s", "M/d/yyyy H:m", "yyyy-M-d", "yyyy-M-d H:m:s" };
 

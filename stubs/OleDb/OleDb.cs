@@ -7,7 +7,7 @@
 //   SINGLE / REAL -> Single,  BIT / YESNO -> Boolean (gespeichert -1 / 0),
 //   DATETIME / DATE -> DateTime (gespeichert als Text 'yyyy-MM-dd HH:mm:ss'; eine Zahl x liest sich als
 //   DateTime.FromOADate(x), 0 also als 30.12.1899),  TEXT(n) / VARCHAR(n) / LONGTEXT (Memo) -> String.
-//   Texte sind COLLATE NOCASE deklariert (Jet vergleicht ohne Groß-/Kleinschreibung).
+//   Texte sind COLLATE NOCASE deklariert: Jet vergleicht ohne Groß-/Kleinschreibung (JetText in JetSql.cs).
 // Ausdrücke ohne Typ (COUNT, SUM ...): ganze Zahlen als Int32, sonst wie SQLite sie liefert.
 // Die Get...-Methoden wandeln den Wert in den verlangten Typ (Convert); DBNull ergibt InvalidCastException.
 // Alle Verbindungen auf dieselbe Datei teilen sich eine SQLite-Verbindung: mehrere offene Leser und
@@ -56,6 +56,7 @@ namespace System.Data.OleDb
             {
                 if (!Offen.ContainsKey(datei))
                 {
+                    JetSql.Registrieren();
                     var verbindung = new SqliteConnection("Data Source=" + datei + ";Version=3");
                     try { verbindung.Open(); }
                     catch (SqliteException e) { throw new OleDbException(e.Message, e); }

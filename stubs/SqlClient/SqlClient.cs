@@ -1,7 +1,8 @@
 // Stand-in für System.Data.SqlClient (SQL Server): hier gibt es keinen SQL Server. "Server=...;Database=X"
 // öffnet die SQLite-Datei X.db im Arbeitsordner (anlegen: sqlite3 X.db < schema/X.sql; Server, Benutzer und
 // Kennwort werden nicht geprüft). Die Befehle gehen, wie der Code sie schreibt, an SQLite (Mono.Data.Sqlite);
-// @Namen werden nach Namen gebunden wie beim SQL Server. Nur die Member, die der Code aufruft.
+// @Namen werden nach Namen gebunden wie beim SQL Server; Texte vergleicht er wie Jet ohne Groß-/Kleinschreibung
+// (JetLike/JetText aus stubs/OleDb/JetSql.cs). Nur die Member, die der Code aufruft.
 using System.IO;
 using Mono.Data.Sqlite;
 
@@ -30,6 +31,7 @@ namespace System.Data.SqlClient
             }
             if (datenbank == "" || !File.Exists(datenbank + ".db"))
                 throw new SqlException("Die Datenbank '" + datenbank + "' kann nicht geöffnet werden.");
+            System.Data.OleDb.JetSql.Registrieren();
             Sqlite = new SqliteConnection("Data Source=" + Path.GetFullPath(datenbank + ".db") + ";Version=3");
             Sqlite.Open();
         }
