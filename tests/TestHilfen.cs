@@ -65,5 +65,30 @@ namespace Praxis.Tests
             }
             return ausgabe.ToString();
         }
+
+        /// <summary>Wartet auf das PDF, das der CUPS-Drucker (.ci/drucker) seit <paramref name="seit"/> in ~/PDF abgelegt hat
+        /// und das <paramref name="enthaelt"/> enthält; liefert seinen Text (pdftotext), sonst die Texte aller neuen PDFs</summary>
+        public static string GedruckterText(DateTime seit, string enthaelt, int sekunden = 30)
+        {
+            string ordner = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            string alle = "";
+            for (DateTime ende = DateTime.Now.AddSeconds(sekunden); DateTime.Now < ende; System.Threading.Thread.Sleep(500))
+            {
+                alle = "";
+                foreach (string datei in Directory.Exists(ordner) ? Directory.GetFiles(ordner, "*.pdf") : new string[0])
+                {
+                    if (File.GetLastWriteTime(datei) < seit.AddSeconds(-1)) continue;
+                    var info = new ProcessStartInfo("pdftotext", "-layout \"" + datei + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
+                    using (Process p = Process.Start(info))
+                    {
+                        string text = p.StandardOutput.ReadToEnd();
+                        p.WaitForExit();
+                        if (text.Contains(enthaelt)) return text;
+                        alle += text;
+                    }
+                }
+            }
+            return alle;
+        }
     }
 }

@@ -497,7 +497,7 @@ namespace BetriebserhebungsprotokollRinder
 
             // PDFCreator mit Hilfe von Bullzip statt PDFCreator -->
 
-            string strPrinter = "Bullzip PDF Printer";
+            string strPrinter = "Bullzip_PDF_Printer";
 
             string strPDFDateiname = "Protokoll Rinder [" + GlobalePersonenID + "] " + tgdnrtgd + " " + txtErhebungNr.Text + " " + txtErhebungJahr.Text + ".pdf";
             string strPDFDateifullname = Directory.GetCurrentDirectory() + "\\" + strPDFDateiname;
@@ -516,8 +516,7 @@ namespace BetriebserhebungsprotokollRinder
             settings.SetValue("ConfirmOverwrite", "yes");
             settings.WriteSettings(Bullzip.PdfWriter.PdfSettingsFileType.UserDefault);
 
-            // Print() goes to the printer set on printDocument1. The PDF appears in the current
-            // directory only if that printer is the one configured above.
+            printDocument1.PrinterSettings.PrinterName = strPrinter;
             printDocument1.Print();
 
             // Ordner TGDBetriebserhebung anlegen

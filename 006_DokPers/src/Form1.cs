@@ -198,7 +198,7 @@ namespace DokPers
             if (chkAmBildschirmUnterschreiben.Checked)
             {
                 PrintDocument PD02 = new PrintDocument();
-                PD02.PrinterSettings.PrinterName = "Bullzip PDF Printer";
+                PD02.PrinterSettings.PrinterName = "Bullzip_PDF_Printer";
                 // PD02 serves only this check. IsValid is false when no printer of exactly this
                 // name is installed.
                 if (!PD02.PrinterSettings.IsValid)
@@ -584,7 +584,7 @@ namespace DokPers
             {
                 // The match ignores case and accepts a substring, so a name such as "Bullzip PDF
                 // Printer (2)" also counts. The first match wins.
-                if (strDruck.ToUpper().Contains("BULLZIP PDF PRINTER"))
+                if (strDruck.ToUpper().Replace('_', ' ').Contains("BULLZIP PDF PRINTER"))
                 {
                     boolVorhanden = true;
                     gefundenerName = strDruck;

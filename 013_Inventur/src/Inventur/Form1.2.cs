@@ -660,9 +660,8 @@ namespace Inventur
 					AkktuellerZeitpunkt = AkktuellerZeitpunkt.Replace( " ", "_" ).Replace( ".", "" ).Replace( ":", "" );
 					DruckerGedruckt = DruckerGedruckt + "_" + AkktuellerZeitpunkt;
 					DruckerGedruckt = DruckerGedruckt + ".pdf";
-					// PrintToFile together with DocumentName asks the driver for a file; the name
-					// ends in ".pdf" and lands on the desktop.
-					printDocument1.PrinterSettings.PrintToFile = true;
+					// The PDF printer files the document itself; PrintToFile stays off (without a
+					// PrintFileName, Mono crashes in cupsPrintFile).
 					printDocument1.DocumentName = DruckerGedruckt;
 					}
 				else

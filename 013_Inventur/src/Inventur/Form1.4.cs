@@ -83,7 +83,7 @@ public partial class Form1
   {
 
     GebeMeldungAus.StatusAusgeben(lblMeldungen, Color.Yellow, "Die Liste wird als PDF auf den Desktop gelegt.", -1);
-    GanzeListeDrucken("Bullzip PDF Printer", true);
+    GanzeListeDrucken("Bullzip_PDF_Printer", true);
     GebeMeldungAus.StatusAusgeben(lblMeldungen, Color.Green, "Die Liste wurde als PDF auf den Desktop gelegt.", 2);
 
 
