@@ -335,15 +335,11 @@ namespace Geldtasche
                 {
                     //Die angegebene Taxameter-Datei konnte gefunden werden...
                     string InhaltEinzelndatei = LeseTextDatei.TextDateiEinlesen(EinzelneDatei);
-                    // Only the first <Rechnungsdaten> block of each file is read.
-                    int Wert1 = InhaltEinzelndatei.IndexOf("<Rechnungsdaten>");
+                    // Every <Rechnungsdaten> block of each file is read.
+                    int Wert1 = -1;
 
-                    if (Wert1 == -1)
+                    while ((Wert1 = InhaltEinzelndatei.IndexOf("<Rechnungsdaten>", Wert1 + 1)) != -1)
                     {
-                        //kein neuer Kassenstand
-                        return 0;
-                    }
-
                     string TagEinschliessenText = InhaltEinzelndatei.Substring(Wert1);
 
                     string RechnungsdatenText = HoleTag.TagInhaltIrgendwoHolen(TagEinschliessenText, "Rechnungsdaten");
@@ -374,6 +370,7 @@ namespace Geldtasche
                         }
 
 
+                    }
                     }
                 }
             }
@@ -556,7 +553,8 @@ namespace Geldtasche
             {
                 string RestbetragText = lblRestbetrag.Text;
 
-                decimal Rest = HoleBetrag.BetragTextInDecimal(RestbetragText);
+                // Parsed as currency: BetragTextInDecimal drops the minus sign.
+                decimal Rest = decimal.Parse(RestbetragText, System.Globalization.NumberStyles.Currency);
 
                 // A withdrawal larger than the balance leaves a negative remainder and blocks
                 // saving, for example 150 minus 200 gives -50.
@@ -782,15 +780,14 @@ namespace Geldtasche
                 MarkierteZeilenZaehlenTyp Markierung = PruefeMarkierung.MarkierteZeilenZaehlen(lvwListe);
 
                 // Prüfung, ob nur eine Zeile makiert ist.
-                if (Markierung.EinzelneZeile > 0)
+                if (Markierung.Anzahl == 1)
                 {
-                    // EinzelneZeile is used as a 1-based row number, with 0 meaning no single row
-                    // is marked.
-                    int DieseZeile = Markierung.EinzelneZeile - 1;
+                    // EinzelneZeile is the 0-based index of the single marked row.
+                    int DieseZeile = Markierung.EinzelneZeile;
                     int WertSpalte = 1;
 
-                    // ToString() yields the wrapped form, which BenutzerAktionAuswerten unwraps.
-                    string GeklicktText = lvwListe.Items[DieseZeile].SubItems[WertSpalte].ToString();
+                    // Text, not ToString(): Mono's ListViewSubItem.ToString() does not carry the text.
+                    string GeklicktText = lvwListe.Items[DieseZeile].SubItems[WertSpalte].Text;
 
                     BenutzerAktionAuswerten(GeklicktText);
                 }
