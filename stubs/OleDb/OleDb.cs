@@ -146,13 +146,13 @@ namespace System.Data.OleDb
 
         public int ExecuteNonQuery()
         {
-            try { return Vorbereiten().ExecuteNonQuery(); }
+            try { using (SqliteCommand befehl = Vorbereiten()) return befehl.ExecuteNonQuery(); }
             catch (SqliteException e) { throw new OleDbException(e.Message, e); }
         }
 
         public OleDbDataReader ExecuteReader()
         {
-            try { return new OleDbDataReader(Vorbereiten().ExecuteReader()); }
+            try { SqliteCommand befehl = Vorbereiten(); return new OleDbDataReader(befehl, befehl.ExecuteReader()); }
             catch (SqliteException e) { throw new OleDbException(e.Message, e); }
         }
 
@@ -161,8 +161,9 @@ namespace System.Data.OleDb
 
     public class OleDbDataReader : IDisposable
     {
+        readonly SqliteCommand befehl;
         readonly SqliteDataReader leser;
-        internal OleDbDataReader(SqliteDataReader leser) { this.leser = leser; }
+        internal OleDbDataReader(SqliteCommand befehl, SqliteDataReader leser) { this.befehl = befehl; this.leser = leser; }
 
         public bool HasRows { get { return leser.HasRows; } }
         public int FieldCount { get { return leser.FieldCount; } }
@@ -173,8 +174,8 @@ namespace System.Data.OleDb
             catch (SqliteException e) { throw new OleDbException(e.Message, e); }
         }
 
-        public void Close() { leser.Close(); }
-        public void Dispose() { leser.Close(); }
+        public void Close() { leser.Close(); befehl.Dispose(); }
+        public void Dispose() { Close(); }
 
         public bool IsDBNull(int i) { return leser.IsDBNull(i); }
         public object this[string name] { get { return GetValue(leser.GetOrdinal(name)); } }
