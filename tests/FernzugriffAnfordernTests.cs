@@ -14,8 +14,7 @@ namespace Praxis.Tests
 
             // Stand-in for the quick-support module: any program under that name
             string modul = Path.Combine(ordner, "TeamViewerQS.exe");
-            File.Copy("/bin/true", modul);
-            System.Diagnostics.Process.Start("chmod", "+x " + modul).WaitForExit();
+            System.Diagnostics.Process.Start("ln", "-s /bin/true " + modul).WaitForExit();
             ausgabe = TestHilfen.ExeStarten("FernzugriffAnfordern", "");
             Assert.Contains("TeamViewer Kundenmodul wurde gestartet.", ausgabe);
         }
