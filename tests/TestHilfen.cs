@@ -109,7 +109,7 @@ namespace Praxis.Tests
                 foreach (string datei in Directory.Exists(ordner) ? Directory.GetFiles(ordner, "*.pdf") : new string[0])
                 {
                     if (File.GetLastWriteTime(datei) < seit.AddSeconds(-1)) continue;
-                    var info = new ProcessStartInfo("pdftotext", "-layout \"" + datei + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
+                    var info = new ProcessStartInfo("pdftotext", "\"" + datei + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
                     using (Process p = Process.Start(info))
                     {
                         string text = p.StandardOutput.ReadToEnd();
