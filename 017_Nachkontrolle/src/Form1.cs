@@ -273,7 +273,7 @@ namespace Nachkontrolle
 
       // This selects every line with the same timestamp, person and treatment number, not only the
       // record ID. ORDER BY ID keeps the list in ID order.
-      string sqlExpression = "SELECT ID, Anzahl, Preis, Charge, ProduktID, Angewandtes " + "FROM " + Tabelle + " WHERE Zeitpunkt = " + HoleSQLDatum.SQLDatum(Datum) + " AND PersonenID = " + PersonenID.ToString() + " AND Behandlungsnummer = " + Behandlungsnummer.ToString() + " ORDER BY ID";
+      string sqlExpression = "SELECT ID, Anzahl, Preis, Charge, ProduktID, Angewandtes " + "FROM " + Tabelle + " WHERE Zeitpunkt = " + HoleSQLDatum.SQLDatumUhrzeit(Datum) + " AND PersonenID = " + PersonenID.ToString() + " AND Behandlungsnummer = " + Behandlungsnummer.ToString() + " ORDER BY ID";
 
       using (System.Data.OleDb.OleDbCommand command = new OleDbCommand(sqlExpression, DB))
       {
