@@ -245,6 +245,13 @@ namespace Fahrzeuge
                         COMX.Parameters.AddWithValue("@Wortlaut", WertZelle);
                         COMX.ExecuteNonQuery();
 
+                        // The row takes the new ID, so a later edit of it changes this vehicle.
+                        COMX = new OleDbCommand(@"SELECT MAX(ID) FROM ZweigBezeichnungen", connX);
+                        using (OleDbDataReader dr = COMX.ExecuteReader())
+                        {
+                            if (dr.Read() == true) dataGridView1[0, Zeile0].Value = LeseID.FeldLesenInt32(dr, 0).ToString();
+                        }
+
                         connX.Close();
                         OK = true;
                     }
@@ -252,8 +259,7 @@ namespace Fahrzeuge
                     Cursor = Cursors.Default;
                 }
 
-                // A declined dialog returns false, and the cell turns red. The grid is not
-                // reloaded, so this row keeps its empty ID.
+                // A declined dialog returns false, and the cell turns red.
                 return OK;
             }
 

@@ -234,9 +234,9 @@ namespace TGDO
                         // only.
                         string[] words = line.Split(';');
 
-                        // A line with fewer than five fields, including an empty line, marks the
+                        // A line with fewer than six fields, including an empty line, marks the
                         // run as failed, but reading continues.
-                        if (words.Length >= 5)
+                        if (words.Length >= 6)
                         {
                             // Above 32767 rows the conversion throws, and the catch below turns
                             // that into a failed run.
@@ -245,9 +245,9 @@ namespace TGDO
                             string NameTierhalter = words[1];
                             NameTierhalter = NameTierhalter.Replace("\"", "");
                             dgv1.Rows[RowPt].Cells[1].Value = NameTierhalter;
-                            dgv1.Rows[RowPt].Cells[2].Value = words[2];
-                            dgv1.Rows[RowPt].Cells[3].Value = words[3];
-                            dgv1.Rows[RowPt].Cells[4].Value = words[4];
+                            dgv1.Rows[RowPt].Cells[2].Value = words[3];
+                            dgv1.Rows[RowPt].Cells[3].Value = words[4];
+                            dgv1.Rows[RowPt].Cells[4].Value = words[5];
                             string Telefon = "";
                             string EMail = "";
                             // For type 1, field 11 holds the e-mail, while fields 8 and 10 are
@@ -350,15 +350,15 @@ namespace TGDO
                     if (words.Length >= 5)
                     {
                         Int16 RowPt = Convert.ToInt16(dgv1.Rows.Add());
-                        // Table columns are filled from fields 1, 2, 5, 3 and 4 of the layout
+                        // Table columns are filled from fields 1, 2, 3, 4 and 5 of the layout
                         // named above.
                         dgv1.Rows[RowPt].Cells[0].Value = words[1];
                         string NameTierhalter = words[2];
                         NameTierhalter = NameTierhalter.Replace("\"", "");
                         dgv1.Rows[RowPt].Cells[1].Value = NameTierhalter;
-                        dgv1.Rows[RowPt].Cells[2].Value = words[5];
-                        dgv1.Rows[RowPt].Cells[3].Value = words[3];
-                        dgv1.Rows[RowPt].Cells[4].Value = words[4];
+                        dgv1.Rows[RowPt].Cells[2].Value = words[3];
+                        dgv1.Rows[RowPt].Cells[3].Value = words[4];
+                        dgv1.Rows[RowPt].Cells[4].Value = words[5];
                         string Telefon = "";
                         string EMail = "";
 
