@@ -359,7 +359,10 @@ namespace StierdateiVorarlberg
             string appPath = Directory.GetCurrentDirectory();
             // Downloads to stier.dat in the current directory. Success is judged only by the
             // returned Existiert flag.
-            AldaDor.DateiTyp Datei = HoleFTPDatei.FTPDateiHolen(appPath + "\\stier.dat", "Datenquellen", "Vorarlberg", "", false, "datenquelle.example");
+            // Der Server kann in Kontakt.ini [StierdateiVorarlberg] FTPServer= anders gesetzt werden.
+            ElteVio.FunktionenFuerIni INI = new ElteVio.FunktionenFuerIni();
+            string FTPServer = INI.INIStringHolen(Global.KontaktINIDateiname, "StierdateiVorarlberg", "FTPServer", "datenquelle.example");
+            AldaDor.DateiTyp Datei = HoleFTPDatei.FTPDateiHolen(appPath + "\\stier.dat", "Datenquellen", "Vorarlberg", "", false, FTPServer);
             if (Datei.Existiert == false)
             {
                 return false;

@@ -132,6 +132,78 @@ namespace GalteTor
         } //FTPDateiExistiert
 
         /// <summary>
+        /// Lädt die Datei (Name aus strDateinameMitPfad) aus dem Ordner am Server nach strDateinameMitPfad;
+        /// Existiert ist nur nach einem vollständigen Download true.
+        /// </summary>
+        public AldaDor.DateiTyp FTPDateiHolen(
+            string strDateinameMitPfad,
+            string strZielOrdner,
+            string strZielUnterordner,
+            string strZielUnterUnterordner,
+            bool bolLockDateiVerwenden = false,
+            string strServerBezeichnung = "belbedex")
+        {
+            AldaDor.DateiTyp Datei = new AldaDor.DateiTyp();
+            AldaDor.Dateien DateienMgr = new AldaDor.Dateien();
+            Datei.DateinameMitPfad = strDateinameMitPfad;
+            Datei.DateinameOhnePfad = DateienMgr.DateinamenExtrahieren(strDateinameMitPfad);
+
+            string strFTPurl = "ftp://" + strServerBezeichnung + "/";
+            string strLoginNutzer = "";
+            string strLoginKennwort = "";
+
+            if (strServerBezeichnung == "belbedex" || strServerBezeichnung == "belbedex.at")
+            {
+                strFTPurl = "ftp://ftp1.example/";
+                strLoginNutzer = "FTP_USER";
+                strLoginKennwort = "FTP_PASSWORD";
+            }
+            if (strServerBezeichnung == "belbedex.eu")
+            {
+                strFTPurl = "ftp://ftp2.example/";
+                strLoginNutzer = "FTP_EU_USER";
+                strLoginKennwort = "FTP_EU_PASSWORD";
+            }
+            if (strZielOrdner != "")
+            {
+                strFTPurl = strFTPurl + strZielOrdner + "/";
+            }
+            if (strZielUnterordner != "")
+            {
+                strFTPurl = strFTPurl + strZielUnterordner + "/";
+            }
+            if (strZielUnterUnterordner != "")
+            {
+                strFTPurl = strFTPurl + strZielUnterUnterordner + "/";
+            }
+
+            FtpWebRequest reqFTP = (FtpWebRequest)WebRequest.Create(strFTPurl + Datei.DateinameOhnePfad);
+            if (strLoginNutzer != "")
+            {
+                reqFTP.Credentials = new NetworkCredential(strLoginNutzer, strLoginKennwort);
+            }
+            reqFTP.Method = WebRequestMethods.Ftp.DownloadFile;
+
+            try
+            {
+                using (FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse())
+                using (FileStream Ziel = new FileStream(strDateinameMitPfad, FileMode.Create))
+                {
+                    response.GetResponseStream().CopyTo(Ziel);
+                }
+                FileInfo Info = new FileInfo(strDateinameMitPfad);
+                Datei.Existiert = true;
+                Datei.Groesse = (int)Info.Length;
+                Datei.LetztesSchreiben = Info.LastWriteTime;
+            }
+            catch
+            {
+                Datei.Existiert = false;
+            }
+            return Datei;
+        } //FTPDateiHolen
+
+        /// <summary>
         /// Result of the FTP check; Name and LetztesSchreiben are not filled by FTPDateiExistiert.
         /// </summary>
         public class FTPDateiExistiertDaten
