@@ -655,9 +655,10 @@ namespace RinderdatenImport
 
                         string Geschlecht = Spalten[8];
                         short intGeschlecht = 0;
-                        // "M" keeps 0 and "W" gives 2. Any other value stays 0.
+                        // "M" gives 1 and "W" gives 2. Any other value stays 0.
                         if (Geschlecht == "M")
                         {
+                            intGeschlecht = 1;
                         }
                         else if (Geschlecht == "W")
                         {
@@ -847,7 +848,10 @@ namespace RinderdatenImport
             // die Adresse mit dem Auftrag erstellen
             ZugangsdatenAmaRinderTyp Zugangsdaten = ZugangsdatenAmaRinder(Global.KontaktINIDateiname);
             string strRestparameter = "&amatoken=" + Zugangsdaten.Token + "&email=" + Zugangsdaten.EMail;
-            string Adresse = "https://www.tieraerztekammer.at/?type=1561104604" + strRestparameter;
+            // Der Server kann in Kontakt.ini [Rinderdaten] AMAServer= anders gesetzt werden.
+            FunktionenFuerIni INI = new FunktionenFuerIni();
+            string AMAServer = INI.INIStringHolen(Global.KontaktINIDateiname, "Rinderdaten", "AMAServer", "https://www.tieraerztekammer.at");
+            string Adresse = AMAServer + "/?type=1561104604" + strRestparameter;
 
             // Adresse Aufrufen
             await AMADatenHolen(Adresse);
