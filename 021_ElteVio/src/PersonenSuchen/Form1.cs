@@ -323,7 +323,7 @@ namespace PersonenSuchen
             if (chkPostfachVerwenden.Checked == true)
             {
                 // prüfen , ob das Postfach tatsächlich existiert
-                bool PostfachVorhanden = ErreichePostfach.PostfachExistiert(txtPostfach.Text, "", false, 0, false, "ftp.postfach.example");
+                bool PostfachVorhanden = ErreichePostfach.PostfachExistiert(txtPostfach.Text, "", false, 0, false, Properties.Settings.Default.PostfachServer);
                 if (PostfachVorhanden == true)
                 {
                     // die Suchanforderung im Postfach legen
@@ -397,7 +397,7 @@ namespace PersonenSuchen
                 }
                 else
                 {
-                    ConnectionString = "Server=" + txtSQLServer.Text + ";Database=Kontakt;User Id=kontaktbenutzer;Password=YOUR_PASSWORD";
+                    ConnectionString = "Server=" + txtSQLServer.Text + ";Database=Kontakt;User Id=" + txtSQLBenutzer.Text + ";Password=" + txtSQLPasswort.Text;
                 }
             }
 
@@ -1133,7 +1133,7 @@ namespace PersonenSuchen
         {
             // Green when the mailbox helper reports the mailbox exists, red otherwise. Called at
             // start-up and whenever a complete entry is saved.
-            bool PostfachVorhanden = ErreichePostfach.PostfachExistiert(txtPostfach.Text, "", false, 0, false, "ftp.postfach.example");
+            bool PostfachVorhanden = ErreichePostfach.PostfachExistiert(txtPostfach.Text, "", false, 0, false, Properties.Settings.Default.PostfachServer);
 
             if (PostfachVorhanden == true)
             {
