@@ -1,0 +1,147 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using Einstellungen = PersonenSuchen.Properties.Settings;
+
+namespace Praxis.Tests
+{
+    public class PersonenSuchenTests
+    {
+        static PersonenSuchen.Form1 FormMitKontakten(bool sqlServer = false)
+        {
+            string ordner = TestHilfen.DatenOrdner();
+            TestHilfen.Datenbank("Kontakt");
+            Formular.Sql("Kontakt.mdb", "INSERT INTO Namensliste (Namen, Adresse, Telefon, EMail, Betriebsnummer) VALUES "
+                + "('Berger Anna', 'Dorfstraße 1, 6900 Bregenz', '05574 1234', 'anna@berger.at', '1111111'), "
+                + "('Moser Hans', 'Hauptplatz 2, 6850 Dornbirn', '0664 555', 'hans@moser.at', '2222222'), "
+                + "('Bergmann Eva', 'Seeweg 3, 6900 Bregenz', NULL, NULL, '3333333')");
+            Einstellungen e = Einstellungen.Default;
+            e.AccessVerwenden = !sqlServer;
+            e.SQLServerVerwenden = sqlServer;
+            e.Datenbank = Path.Combine(ordner, "Kontakt.mdb");
+            e.PostfachVerwenden = false;
+            e.Postfach = "";
+            e.PostfachServer = "127.0.0.1:1";
+            e.SQLServerAdresse = "127.0.0.1";
+            e.IntegrierteSicherheit = false;
+            e.SQLBenutzer = "";
+            e.SQLPasswort = "";
+            var form = new PersonenSuchen.Form1();
+            form.Show();
+            return form;
+        }
+
+        static string[] Suchen(PersonenSuchen.Form1 form, string text)
+        {
+            Formular.Feld<TextBox>(form, "txtSuchText").Text = text;
+            Formular.Aufruf(form, "cmdSucheStarten_Click", null, EventArgs.Empty);
+            return Formular.Feld<ListView>(form, "lvwListe").Items.Cast<ListViewItem>()
+                .Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(s => s.Text))).ToArray();
+        }
+
+        [Fact]
+        public void PersonenInAccessSuchen()
+        {
+            using (var form = FormMitKontakten())
+            {
+                Assert.Equal(new[] { "Moser Hans|Hauptplatz 2, 6850 Dornbirn|0664 555|hans@moser.at" }, Suchen(form, "Betrieb: 2222222"));
+                Assert.Equal(new[] { "Berger Anna|Dorfstraße 1, 6900 Bregenz|05574 1234|anna@berger.at" }, Suchen(form, "anna Bregenz"));
+                Assert.Equal(new[] { "Berger Anna|Dorfstraße 1, 6900 Bregenz|05574 1234|anna@berger.at", "Bergmann Eva|Seeweg 3, 6900 Bregenz||" }, Suchen(form, "Berg, Bregenz"));
+                Assert.Empty(Suchen(form, "Moser, Bregenz"));
+                Assert.Equal(new[] { "Moser Hans|Hauptplatz 2, 6850 Dornbirn|0664 555|hans@moser.at" }, Suchen(form, "0664"));
+            }
+        }
+
+        [Fact]
+        public void PersonenAmSqlServerSuchen()
+        {
+            using (var form = FormMitKontakten(sqlServer: true))
+            {
+                Formular.Feld<TextBox>(form, "txtSQLBenutzer").Text = "praxis";
+                Formular.Feld<TextBox>(form, "txtSQLPasswort").Text = "geheim";
+                Assert.Equal(new[] { "Berger Anna|Dorfstraße 1, 6900 Bregenz|05574 1234|anna@berger.at", "Bergmann Eva|Seeweg 3, 6900 Bregenz||" }, Suchen(form, "Berg, Bregenz"));
+            }
+        }
+
+        [Fact]
+        public void UnterDreiZeichenKeinSuchknopf()
+        {
+            using (var form = FormMitKontakten())
+            {
+                var knopf = Formular.Feld<Button>(form, "cmdSucheStarten");
+                Formular.Feld<TextBox>(form, "txtSuchText").Text = "Be";
+                Assert.False(knopf.Visible);
+                Formular.Feld<TextBox>(form, "txtSuchText").Text = "Ber";
+                Assert.True(knopf.Visible);
+            }
+        }
+
+        [Fact]
+        public void KopierenMailtoUndSucheLeeren()
+        {
+            using (var form = FormMitKontakten())
+            {
+                Suchen(form, "Betrieb: 1111111");
+                Assert.True(Formular.Feld<Button>(form, "cmdEmail").Enabled);
+                Formular.Aufruf(form, "MenuKopiereMailAdresse_Click", null, EventArgs.Empty);
+                Assert.Equal("anna@berger.at", Clipboard.GetText());
+                Formular.Aufruf(form, "MenuKopiereTelefon_Click", null, EventArgs.Empty);
+                Assert.Equal("05574 1234", Clipboard.GetText());
+
+                // Der Mail-Aufruf geht über xdg-open: hier ein Skript, das die Adresse festhält
+                string bin = Path.Combine(Environment.CurrentDirectory, "bin");
+                Directory.CreateDirectory(bin);
+                File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > \"" + Environment.CurrentDirectory + "/mailto.txt\"\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+                string pfad = Environment.GetEnvironmentVariable("PATH");
+                try
+                {
+                    Environment.SetEnvironmentVariable("PATH", bin + ":" + pfad);
+                    Formular.Aufruf(form, "cmdEmail_Click", null, EventArgs.Empty);
+                    for (int i = 0; i < 50 && !File.Exists("mailto.txt"); i++) System.Threading.Thread.Sleep(100);
+                }
+                finally { Environment.SetEnvironmentVariable("PATH", pfad); }
+                Assert.Equal("mailto:anna@berger.at?subject=&body=", File.ReadAllText("mailto.txt").Trim());
+
+                Formular.Aufruf(form, "cmdEingabeLoeschen_Click", null, EventArgs.Empty);
+                Assert.Equal("", Formular.Feld<TextBox>(form, "txtSuchText").Text);
+                Assert.Empty(Formular.Feld<ListView>(form, "lvwListe").Items);
+            }
+        }
+
+        [Fact]
+        public void NotizStartetPersonenNotizen()
+        {
+            using (var form = FormMitKontakten())
+            {
+                // Stand-in für PersonenNotizen.exe (nicht im Repository): hält seine Argumente fest
+                File.WriteAllText("PersonenNotizen.exe", "#!/bin/sh\necho \"$@\" > \"" + Environment.CurrentDirectory + "/notiz.txt\"\n");
+                System.Diagnostics.Process.Start("chmod", "+x PersonenNotizen.exe").WaitForExit();
+                Suchen(form, "Betrieb: 2222222");
+                Formular.Aufruf(form, "cmdNotizen_Click", null, EventArgs.Empty);
+                for (int i = 0; i < 50 && !File.Exists("notiz.txt"); i++) System.Threading.Thread.Sleep(100);
+                Assert.Equal("2 " + Path.Combine(Environment.CurrentDirectory, "Kontakt.mdb"), File.ReadAllText("notiz.txt").Trim());
+            }
+        }
+
+        [Fact]
+        public void EinstellungenWerdenGespeichert()
+        {
+            using (var form = FormMitKontakten())
+            {
+                Formular.Feld<CheckBox>(form, "chkSQLServer").Checked = true;
+                Formular.Feld<TextBox>(form, "txtSQLServer").Text = "server1";
+                Formular.Feld<TextBox>(form, "txtSQLBenutzer").Text = "praxis";
+                Formular.Feld<CheckBox>(form, "chkIntegrierteSicherheit").Checked = true;
+            }
+            Einstellungen.Default.Reload();
+            Assert.True(Einstellungen.Default.SQLServerVerwenden);
+            Assert.False(Einstellungen.Default.AccessVerwenden);
+            Assert.Equal("server1", Einstellungen.Default.SQLServerAdresse);
+            Assert.Equal("praxis", Einstellungen.Default.SQLBenutzer);
+            Assert.True(Einstellungen.Default.IntegrierteSicherheit);
+        }
+    }
+}
