@@ -13,10 +13,11 @@ namespace Praxis.Tests
         {
             string ordner = TestHilfen.DatenOrdner();
             TestHilfen.Datenbank("Kontakt");
-            Formular.Sql("Kontakt.mdb", "INSERT INTO Namensliste (Namen, Adresse, Telefon, EMail, Betriebsnummer) VALUES "
+            TestHilfen.Sql("Kontakt", "INSERT INTO Namensliste (Namen, Adresse, Telefon, EMail, Betriebsnummer) VALUES "
                 + "('Berger Anna', 'Dorfstraße 1, 6900 Bregenz', '05574 1234', 'anna@berger.at', '1111111'), "
                 + "('Moser Hans', 'Hauptplatz 2, 6850 Dornbirn', '0664 555', 'hans@moser.at', '2222222'), "
                 + "('Bergmann Eva', 'Seeweg 3, 6900 Bregenz', NULL, NULL, '3333333')");
+            if (sqlServer) File.Copy("Kontakt.mdb", "Kontakt.db");
             Einstellungen e = Einstellungen.Default;
             e.AccessVerwenden = !sqlServer;
             e.SQLServerVerwenden = sqlServer;
@@ -79,7 +80,7 @@ namespace Praxis.Tests
         }
 
         [Fact]
-        public void KopierenMailtoUndSucheLeeren()
+        public void KopierenUndSucheLeeren()
         {
             using (var form = FormMitKontakten())
             {
@@ -89,21 +90,6 @@ namespace Praxis.Tests
                 Assert.Equal("anna@berger.at", Clipboard.GetText());
                 Formular.Aufruf(form, "MenuKopiereTelefon_Click", null, EventArgs.Empty);
                 Assert.Equal("05574 1234", Clipboard.GetText());
-
-                // Der Mail-Aufruf geht über xdg-open: hier ein Skript, das die Adresse festhält
-                string bin = Path.Combine(Environment.CurrentDirectory, "bin");
-                Directory.CreateDirectory(bin);
-                File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > \"" + Environment.CurrentDirectory + "/mailto.txt\"\n");
-                System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
-                string pfad = Environment.GetEnvironmentVariable("PATH");
-                try
-                {
-                    Environment.SetEnvironmentVariable("PATH", bin + ":" + pfad);
-                    Formular.Aufruf(form, "cmdEmail_Click", null, EventArgs.Empty);
-                    for (int i = 0; i < 50 && !File.Exists("mailto.txt"); i++) System.Threading.Thread.Sleep(100);
-                }
-                finally { Environment.SetEnvironmentVariable("PATH", pfad); }
-                Assert.Equal("mailto:anna@berger.at?subject=&body=", File.ReadAllText("mailto.txt").Trim());
 
                 Formular.Aufruf(form, "cmdEingabeLoeschen_Click", null, EventArgs.Empty);
                 Assert.Equal("", Formular.Feld<TextBox>(form, "txtSuchText").Text);

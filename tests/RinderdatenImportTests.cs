@@ -16,7 +16,7 @@ namespace Praxis.Tests
         {
             TestHilfen.Datenbank("Kontakt");
             TestHilfen.Datenbank("Tierarzt");
-            Formular.Sql("Kontakt.mdb", "INSERT INTO Namensliste (ID, Namen, Adresse, Betriebsnummer) VALUES (1, 'Berger Hof', 'Dorf 1', '1111111'), (2, 'Moser Hof', 'Dorf 2', '2222222')");
+            TestHilfen.Sql("Kontakt", "INSERT INTO Namensliste (ID, Namen, Adresse, Betriebsnummer) VALUES (1, 'Berger Hof', 'Dorf 1', '1111111'), (2, 'Moser Hof', 'Dorf 2', '2222222')");
         }
 
         static string Ama(string om, string name, string geschlecht, string rasse2)
@@ -31,13 +31,13 @@ namespace Praxis.Tests
         {
             string ordner = TestHilfen.DatenOrdner();
             Datenbanken();
-            Formular.Sql("Tierarzt.mdb", "INSERT INTO Patienten (PersonenID, Name, Patientennummer, Abgang) VALUES (2, 'Alma', 'AT000000000011', " + Aktiv + "), (2, 'Berta', 'AT000000000012', " + Aktiv + ")");
+            TestHilfen.Sql("Tierarzt", "INSERT INTO Patienten (PersonenID, Name, Patientennummer, Abgang) VALUES (2, 'Alma', 'AT000000000011', " + Aktiv + "), (2, 'Berta', 'AT000000000012', " + Aktiv + ")");
             File.WriteAllText("antwort.json", "[" + Ama("000000000011", "Alma", "W", "null") + "," + Ama("000000000013", "Lisa", "W", "\"HO\"") + ","
                 + Ama("000000000014", "null", "M", "null") + "," + Ama("000000000015", "Resi", "W", "null") + "]");
             int port;
             using (Process server = Formular.Server(out port, "\"" + Path.Combine(TestHilfen.Wurzel, "stubs", "AmaRinderServer.py") + "\" {0} antwort.json"))
             {
-                File.WriteAllText("Kontakt.ini", "[Rinderdaten]\nTieraerztekammerEMail=praxis@tierarzt.at\nTieraerztekammerToken=0123456789abcdef\nAMAServer=http://127.0.0.1:" + port + "\n");
+                File.WriteAllText("Kontakt.ini", "[Rinderdaten]\nTieraerztekammerEMail=praxis@tierarzt.at\nTieraerztekammerToken=0123456789abcdef\nTieraerztekammerGeholt=\nAMAServer=http://127.0.0.1:" + port + "\n");
                 try
                 {
                     using (var form = new RinderdatenImport.Form1())
@@ -50,11 +50,11 @@ namespace Praxis.Tests
                 }
                 finally { server.Kill(); }
             }
-            Assert.Equal("5", Formular.Wert("Tierarzt.mdb", "SELECT COUNT(*) FROM Patienten WHERE PersonenID = 2"));
-            Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), Formular.Wert("Tierarzt.mdb", "SELECT substr(Abgang, 1, 10) FROM Patienten WHERE Patientennummer = 'AT000000000012'"));
-            Assert.Equal("1899-12-30", Formular.Wert("Tierarzt.mdb", "SELECT substr(Abgang, 1, 10) FROM Patienten WHERE Patientennummer = 'AT000000000011'"));
-            Assert.Equal("FV x HO", Formular.Wert("Tierarzt.mdb", "SELECT r.Rasse FROM Patienten p JOIN Rasse r ON r.ID = p.Rasse WHERE p.Patientennummer = 'AT000000000013'"));
-            Assert.Equal("1", Formular.Wert("Tierarzt.mdb", "SELECT p.Geschlecht FROM Patienten p JOIN Tierart t ON t.ID = p.Tierart WHERE t.Tierart = 'Rind' AND p.Patientennummer = 'AT000000000014'"));
+            Assert.Equal("5", Formular.Wert("Tierarzt", "SELECT COUNT(*) FROM Patienten WHERE PersonenID = 2"));
+            Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), Formular.Wert("Tierarzt", "SELECT substr(Abgang, 1, 10) FROM Patienten WHERE Patientennummer = 'AT000000000012'"));
+            Assert.Equal("1899-12-30", Formular.Wert("Tierarzt", "SELECT substr(Abgang, 1, 10) FROM Patienten WHERE Patientennummer = 'AT000000000011'"));
+            Assert.Equal("FV x HO", Formular.Wert("Tierarzt", "SELECT r.Rasse FROM Patienten p JOIN Rasse r ON r.ID = p.Rasse WHERE p.Patientennummer = 'AT000000000013'"));
+            Assert.Equal("1", Formular.Wert("Tierarzt", "SELECT p.Geschlecht FROM Patienten p JOIN Tierart t ON t.ID = p.Tierart WHERE t.Tierart = 'Rind' AND p.Patientennummer = 'AT000000000014'"));
         }
 
         [Fact]
@@ -63,7 +63,7 @@ namespace Praxis.Tests
             string ordner = TestHilfen.DatenOrdner();
             Datenbanken();
             File.WriteAllText("Kontakt.ini", "[Rinderdaten]\n");
-            Formular.Sql("Tierarzt.mdb", "INSERT INTO Patienten (PersonenID, Name, Patientennummer, Abgang) VALUES (1, 'Erna', 'AT000000000001', " + Aktiv + "), (1, 'Frida', 'AT000000000002', " + Aktiv
+            TestHilfen.Sql("Tierarzt", "INSERT INTO Patienten (PersonenID, Name, Patientennummer, Abgang) VALUES (1, 'Erna', 'AT000000000001', " + Aktiv + "), (1, 'Frida', 'AT000000000002', " + Aktiv
                 + "), (1, 'Gerti', 'AT000000000003', '2024-01-01 00:00:00')");
             File.WriteAllText("tiere.txt", "1111111;040000000000004;01.03.2024;Stier;040000000000001;276000111222333;;FV;M\r\n"
                 + "1111111;040000000000001;01.03.2019;Erna;;;10.10.2023;FV;W\r\n3333333;040000000000099;01.03.2020;Zenzi;;;;FV;W\r\n"
@@ -82,10 +82,10 @@ namespace Praxis.Tests
                 form.Close();
             }
             Assert.False(File.Exists("tiere.txt"));
-            Assert.Equal("1", Formular.Wert("Tierarzt.mdb", "SELECT Geschlecht FROM Patienten WHERE Patientennummer = 'AT000000000004'"));
-            Assert.Equal("1899-12-30", Formular.Wert("Tierarzt.mdb", "SELECT substr(Abgang, 1, 10) FROM Patienten WHERE Patientennummer = 'AT000000000003'"));
-            Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), Formular.Wert("Tierarzt.mdb", "SELECT substr(Abgang, 1, 10) FROM Patienten WHERE Patientennummer = 'AT000000000002'"));
-            Assert.Equal("1899-12-30", Formular.Wert("Tierarzt.mdb", "SELECT substr(Abgang, 1, 10) FROM Patienten WHERE Patientennummer = 'AT000000000001'"));
+            Assert.Equal("1", Formular.Wert("Tierarzt", "SELECT Geschlecht FROM Patienten WHERE Patientennummer = 'AT000000000004'"));
+            Assert.Equal("0", Formular.Wert("Tierarzt", "SELECT CAST(Abgang AS TEXT) FROM Patienten WHERE Patientennummer = 'AT000000000003'"));
+            Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), Formular.Wert("Tierarzt", "SELECT substr(Abgang, 1, 10) FROM Patienten WHERE Patientennummer = 'AT000000000002'"));
+            Assert.Equal("1899-12-30", Formular.Wert("Tierarzt", "SELECT substr(Abgang, 1, 10) FROM Patienten WHERE Patientennummer = 'AT000000000001'"));
         }
 
         [Fact]
@@ -93,11 +93,11 @@ namespace Praxis.Tests
         {
             TestHilfen.DatenOrdner();
             Datenbanken();
-            File.WriteAllText("Kontakt.ini", "[Rinderdaten]\nTieraerztekammerEMail=keine-adresse\nTieraerztekammerToken=0123456789abcdef\n");
+            File.WriteAllText("Kontakt.ini", "[Rinderdaten]\nTieraerztekammerEMail=keine-adresse\nTieraerztekammerToken=0123456789abcdef\nTieraerztekammerGeholt=\n");
             using (var form = new RinderdatenImport.Form1())
             {
                 Assert.False(form.ZugangsdatenAmaRinder("Kontakt.ini").GefundenUndVollstaendig);
-                File.WriteAllText("Kontakt.ini", "[Rinderdaten]\nTieraerztekammerEMail=praxis@tierarzt.at\nTieraerztekammerToken=kurz\n");
+                File.WriteAllText("Kontakt.ini", "[Rinderdaten]\nTieraerztekammerEMail=praxis@tierarzt.at\nTieraerztekammerToken=kurz\nTieraerztekammerGeholt=\n");
                 Assert.False(form.ZugangsdatenAmaRinder("Kontakt.ini").GefundenUndVollstaendig);
                 Formular.Warten(form.AMARinderImportieren());
                 Assert.Equal("Keine Daten erhalten!", Formular.Feld<Label>(form, "lblStatus").Text);

@@ -1,12 +1,12 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace Praxis.Tests
@@ -26,15 +26,7 @@ namespace Praxis.Tests
             aufgabe.GetAwaiter().GetResult();
         }
 
-        public static void Sql(string db, string sql)
-        {
-            using (var c = new SqliteConnection("Data Source=" + db)) { c.Open(); using (var b = new SqliteCommand(sql, c)) b.ExecuteNonQuery(); }
-        }
-
-        public static string Wert(string db, string sql)
-        {
-            using (var c = new SqliteConnection("Data Source=" + db)) { c.Open(); using (var b = new SqliteCommand(sql, c)) return Convert.ToString(b.ExecuteScalar()); }
-        }
+        public static string Wert(string db, string sql) { return Convert.ToString(TestHilfen.Sql(db, sql)); }
 
         /// <summary>Startet einen Server (Python aus Debian) auf einem freien Port und wartet, bis er annimmt</summary>
         public static Process Server(out int port, string argumente)
@@ -61,11 +53,11 @@ namespace Praxis.Tests
         {
             string ordner = TestHilfen.DatenOrdner();
             TestHilfen.Datenbank("Tierarzt");
-            Formular.Sql("Tierarzt.mdb", "INSERT INTO Stiere (Lebensnummer, Name, Rasse, Samenpreis, gesext) VALUES ('AT001234567890', 'ALTNAME', 'FV', 20, 1)");
+            TestHilfen.Sql("Tierarzt", "INSERT INTO Stiere (Lebensnummer, Name, Rasse, Samenpreis, gesext) VALUES ('AT001234567890', 'ALTNAME', 'FV', 20, 1), ('AT005555555555', 'SEPP', 'FV', 20, 0)");
             string ftp = Path.Combine(ordner, "ftp", "Datenquellen", "Vorarlberg");
             Directory.CreateDirectory(ftp);
             File.WriteAllText(Path.Combine(ftp, "stier.dat"), Zeile("040001234567890", "NEUNAME", "25,50", "FV", "M")
-                + Zeile("040009876543210", "HORST", "18,00", "BS", "W") + Zeile("276000111222333", "DEBULL", "30,00", "HO", "SV"), Encoding.ASCII);
+                + Zeile("040009876543210", "HORST", "18,00", "BS", "W") + Zeile("040005555555555", "SEPP", "20,00", "FV", "M") + Zeile("276000111222333", "DEBULL", "30,00", "HO", "SV"), Encoding.ASCII);
             int port;
             using (Process server = Formular.Server(out port, "-m pyftpdlib -i 127.0.0.1 -p {0} -d ftp"))
             {
@@ -77,11 +69,11 @@ namespace Praxis.Tests
                         Formular.Aufruf(form, "timer1_Tick", null, EventArgs.Empty);
                         Assert.Equal("Stierdatei vollständig ausgewertet und entfernt.", Formular.Feld<Label>(form, "lblStatus").Text);
                         Assert.False(File.Exists("stier.dat"));
-                        Assert.Equal("NEUNAME", Formular.Wert("Tierarzt.mdb", "SELECT Name FROM Stiere WHERE Lebensnummer = 'AT001234567890'"));
-                        Assert.Equal(25.5m, decimal.Parse(Formular.Wert("Tierarzt.mdb", "SELECT Samenpreis FROM Stiere WHERE Lebensnummer = 'AT001234567890'"), System.Globalization.CultureInfo.CurrentCulture));
+                        Assert.Equal("NEUNAME", Formular.Wert("Tierarzt", "SELECT Name FROM Stiere WHERE Lebensnummer = 'AT001234567890'"));
+                        Assert.Equal(25.5, Convert.ToDouble(TestHilfen.Sql("Tierarzt", "SELECT Samenpreis FROM Stiere WHERE Lebensnummer = 'AT001234567890'")));
                         var liste = Formular.Feld<DataGridView>(form, "dgv1");
-                        Assert.Equal(2, liste.Rows.Count);
-                        Assert.Equal("AT009876543210", liste.Rows[0].Cells[0].Value);
+                        // SEPP ist mit anderem Sperma-Typ gespeichert (nicht gesext) und gilt daher als neu
+                        Assert.Equal(new object[] { "AT009876543210", "AT005555555555", "DE000111222333" }, liste.Rows.Cast<DataGridViewRow>().Select(z => z.Cells[0].Value));
                         Assert.Equal("neu", liste.Rows[1].Cells[5].Value);
 
                         Formular.Aufruf(form, "cmdUebernehmen_Click", null, EventArgs.Empty);
@@ -90,25 +82,9 @@ namespace Praxis.Tests
                 }
                 finally { server.Kill(); }
             }
-            Assert.Equal("3", Formular.Wert("Tierarzt.mdb", "SELECT COUNT(*) FROM Stiere"));
-            Assert.Equal("2", Formular.Wert("Tierarzt.mdb", "SELECT gesext FROM Stiere WHERE Lebensnummer = 'AT009876543210'"));
-            Assert.Equal("1", Formular.Wert("Tierarzt.mdb", "SELECT SpermVital FROM Stiere WHERE Lebensnummer = 'DE000111222333'"));
-        }
-
-        [Fact]
-        public void StierMitAnderemSpermaTypIstNeu()
-        {
-            string ordner = TestHilfen.DatenOrdner();
-            TestHilfen.Datenbank("Tierarzt");
-            Formular.Sql("Tierarzt.mdb", "INSERT INTO Stiere (Lebensnummer, Name, Samenpreis, gesext) VALUES ('AT001234567890', 'BERTL', 20, 0)");
-            using (var form = new StierdateiVorarlberg.Form1())
-            using (var db = new System.Data.OleDb.OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=Tierarzt.mdb"))
-            {
-                db.Open();
-                Assert.Equal((short)-1, Formular.Aufruf(form, "StierSchonVorhanden", db, "AT001234567890", false, false, false, false, "BERTL", 20m));
-                Assert.Equal((short)0, Formular.Aufruf(form, "StierSchonVorhanden", db, "AT001234567890", true, false, false, false, "BERTL", 20m));
-                Assert.Equal((short)0, Formular.Aufruf(form, "StierSchonVorhanden", db, "AT001234567890", false, false, true, false, "BERTL", 20m));
-            }
+            Assert.Equal("5", Formular.Wert("Tierarzt", "SELECT COUNT(*) FROM Stiere"));
+            Assert.Equal("2", Formular.Wert("Tierarzt", "SELECT gesext FROM Stiere WHERE Lebensnummer = 'AT009876543210'"));
+            Assert.True(Convert.ToBoolean(TestHilfen.Sql("Tierarzt", "SELECT SpermVital FROM Stiere WHERE Lebensnummer = 'DE000111222333'")));
         }
 
         [Fact]
