@@ -91,6 +91,14 @@ namespace ValroroDatum
         {
             return new TorreMex.Datenbanken().SQLDatum(Datum);
         }
+
+        /// <summary>
+        /// Datum mit Uhrzeit als Jet-Literal #MM/dd/yyyy HH:mm:ss#
+        /// </summary>
+        public string SQLDatumUndUhrzeit(DateTime Datum)
+        {
+            return new TorreMex.Datenbanken().SQLDatumUhrzeit(Datum);
+        }
     }
 
     class ZeitEingabe
