@@ -32,11 +32,11 @@ namespace Praxis.Tests
             TestHilfen.Sql("Tierarzt", "INSERT INTO TgdVisitenDetails (VisiteID, Objekt, Wert, Inhalt) VALUES (1, '21Ka', 1, ''), (1, '11', 3, '')");
             form = new Form1();
             Feld<System.Windows.Forms.Timer>("timer1").Enabled = false;
-            // Meldungsfenster (Ja/Nein) beantwortet der Test mit Ja
+            // Meldungsfenster (Ja/Nein) beantwortet der Test mit Ja, den Druckdialog mit OK
             antworten.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Modal).ToList())
-                    f.DialogResult = DialogResult.Yes;
+                    f.DialogResult = f.GetType().Name.Contains("MessageBox") ? DialogResult.Yes : DialogResult.OK;
             };
             antworten.Start();
         }
@@ -161,6 +161,27 @@ namespace Praxis.Tests
             foreach (string objekt in new[] { "11", "12", "13", "14", "15" })
                 Assert.Equal(1L, Detail(objekt));
             Assert.Equal(Color.Lime, Feld<ComboBox>("cmb15").BackColor);
+        }
+
+        [Fact]
+        public void ProtokollWirdGedrucktUndAlsPdfAbgelegt()
+        {
+            Laden(0, 1);
+            Feld<CheckBox>("chkBeimDruckenZusaetzlichPDF").Checked = true;
+            DateTime seit = DateTime.Now;
+            Rufen("cmdDokumentErstellen_Click", null, null);
+
+            string gedruckt = TestHilfen.GedruckterText(seit, "Betriebserhebungsprotokoll - RINDER");
+            Assert.Contains("1234567", gedruckt);
+            Assert.Contains("Huber, Hans", gedruckt);
+            Assert.Contains("Dr. Maria Berger", gedruckt);
+            string pdf = "Protokoll Rinder [0] Huber  Hans 1 " + jahr + ".pdf";
+            for (var ende = DateTime.Now.AddSeconds(30); !File.Exists(pdf) && DateTime.Now < ende; )
+                Thread.Sleep(300);
+            var info = new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (Process p = Process.Start(info))
+                Assert.Contains("Huber, Hans", p.StandardOutput.ReadToEnd());
+            Assert.Equal(pdf, Wert("SELECT PDFDateiname FROM TgdVisiten WHERE ID = 1"));
         }
 
         [Fact]

@@ -30,7 +30,7 @@ namespace BetriebserhebungsprotokollRinder
         public bool DokumentErstellen(string Dateiname)
         {
             var settings = new Bullzip.PdfWriter.PdfSettings();
-            settings.PrinterName = "Bullzip PDF Printer";
+            settings.PrinterName = "Bullzip_PDF_Printer";
             settings.SetValue("Output", Directory.GetCurrentDirectory() + "\\" + Dateiname);
             settings.SetValue("ShowPDF", "no");
             settings.SetValue("ShowSettings", "never");
@@ -39,6 +39,7 @@ namespace BetriebserhebungsprotokollRinder
             try
             {
                 PrintDocument Testseite = new PrintDocument();
+                Testseite.PrinterSettings.PrinterName = settings.PrinterName;
                 Testseite.Print();
             }
             catch
