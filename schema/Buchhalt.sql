@@ -1,5 +1,5 @@
 -- Buchhalt.mdb (SQLite-Datei für stubs/OleDb; Typnamen wie Jet-DDL, siehe stubs/OleDb/OleDb.cs)
-CREATE TABLE DollarFuer1Euro (Datum DATETIME, Wert DOUBLE);
+CREATE TABLE DollarFuer1Euro (Datum DATETIME, Wert CURRENCY);
 CREATE TABLE ZweigBezeichnungen (ID INTEGER PRIMARY KEY AUTOINCREMENT, Wortlaut TEXT(255) COLLATE NOCASE, Aktuell SHORT, Ebene LONG,
   KFZ YESNO NOT NULL DEFAULT 0);
 CREATE TABLE Belege (ID INTEGER PRIMARY KEY AUTOINCREMENT, Datum DATETIME, Belegnummer TEXT(50) COLLATE NOCASE,
