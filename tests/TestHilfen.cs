@@ -84,6 +84,7 @@ namespace Praxis.Tests
         /// werte füllen die ? der Reihe nach. Liefert den ersten Wert der ersten Zeile, wie SQLite ihn speichert (long, double, string; Datum als 'yyyy-MM-dd HH:mm:ss', Ja = -1)</summary>
         public static object Sql(string db, string sql, params object[] werte)
         {
+            System.Data.OleDb.JetSql.Registrieren();
             using (var verbindung = new SqliteConnection("Data Source=" + Path.Combine(Environment.CurrentDirectory, db + ".mdb") + ";Version=3"))
             {
                 verbindung.Open();
@@ -95,6 +96,31 @@ namespace Praxis.Tests
                     return befehl.ExecuteScalar();
                 }
             }
+        }
+
+        /// <summary>Wartet auf das PDF, das der CUPS-Drucker (.ci/drucker) seit <paramref name="seit"/> in ~/PDF abgelegt hat
+        /// und das <paramref name="enthaelt"/> enthält; liefert seinen Text (pdftotext), sonst die Texte aller neuen PDFs</summary>
+        public static string GedruckterText(DateTime seit, string enthaelt, int sekunden = 30)
+        {
+            string ordner = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            string alle = "";
+            for (DateTime ende = DateTime.Now.AddSeconds(sekunden); DateTime.Now < ende; System.Threading.Thread.Sleep(500))
+            {
+                alle = "";
+                foreach (string datei in Directory.Exists(ordner) ? Directory.GetFiles(ordner, "*.pdf") : new string[0])
+                {
+                    if (File.GetLastWriteTime(datei) < seit.AddSeconds(-1)) continue;
+                    var info = new ProcessStartInfo("pdftotext", "-layout \"" + datei + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
+                    using (Process p = Process.Start(info))
+                    {
+                        string text = p.StandardOutput.ReadToEnd();
+                        p.WaitForExit();
+                        if (text.Contains(enthaelt)) return text;
+                        alle += text;
+                    }
+                }
+            }
+            return alle;
         }
     }
 }
