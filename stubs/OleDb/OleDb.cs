@@ -7,7 +7,7 @@
 //   SINGLE / REAL -> Single,  BIT / YESNO -> Boolean (gespeichert -1 / 0),
 //   DATETIME / DATE -> DateTime (gespeichert als Text 'yyyy-MM-dd HH:mm:ss'; eine Zahl x liest sich als
 //   DateTime.FromOADate(x), 0 also als 30.12.1899),  TEXT(n) / VARCHAR(n) / LONGTEXT (Memo) -> String.
-//   Texte sind COLLATE NOCASE deklariert (Jet vergleicht ohne Groß-/Kleinschreibung).
+//   Texte sind COLLATE NOCASE deklariert: Jet vergleicht ohne Groß-/Kleinschreibung (JetText in JetSql.cs).
 // Ausdrücke ohne Typ (COUNT, SUM ...): ganze Zahlen als Int32, sonst wie SQLite sie liefert.
 // Die Get...-Methoden wandeln den Wert in den verlangten Typ (Convert); DBNull ergibt InvalidCastException.
 // Alle Verbindungen auf dieselbe Datei teilen sich eine SQLite-Verbindung: mehrere offene Leser und
@@ -56,6 +56,7 @@ namespace System.Data.OleDb
             {
                 if (!Offen.ContainsKey(datei))
                 {
+                    JetSql.Registrieren();
                     var verbindung = new SqliteConnection("Data Source=" + datei + ";Version=3");
                     try { verbindung.Open(); }
                     catch (SqliteException e) { throw new OleDbException(e.Message, e); }
@@ -145,13 +146,13 @@ namespace System.Data.OleDb
 
         public int ExecuteNonQuery()
         {
-            try { return Vorbereiten().ExecuteNonQuery(); }
+            try { using (SqliteCommand befehl = Vorbereiten()) return befehl.ExecuteNonQuery(); }
             catch (SqliteException e) { throw new OleDbException(e.Message, e); }
         }
 
         public OleDbDataReader ExecuteReader()
         {
-            try { return new OleDbDataReader(Vorbereiten().ExecuteReader()); }
+            try { SqliteCommand befehl = Vorbereiten(); return new OleDbDataReader(befehl, befehl.ExecuteReader()); }
             catch (SqliteException e) { throw new OleDbException(e.Message, e); }
         }
 
@@ -160,8 +161,9 @@ namespace System.Data.OleDb
 
     public class OleDbDataReader : IDisposable
     {
+        readonly SqliteCommand befehl;
         readonly SqliteDataReader leser;
-        internal OleDbDataReader(SqliteDataReader leser) { this.leser = leser; }
+        internal OleDbDataReader(SqliteCommand befehl, SqliteDataReader leser) { this.befehl = befehl; this.leser = leser; }
 
         public bool HasRows { get { return leser.HasRows; } }
         public int FieldCount { get { return leser.FieldCount; } }
@@ -172,8 +174,8 @@ namespace System.Data.OleDb
             catch (SqliteException e) { throw new OleDbException(e.Message, e); }
         }
 
-        public void Close() { leser.Close(); }
-        public void Dispose() { leser.Close(); }
+        public void Close() { leser.Close(); befehl.Dispose(); }
+        public void Dispose() { Close(); }
 
         public bool IsDBNull(int i) { return leser.IsDBNull(i); }
         public object this[string name] { get { return GetValue(leser.GetOrdinal(name)); } }
