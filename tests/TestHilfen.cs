@@ -110,17 +110,24 @@ namespace Praxis.Tests
                 foreach (string datei in Directory.Exists(ordner) ? Directory.GetFiles(ordner, "*.pdf") : new string[0])
                 {
                     if (File.GetLastWriteTime(datei) < seit.AddSeconds(-1)) continue;
-                    var info = new ProcessStartInfo("pdftotext", "\"" + datei + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-                    using (Process p = Process.Start(info))
-                    {
-                        string text = p.StandardOutput.ReadToEnd();
-                        p.WaitForExit();
-                        if (text.Contains(enthaelt)) return text;
-                        alle += text;
-                    }
+                    string text = PdfText(datei);
+                    if (text.Contains(enthaelt)) return text;
+                    alle += text;
                 }
             }
             return alle;
+        }
+
+        /// <summary>Der Text eines PDFs (pdftotext); "" solange es nicht fertig geschrieben ist</summary>
+        public static string PdfText(string datei)
+        {
+            var info = new ProcessStartInfo("pdftotext", "\"" + datei + "\" -") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (Process p = Process.Start(info))
+            {
+                string text = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return text;
+            }
         }
     }
 }

@@ -263,6 +263,18 @@ namespace DokPers
             // This must be set before Print, because printDocumentAdresseAufPickerl_PrintPage
             // reads the address from AnschriftGlobal while the page is drawn.
             AnschriftGlobal = AnschriftLokal;
+            // The printer is chosen before Print; set inside PrintPage it would come too late.
+            if (cmbDrucker.Text.Trim() == "")
+            {
+                MessageBox.Show("Kein Drucker ausgewählt.", "Fehler");
+                return false;
+            }
+            printDocumentAdresseAufPickerl.PrinterSettings.PrinterName = cmbDrucker.Text;
+            if (!printDocumentAdresseAufPickerl.PrinterSettings.IsValid)
+            {
+                MessageBox.Show("Der ausgewählte Drucker ist nicht verfügbar.", "Fehler");
+                return false;
+            }
             printDocumentAdresseAufPickerl.Print();
 
             return true;
@@ -730,20 +742,7 @@ namespace DokPers
 
         private void printDocumentAdresseAufPickerl_PrintPage(object sender, PrintPageEventArgs e)
         {
-            if (cmbDrucker.Text.Trim() == "")
-            {
-                MessageBox.Show("Kein Drucker ausgewählt.", "Fehler");
-                return;
-            }
-
-            string strAuswahl = cmbDrucker.Text;
             e.Graphics.PageUnit = System.Drawing.GraphicsUnit.Millimeter;
-            printDocumentAdresseAufPickerl.PrinterSettings.PrinterName = strAuswahl;
-            if (!printDocumentAdresseAufPickerl.PrinterSettings.IsValid)
-            {
-                MessageBox.Show("Der ausgewählte Drucker ist nicht verfügbar.", "Fehler");
-                return;
-            }
             printDocumentAdresseAufPickerl.DefaultPageSettings.Landscape = false;
 
             // Label layout: text starts 5 mm from the top and left edges, wraps at 79 mm, and each

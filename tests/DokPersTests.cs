@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Praxis.Tests
+{
+    public class DokPersTests
+    {
+        static object Feld(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        static void Aufruf(object o, string name, params object[] args) => o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        static string Text(Form f, string name) => ((Control)Feld(f, name)).Text;
+
+        // Hans Huber (7) mit Betriebsnummer und zwei Geburtstagen, angezeigt wie beim Start mit dem Argument 7
+        static DokPers.Form1 Starten()
+        {
+            TestHilfen.DatenOrdner();
+            TestHilfen.Datenbank("Kontakt");
+            TestHilfen.Sql("Kontakt", "INSERT INTO Namensliste (ID, Namen, Adresse, Betriebsnummer, Familie, Firma, KeineAnrede, Du) VALUES (7, 'Huber Hans', 'Dorfstraße 3, 6850 Dornbirn', '1234567', 0, 0, 0, 0)");
+            TestHilfen.Sql("Kontakt", "INSERT INTO Vornamen (Vorname, [Männlich]) VALUES ('Hans', true)");
+            TestHilfen.Sql("Kontakt", "INSERT INTO Jahrestage (PersonenID, Ereignis, Datum) VALUES (7, 'Geburtstag Hans', #03/05/1970#), (7, 'Geburtstag Maria', #08/12/1972#), (8, 'Geburtstag Fremd', #01/01/1980#)");
+            var f = new DokPers.Form1();
+            f.DokumentAuswahlLaden();
+            f.KundendatenZeigen(7);
+            return f;
+        }
+
+        [Fact]
+        public void ZeigtPersonMitZweiGeburtstagen()
+        {
+            using (var f = Starten())
+                Assert.Equal("Huber Hans|Dorfstraße 3, 6850 Dornbirn|Hans|05.03.1970|Maria|12.08.1972",
+                    string.Join("|", new[] { "lblNamen", "lblAdresse", "txtName", "txtGeburtstag", "txtName2", "txtGeburtstag2" }.Select(n => Text(f, n))));
+        }
+
+        // Der gewählte Drucker ist der Bullzip-Drucker (nicht der Standarddrucker): er legt das PDF unter "Output" ab
+        [Fact]
+        public void DrucktAdressaufkleberAufDemGewaehltenDrucker()
+        {
+            using (var f = Starten())
+            {
+                string etikett = Path.Combine(Environment.CurrentDirectory, "Etikett.pdf");
+                var bullzip = new Bullzip.PdfWriter.PdfSettings();
+                bullzip.SetValue("Output", etikett);
+                bullzip.WriteSettings();
+                try
+                {
+                    ((ComboBox)Feld(f, "cmbDokumente")).SelectedItem = "Adresse in Etikettengröße";
+                    ((ComboBox)Feld(f, "cmbDrucker")).SelectedItem = "Bullzip_PDF_Printer";
+                    Aufruf(f, "cmdDrucken_Click", f, EventArgs.Empty);
+                    string text = "";
+                    for (int i = 0; i < 60 && !text.Contains("Dornbirn"); i++, System.Threading.Thread.Sleep(500))
+                        if (File.Exists(etikett)) text = TestHilfen.PdfText(etikett);
+                    foreach (string teil in new[] { "Herrn", "Hans", "Huber", "Dorfstraße", "6850", "Dornbirn" }) Assert.Contains(teil, text);
+                }
+                finally
+                {
+                    File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PDF Writer", "Bullzip_PDF_Printer", "settings.ini"));
+                }
+            }
+        }
+
+        [Fact]
+        public void DrucktEinwilligungserklaerungMitBetriebsnummer()
+        {
+            using (var f = Starten())
+            {
+                ((ComboBox)Feld(f, "cmbDokumente")).SelectedItem = "Einwilligungserklärung AMA";
+                DateTime seit = DateTime.Now;
+                Aufruf(f, "cmdDrucken_Click", f, EventArgs.Empty);
+                string text = TestHilfen.GedruckterText(seit, "1234567");
+                foreach (string teil in new[] { "EINWILLIGUNGSERKL", "Huber", "Hans, Dorfstraße 3", "1234567", "05.03.1970", "12.08.1972" }) Assert.Contains(teil, text);
+            }
+        }
+
+        [Fact]
+        public void DatumsfelderFormatierenDieEingabe()
+        {
+            using (var f = Starten())
+            {
+                var feld = (TextBox)Feld(f, "txtGeburtstag");
+                feld.Text = "5.3.70";
+                Aufruf(f, "txtGeburtstag_Leave", feld, EventArgs.Empty);
+                Assert.Equal("05.03.1970", feld.Text);
+                feld.Text = "h";
+                Aufruf(f, "txtGeburtstag_KeyUp", feld, new KeyEventArgs(Keys.H));
+                Assert.Equal(DateTime.Today.ToString("dd.MM.yyyy"), feld.Text);
+            }
+        }
+    }
+}
