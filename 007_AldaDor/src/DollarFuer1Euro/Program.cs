@@ -55,7 +55,7 @@ namespace DollarFuer1Euro
             AldaDor.Dateien DateiLoeschen = new AldaDor.Dateien();
 
             string Ordnername = Ordner.OrdnerDerAnwendung();
-            string Dateiname = Ordnername + "\\usd.xml";
+            string Dateiname = System.IO.Path.Combine(Ordnername, "usd.xml");
             AldaDor.DateiTyp DT = DateiFinden.DateiExistiert(Dateiname);
             // The download writes to a fixed name, so an old copy is removed first. If it cannot
             // be removed, the run stops before any database work.
@@ -70,7 +70,7 @@ namespace DollarFuer1Euro
                 }
             }
             // Download der neuen XML-Datei
-            string url = "https://www.ecb.europa.eu/stats/policy_and_exchange_rates/euro_reference_exchange_rates/html/usd.xml";
+            string url = Properties.Settings.Default.KursAdresse;
             WebClient client = new WebClient();
             client.DownloadFile(url, Dateiname);
             // Kurse in die Datenbank speichern
@@ -170,7 +170,7 @@ namespace DollarFuer1Euro
                                 try
                                 {
                                     string SQLDatum = HoleSQLDatum.SQLDatum(datDatum);
-                                    string SQLKurs = HoleSQLWert.SQLBetrag(Kurs);
+                                    string SQLKurs = Kurs.ToString(System.Globalization.CultureInfo.InvariantCulture);
                                     OleDbCommand CommandDB = new OleDbCommand();
                                     string SQLInsert = "INSERT INTO DollarFuer1Euro (Datum, Wert) VALUES (" + SQLDatum + ", " + SQLKurs + ")";
                                     // Protokollieren, was hinzugefügt wird
@@ -178,7 +178,7 @@ namespace DollarFuer1Euro
                                     CommandDB = new OleDbCommand(SQLInsert, conDB);
                                     CommandDB.ExecuteNonQuery();
                                 }
-                                catch { EndeErreicht = true; }
+                                catch { EndeErreicht = true; NichtBeendenWeilFehler = true; }
                             }
                             else { EndeErreicht = true; } // Ist nicht da
                         }
@@ -197,7 +197,7 @@ namespace DollarFuer1Euro
             else
             {   // Noch eine Textdatei schreiben, aus der man erkennen kann, dass alles gut war
                 // The marker is written only on the success path. It is overwritten on each run.
-                string Dateiname_KursGeholt = Ordnername + "\\KursHolenFertig.txt";
+                string Dateiname_KursGeholt = System.IO.Path.Combine(Ordnername, "KursHolenFertig.txt");
                 bool bolTextDateiGeschrieben = SchreibeTextdatei.TextDateiSchreiben(Dateiname_KursGeholt, "Kurse wurden geholt", false);
                 if (bolTextDateiGeschrieben == true)
                 {
