@@ -12,16 +12,13 @@ namespace DollarFuer1Euro.Properties {
         }
         
         /// <summary>
-        /// Adresse der Referenzkurse (usd.xml) der EZB
+        /// Adresse der Referenzkurse (usd.xml) der EZB; DollarFuer1Euro.exe.config kann sie auf einen anderen Server setzen
         /// </summary>
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("https://www.ecb.europa.eu/stats/policy_and_exchange_rates/euro_reference_exchange_rates/html/usd.xml")]
         public string KursAdresse {
             get {
                 return ((string)(this["KursAdresse"]));
-            }
-            set {
-                this["KursAdresse"] = value;
             }
         }
     }
