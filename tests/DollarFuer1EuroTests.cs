@@ -48,8 +48,8 @@ namespace Praxis.Tests
 
             Assert.Contains("Hinzugefügt: 13.01.2025 1,0227", ausgabe);
             Assert.Equal(4L, TestHilfen.Sql("Buchhalt", "SELECT COUNT(*) FROM DollarFuer1Euro"));
-            Assert.Equal(1.0299, TestHilfen.Sql("Buchhalt", "SELECT Wert FROM DollarFuer1Euro WHERE Datum = #01/09/2025#"));
-            Assert.Equal(1.0227, TestHilfen.Sql("Buchhalt", "SELECT Wert FROM DollarFuer1Euro WHERE Datum = #01/13/2025#"));
+            Assert.Equal(1.0299m, Convert.ToDecimal(TestHilfen.Sql("Buchhalt", "SELECT Wert FROM DollarFuer1Euro WHERE Datum = #01/09/2025#")));
+            Assert.Equal(1.0227m, Convert.ToDecimal(TestHilfen.Sql("Buchhalt", "SELECT Wert FROM DollarFuer1Euro WHERE Datum = #01/13/2025#")));
             Assert.True(File.Exists(Path.Combine(ordner, "usd.xml")));
             Assert.Equal("Kurse wurden geholt", File.ReadAllText(Path.Combine(ordner, "KursHolenFertig.txt")).Trim('\uFEFF'));
         }
