@@ -4,12 +4,10 @@ using Xunit;
 
 namespace Praxis.Tests
 {
-    // Regeln der Datumseingabe (ValroroDatum), die 002, 003, 006, 013, 029 und 030 teilen
+    // Regeln der Datumseingabe (ValroroDatum), soweit sie nicht schon über DatenbankenPruefen/UnverrechnetAmStichtag laufen
     public class ValroroDatumTests
     {
         [Theory]
-        [InlineData("1.2.25", "01.02.2025")]
-        [InlineData("010225", "01.02.2025")]
         [InlineData("01,02,2025", "01.02.2025")]
         [InlineData("15.11.62", "15.11.1962")]
         [InlineData("31.02.25", "")]
