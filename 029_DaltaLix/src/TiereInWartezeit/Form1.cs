@@ -340,8 +340,6 @@ namespace TiereInWartezeit
                 }
                 else
                 {
-                    Clipboard.SetText(Text1);
-
                     bool Ende2 = false;
                     do                          // <Behandlung>
                     {
@@ -349,7 +347,6 @@ namespace TiereInWartezeit
                         string KwzListeTier = WzListeTier.Tag;
                         string kundeWzListeTier = HoleTagInhalt.TagInhaltIrgendwoHolen(KwzListeTier, "Kunde", false, false);
                         Text1 = WzListeTier.Rest;
-                        Clipboard.SetText(Text1);
 
                         if (KwzListeTier == "")
                         {
@@ -357,8 +354,6 @@ namespace TiereInWartezeit
                         }
                         else
                         {
-                            Clipboard.SetText(KwzListeTier);
-
                             // Durchsuchen
                             string IDWzListeTier = HoleTagInhalt.TagInhaltIrgendwoHolen(kundeWzListeTier, "ID", false, false);
                             // This is an exact, case-sensitive comparison with the ID from the
