@@ -166,7 +166,6 @@ namespace Inventur
             lblMeldungen.BackColor = SystemColors.Window;
             lblMeldungen.BorderStyle = BorderStyle.Fixed3D;
             lblMeldungen.Font = new Font("Verdana", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            lblMeldungen.LiveSetting = System.Windows.Forms.Automation.AutomationLiveSetting.Polite;
             lblMeldungen.Location = new Point(11, 564);
             lblMeldungen.Margin = new Padding(4, 0, 4, 0);
             lblMeldungen.Name = "lblMeldungen";
@@ -195,7 +194,6 @@ namespace Inventur
             lblFalscherSteuersatz.BorderStyle = BorderStyle.Fixed3D;
             lblFalscherSteuersatz.Font = new Font("Verdana", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
             lblFalscherSteuersatz.ForeColor = Color.White;
-            lblFalscherSteuersatz.LiveSetting = System.Windows.Forms.Automation.AutomationLiveSetting.Polite;
             lblFalscherSteuersatz.Location = new Point(1035, 0);
             lblFalscherSteuersatz.Margin = new Padding(4, 0, 4, 0);
             lblFalscherSteuersatz.Name = "lblFalscherSteuersatz";

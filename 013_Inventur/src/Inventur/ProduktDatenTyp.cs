@@ -1,0 +1,8 @@
+namespace Inventur
+{
+    public class ProduktDatenTyp
+    {
+        public string Einheit;
+        public string EinheitMeldung;
+    }
+}
