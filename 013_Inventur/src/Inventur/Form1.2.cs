@@ -104,7 +104,7 @@ namespace Inventur
 					Prot.ProtokollEintragSchreiben ( Global.ProgrammKuerzel, "lngProduktIDModus: " + lngProduktIDModus.ToString(), 0, 10, "" );
 					txtSuchen.Text = "ProduktID: " + lngProduktIDModus.ToString();
 					// The button click only runs when the button is enabled; otherwise the code
-					// falls through to the approval check below without listing.
+					// falls through and the ProduktID branch below lists it.
 					if ( cmdAuswerten.Enabled )
 						{
 						cmdAuswerten.PerformClick();
@@ -128,11 +128,10 @@ namespace Inventur
 						}
 					}
 				}
-			else
+			if ( Modus != "Monat" )
 				{
-				// This branch is only reached when Modus has at most 2 characters, so it relies on
-				// GesuchteCharge, GesuchteZulassung or lngProduktIDModus having been set elsewhere
-				// before the tick.
+				// Lists what the modes above have set: GesuchteCharge and GesuchteZulassung, or
+				// lngProduktIDModus when the button could not be used.
 				if ( GesuchteCharge != "" && GesuchteZulassung != "" )
 					{
 					txtSuchen.Text = "Zulassung: " + GesuchteZulassung + ", Charge: " + GesuchteCharge;

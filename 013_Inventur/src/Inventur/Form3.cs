@@ -876,7 +876,7 @@ namespace Inventur
 				Tabelle = "ArchivLieferungen";
 				NachkontrolleOeffnen(Tabelle, strID);
 				break;
-			case "verrechnet":
+			case "unverrechnet":
 				Tabelle = "Lieferungen";
 				NachkontrolleOeffnen(Tabelle, strID);
 				break;
