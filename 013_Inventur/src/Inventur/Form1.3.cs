@@ -498,10 +498,9 @@ namespace Inventur
                 return;
             }
             // Dateiname festlegen
-            string strPfad = HoleEigenenOrdner.OrdnerDerAnwendung();
+            string strPfad = HoleEigenenOrdner.OrdnerDerAnwendung() + @"\Inventur";
             // With a filter, the name becomes Inventur_ plus the filter, with spaces, dots and
-            // commas turned into underscores. Without a filter, the name starts directly in the
-            // application folder with an underscore.
+            // commas turned into underscores. Without a filter, it is Inventur_ plus the time.
             if (txtSuchen.Text.Trim() != "")
             {
                 string Filter = txtSuchen.Text.Trim().Replace(" ", "_");
