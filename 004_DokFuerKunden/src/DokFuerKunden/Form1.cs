@@ -44,7 +44,7 @@ namespace DokFuerKunden
 
         Personen IDausText = new Personen();
         Personen PersonHolen = new Personen();
-        Adressen MailOK = new Adressen();
+        AdressenInternet MailOK = new AdressenInternet();
         Verbindung InternetOK = new Verbindung();
         Personen MailSpeichern = new Personen();
         Fenster Zentriere = new Fenster();

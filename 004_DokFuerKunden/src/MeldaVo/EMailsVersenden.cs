@@ -110,7 +110,7 @@ namespace MeldaVo
                 //und das 1. Mail schon das Programm TelvoLor.exe aufruft
 
                 //Erst einmal die Datei, DateTime lesen
-                Boolean recc = Check.ReadFileTime(strFileNameXml, LetzAccess, LetzMod, Erzeug);
+                Boolean recc = Check.ReadFileTime(strFileNameXml, ref LetzAccess, ref LetzMod, ref Erzeug);
                 if (recc == false)
                 {
                     return false;
@@ -167,7 +167,7 @@ namespace MeldaVo
 
 
             //XML aufbauen für TelvoLor
-            string strXml = ValroroExport.XMLKopfzeile("iso-8859-15") + Environment.NewLine +
+            string strXml = ValroroExport.XMLKopfzeile("utf-8") + Environment.NewLine +
             "<Document>" + Environment.NewLine +
             "    <AlleEmpfaenger>" + Environment.NewLine;
 

@@ -578,10 +578,9 @@ namespace AldaDor
         }
 
         /// <summary>
-        /// The DateTime parameters are passed by value, so the times read here never reach the
-        /// caller; only the existence result is returned.
+        /// Returns whether the file exists and hands its times back to the caller.
         /// </summary>
-        public bool ReadFileTime(string Dateiname, DateTime Erstellt, DateTime LetzterZugriff, DateTime LetztesSchreiben)
+        public bool ReadFileTime(string Dateiname, ref DateTime Erstellt, ref DateTime LetzterZugriff, ref DateTime LetztesSchreiben)
         {
 
             // Prüfen, ob PDF oder TIF-Datei vorhanden, IMMER mit Dateiname MIT PFAD!
