@@ -182,9 +182,10 @@ namespace DokFuerKunden
             for (int i = 0; i < AnzahlZeilen; i++)
             {
 
-                string EMail = dataGridView1[2, i].Value.ToString();
+                // Convert.ToString: Mono raises SelectionChanged while adding a row, before its values are set.
+                string EMail = Convert.ToString(dataGridView1[2, i].Value);
                 EMail = EMail.Trim();
-                string Wartezeiten = dataGridView1[3, i].Value.ToString();
+                string Wartezeiten = Convert.ToString(dataGridView1[3, i].Value);
                 Wartezeiten = Wartezeiten.Trim();
 
                 // Internet is needed when any row has more than four non-blank characters in

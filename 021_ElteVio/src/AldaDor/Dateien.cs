@@ -239,8 +239,8 @@ namespace AldaDor
         }
 
         /// <summary>
-        /// Keeps only what follows the last backslash. "C:\a\b.txt" gives "b.txt"; a path ending in
-        /// "\" gives "". Forward slashes are not treated as separators.
+        /// Keeps only what follows the last backslash or slash (Mono lists folders with "/"). "C:\a\b.txt"
+        /// gives "b.txt"; a path ending in "\" gives "".
         /// </summary>
         public string DateinamenExtrahieren(string DateinameMitPfad)
 
@@ -262,7 +262,7 @@ namespace AldaDor
                 {
                     string q;
                     q = DateinameMitPfad.Substring(z, 1);
-                    if (q == "\\")
+                    if (q == "\\" || q == "/")
                     {
                         DateinamenExtrahieren = "";
                     }
