@@ -75,6 +75,19 @@ namespace Praxis.Tests
             }
         }
 
+        // Der Bullzip PDF Printer heißt unter CUPS Bullzip_PDF_Printer; die Suche über die installierten Drucker findet ihn
+        [Fact]
+        public void FindetDenBullzipDruckerZumUnterschreiben()
+        {
+            using (var f = Starten())
+            {
+                var unterschreiben = (CheckBox)Feld(f, "chkAmBildschirmUnterschreiben");
+                unterschreiben.Checked = true;
+                Assert.Equal("Bullzip PDF Printer gefunden: Bullzip_PDF_Printer", Text(f, "lblStatus"));
+                Assert.True(unterschreiben.Checked);
+            }
+        }
+
         [Fact]
         public void DatumsfelderFormatierenDieEingabe()
         {

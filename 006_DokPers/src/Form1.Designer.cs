@@ -319,6 +319,7 @@ namespace DokPers
             this.chkAmBildschirmUnterschreiben.TabIndex = 44;
             this.chkAmBildschirmUnterschreiben.Text = "Am Bildschirm unterschreiben";
             this.chkAmBildschirmUnterschreiben.UseVisualStyleBackColor = true;
+            this.chkAmBildschirmUnterschreiben.CheckedChanged += new System.EventHandler(this.chkAmBildschirmUnterschreiben_CheckedChanged);
             this.chkAmBildschirmUnterschreiben.Visible = false;
             // 
             // cmdDrucken
