@@ -42,6 +42,7 @@ namespace Praxis.Tests
                 {
                     using (var form = new RinderdatenImport.Form1())
                     {
+                        Formular.Feld<Timer>(form, "timer1").Enabled = false;
                         form.Show();
                         Formular.Aufruf(form, "cmdAuswertenStarten_Click", null, EventArgs.Empty);
                         Formular.Warten(form.AMARinderImportieren());
@@ -70,6 +71,7 @@ namespace Praxis.Tests
                 + "1111111;040000000000003;01.03.2018;Gerti;;;;FV;W\r\n", Encoding.GetEncoding("iso-8859-15"));
             using (var form = new RinderdatenImport.Form1())
             {
+                Formular.Feld<Timer>(form, "timer1").Enabled = false;
                 form.Show();
                 Formular.Aufruf(form, "cmdAuswertenStarten_Click", null, EventArgs.Empty);
                 Formular.Warten(form.TiereFuerBesamungImportieren());
