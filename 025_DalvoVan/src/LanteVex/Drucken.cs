@@ -536,7 +536,9 @@ namespace LanteVex
 
                 // When bolNichtDrucken is set, only the height is calculated, which lets the
                 // caller measure a block before placing it.
-                if (Boolean.Parse(bolNichtDrucken.ToString()) == false) { e.Graphics.DrawString(s1, objFont, Brushes.Black, new PointF(linkst, obent)); };
+                // Drawn at the origin of a translation: on a printer page libgdiplus (Mono) takes the point
+                // of DrawString in points, not in the millimetres of PageUnit; a translation is converted.
+                if (Boolean.Parse(bolNichtDrucken.ToString()) == false) { e.Graphics.TranslateTransform(linkst, obent); e.Graphics.DrawString(s1, objFont, Brushes.Black, 0, 0); e.Graphics.TranslateTransform(-linkst, -obent); };
                 obent += (float)dblTestHoehe;
             }
             while (s2 != "");
