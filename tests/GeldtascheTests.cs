@@ -18,11 +18,11 @@ namespace Praxis.Tests
         static string Rechnung(int minus, string uhr, string typ, string betrag) =>
             "R " + uhr + "  <Rechnungsdaten>\n    <Zeitpunkt>" + Zeit(minus, uhr) + "</Zeitpunkt>\n    <Typ>" + typ + "</Typ>\n    <Betrag>" + betrag + "</Betrag>\n</Rechnungsdaten>\n";
 
-        // Zählung vor 3 Tagen (100), kein Beleg am Tag der Zählung, Bar 20 vor 2 Tagen, gestern erst Karte 50, dann Bar 30
+        // Zählung vor 3 Tagen (1.100), kein Beleg am Tag der Zählung, Bar 20 vor 2 Tagen, gestern erst Karte 50, dann Bar 30
         static Geldtasche.Form1 Starten()
         {
             TestHilfen.DatenOrdner();
-            File.WriteAllText(Tag(3), "G 09:00:00  <Kassastand>\n    <Zeitpunkt>" + Zeit(3, "09:00:00") + "</Zeitpunkt>\n    <Betrag>€ 100,00</Betrag>\n    <GezaehltVon>Anna</GezaehltVon>\n</Kassastand>\n");
+            File.WriteAllText(Tag(3), "G 09:00:00  <Kassastand>\n    <Zeitpunkt>" + Zeit(3, "09:00:00") + "</Zeitpunkt>\n    <Betrag>€ 1.100,00</Betrag>\n    <GezaehltVon>Anna</GezaehltVon>\n</Kassastand>\n");
             File.WriteAllText(Tag(2), Rechnung(2, "10:00:00", "Bar", "20,00"));
             File.WriteAllText(Tag(1), Rechnung(1, "10:00:00", "Karte", "50,00") + Rechnung(1, "11:00:00", "Bar", "30,00"));
             var f = new Geldtasche.Form1();
@@ -45,9 +45,9 @@ namespace Praxis.Tests
         {
             using (var f = Starten())
             {
-                Assert.Equal(150m, (decimal)Feld(f, "gAktuellerKassastand"));
+                Assert.Equal(1150m, (decimal)Feld(f, "gAktuellerKassastand"));
                 Assert.Equal(2, Werte(f).Count(w => w.StartsWith("Einnahme:")));
-                Assert.Contains(Werte(f), w => w.StartsWith("Stand ") && w.EndsWith((150m).ToString("C")));
+                Assert.Contains(Werte(f), w => w.StartsWith("Stand ") && w.EndsWith((1150m).ToString("C")));
             }
         }
 
@@ -82,8 +82,8 @@ namespace Praxis.Tests
                 string log = File.ReadAllText(Tag(0));
                 Assert.Contains("<BargeldEntnahme>", log);
                 Assert.Contains("<Betrag>" + (40m).ToString("C") + "</Betrag>", log);
-                Assert.Contains("<Betrag>" + (110m).ToString("C") + "</Betrag>", log.Substring(log.IndexOf("<Kassastand>")));
-                Assert.Equal(110m, (decimal)Feld(f, "gAktuellerKassastand"));
+                Assert.Contains("<Betrag>" + (1110m).ToString("C") + "</Betrag>", log.Substring(log.IndexOf("<Kassastand>")));
+                Assert.Equal(1110m, (decimal)Feld(f, "gAktuellerKassastand"));
             }
         }
 
@@ -93,7 +93,7 @@ namespace Praxis.Tests
             using (var f = Starten())
             {
                 Waehlen(f, "Geld entnehmen?");
-                ((TextBox)Feld(f, "txtBetrag")).Text = "200";
+                ((TextBox)Feld(f, "txtBetrag")).Text = "1200";
                 Assert.False(((Button)Feld(f, "cmdSpeichernKassastand")).Visible);
             }
         }
@@ -103,12 +103,13 @@ namespace Praxis.Tests
         {
             using (var f = Starten())
             {
-                string Entnahme(int minus, string betrag) => "G 12:00:00  <BargeldEntnahme>\n    <Zeitpunkt>" + Zeit(minus, "12:00:00") + "</Zeitpunkt>\n    <Betrag>" + betrag + "</Betrag>\n    <GezaehltVon>Anna</GezaehltVon>\n</BargeldEntnahme>\n";
-                File.WriteAllText(Tag(10), Entnahme(10, "15,00") + Entnahme(10, "16,00"));
+                string Entnahme(int minus, string betrag) => "G 12:00:00  <BargeldEntnahme>\n    <Zeitpunkt>" + Zeit(minus, "12:00:00") + "</Zeitpunkt>\n    <Betrag>" + betrag + "</Betrag>\n    <GezaehltVon>Jürgen</GezaehltVon>\n</BargeldEntnahme>\n";
+                File.WriteAllText(Tag(10), Entnahme(10, "€ 15,00") + Entnahme(10, "16,00"));
                 File.WriteAllText(Tag(100), Entnahme(100, "17,00"));
                 Waehlen(f, "Entnahmen zeigen?");
                 string[] w = Werte(f);
-                Assert.Contains("|15,00", w);
+                Assert.Contains("|€ 15,00", w);
+                Assert.Contains(w, z => z.EndsWith("|Jürgen"));
                 Assert.Contains("|16,00", w);
                 Assert.DoesNotContain("|17,00", w);
             }

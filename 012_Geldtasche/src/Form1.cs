@@ -184,7 +184,7 @@ namespace Geldtasche
                 if (TaxameterDatei.Existiert)
                 {
                     //Die angegebene Taxameter-Datei konnte gefunden werden...
-                    string InhaltEinzelndatei = LeseTextDatei.TextDateiEinlesen(EinzelneDatei);
+                    string InhaltEinzelndatei = LeseTextDatei.TextDateiEinlesen(EinzelneDatei, true);
                     Boolean EndeGefunden = false;
 
                     //  Nach dem Kassastand-Abschnitt suchen
@@ -334,7 +334,7 @@ namespace Geldtasche
                 if (TaxameterDatei.Existiert)
                 {
                     //Die angegebene Taxameter-Datei konnte gefunden werden...
-                    string InhaltEinzelndatei = LeseTextDatei.TextDateiEinlesen(EinzelneDatei);
+                    string InhaltEinzelndatei = LeseTextDatei.TextDateiEinlesen(EinzelneDatei, true);
                     // Every <Rechnungsdaten> block of each file is read.
                     int Wert1 = -1;
 
@@ -700,7 +700,7 @@ namespace Geldtasche
                 if (TaxameterDatei.Existiert)
                 {
                     //Die angegebene Taxameter-Datei konnte gefunden werden...
-                    string InhaltEinzelndatei = LeseTextDatei.TextDateiEinlesen(EinzelneDatei);
+                    string InhaltEinzelndatei = LeseTextDatei.TextDateiEinlesen(EinzelneDatei, true);
 
                     // Files without a withdrawal are skipped before the block loop.
                     int Wert1 = InhaltEinzelndatei.IndexOf("<BargeldEntnahme>");

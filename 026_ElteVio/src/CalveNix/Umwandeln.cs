@@ -31,13 +31,14 @@ namespace CalveNix
         }
 
         /// <summary>
-        /// Keeps only digits and commas after points have been turned into commas.
+        /// Keeps only digits and commas, after points have been dropped (beside a comma) or turned into commas.
         /// Convert.ToDecimal then parses the result with the current culture.
         /// </summary>
         public decimal BetragTextInDecimal(string BetragText)
         {
             BetragText = BetragText.Replace("€", "");
-            BetragText = BetragText.Replace(".", ",");
+            // Beside a comma the point separates thousands ("1.500,00"); alone it is the decimal point
+            BetragText = BetragText.Contains(",") ? BetragText.Replace(".", "") : BetragText.Replace(".", ",");
             BetragText = BetragText.Trim();
             // @gibt es den Text gar nicht, gib der Variablen den Wert 0 bzw. die Ziffer 0
             if (String.IsNullOrEmpty(BetragText))
