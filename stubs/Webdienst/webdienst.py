@@ -5,7 +5,8 @@ this machine only.
 
   python3 webdienst.py PORT FOLDER [USER PASSWORD]
 
-GET  /a/b?x=y    -> the file FOLDER/a/b (the query is left out); 404 when there is no such file
+GET  /a/b?x=y    -> the file FOLDER/a/b (the query is left out), or FOLDER/a/b/index.json where a/b is a
+                    folder; 404 when there is no such file
 POST .../oauth/token with a JSON body {"username": .., "password": ..} -> {"access_token": .., "refresh_token": ..}
 With USER and PASSWORD given, a GET needs "Authorization: Basic base64(USER:PASSWORD)" or the
 "Bearer <token>" that the sign-in handed out, else 401; the sign-in needs the same user and password.
@@ -46,6 +47,8 @@ class Dienst(BaseHTTPRequestHandler):
         if not self.angemeldet():
             return self.antworten(401, '{"error":"unauthorized"}')
         pfad = os.path.normpath(os.path.join(ordner, unquote(self.path.split("?")[0]).lstrip("/")))
+        if os.path.isdir(pfad):
+            pfad = os.path.join(pfad, "index.json")
         if not pfad.startswith(ordner) or not os.path.isfile(pfad):
             return self.antworten(404, '{"error":"not found"}')
         with open(pfad, "rb") as f:
