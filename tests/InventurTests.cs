@@ -93,8 +93,11 @@ namespace Praxis.Tests
 
                 // Zeitpunkt vor den Lieferungen: nur die abgerechnete Lieferung ist abgezogen
                 Aufruf(f, "label2_MouseDoubleClick", f, null);
-                Assert.True(Element<MonthCalendar>(f, "Kalender").Visible);
-                Element<TextBox>(f, "txtZeitpunkt").Text = Tag(-15).ToString("dd.MM.yy") + " 12:00:00";
+                var kalender = Element<MonthCalendar>(f, "Kalender");
+                Assert.True(kalender.Visible);
+                kalender.SetDate(Tag(-15));
+                Aufruf(f, "Kalender_DateSelected", kalender, new DateRangeEventArgs(Tag(-15), Tag(-15)));
+                Assert.StartsWith(Tag(-15).ToString("dd.MM.yy "), Element<TextBox>(f, "txtZeitpunkt").Text);
                 Assert.True(Element<Button>(f, "cmdAuswerten").Enabled);
                 Auswerten(f);
                 Assert.Contains("A100|16", Bestand(f));
@@ -230,6 +233,25 @@ namespace Praxis.Tests
                     Aufruf(g, "cmdInventurLoeschen_Click", g, EventArgs.Empty);
                     Assert.Equal(0L, TestHilfen.Sql("Lager", "SELECT COUNT(*) FROM Inventur WHERE ProduktID = 1"));
                     Assert.Equal(new[] { "unverrechnet 3 " }, zeilen());
+                }
+            }
+        }
+
+        [Fact]
+        public void GeschichteOhneZulassungSuchtUeberDieProduktId()
+        {
+            Daten();
+            using (var f = Starten())
+            {
+                Element<CheckBox>(f, "chk13").Checked = true;
+                Auswerten(f);
+                Setzen(f, "LetzteMausPosition", new DaltaLix.GridPositionTyp { Spalte = 4, Zeile = (short)Zeile(f, "F1") });
+                Aufruf(f, "medikamentStammdatenToolStripMenuItem_Click", f, EventArgs.Empty);
+                using (var g = Application.OpenForms.OfType<Inventur.Form3>().Single())
+                {
+                    DataGridView geschichte = Element<DataGridView>(g, "dataGridView1");
+                    Assert.Equal("Einkauf 4 4", string.Join(" ", geschichte.Rows[0].Cells.Cast<DataGridViewCell>().Where(z => new[] { 1, 2, 4 }.Contains(z.ColumnIndex)).Select(z => z.Value)));
+                    Assert.Equal(1, geschichte.Rows.Count);
                 }
             }
         }

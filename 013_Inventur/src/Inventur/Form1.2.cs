@@ -453,8 +453,8 @@ namespace Inventur
 			Form3 medikamentStammdatenfenster = new Form3 ();
 			if ( InvMenge != "" ) medikamentStammdatenfenster.LetzteInventur = InvMenge;
 			medikamentStammdatenfenster.Charge = Charge;
-			medikamentStammdatenfenster.Zulassung = Zulassungsnummer;
 			medikamentStammdatenfenster.ProduktID = ProduktID;
+			medikamentStammdatenfenster.Zulassung = Zulassungsnummer;
 			}
 		
 		private void inventurBeendenToolStripMenuItem_Click ( object sender, EventArgs e )

@@ -94,6 +94,8 @@ namespace Inventur
 			set
 			{
 				lblZulassung.Text = value;
+				// An empty label raises no TextChanged: without Zulassung the list is filled by ProduktID
+				if (value == "") ListeFuellen();
 			}
 		}
 
