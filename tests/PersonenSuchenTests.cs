@@ -128,6 +128,17 @@ namespace Praxis.Tests
             Assert.Equal("server1", Einstellungen.Default.SQLServerAdresse);
             Assert.Equal("praxis", Einstellungen.Default.SQLBenutzer);
             Assert.True(Einstellungen.Default.IntegrierteSicherheit);
+
+            // Zurück zu Access: SQL Server geht aus, Access bleibt an
+            using (var form = new PersonenSuchen.Form1())
+            {
+                Formular.Feld<CheckBox>(form, "chkAccess").Checked = true;
+                Assert.False(Formular.Feld<CheckBox>(form, "chkSQLServer").Checked);
+                Assert.True(Formular.Feld<CheckBox>(form, "chkAccess").Checked);
+            }
+            Einstellungen.Default.Reload();
+            Assert.True(Einstellungen.Default.AccessVerwenden);
+            Assert.False(Einstellungen.Default.SQLServerVerwenden);
         }
     }
 }

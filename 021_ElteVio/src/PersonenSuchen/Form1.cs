@@ -763,7 +763,7 @@ namespace PersonenSuchen
             // Unchecking Access here raises chkAccess_CheckedChanged, which saves AccessVerwenden.
             // Because StartVorgang is false, reloading the SQL fields makes their TextChanged
             // handlers save the same values again.
-            if (chkAccess.Checked == true)
+            if (Auswahl == true && chkAccess.Checked == true)
             {
                 chkAccess.Checked = false;                
                 // EineEinstellungLaden
