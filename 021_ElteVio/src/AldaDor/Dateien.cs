@@ -239,8 +239,8 @@ namespace AldaDor
         }
 
         /// <summary>
-        /// Keeps only what follows the last backslash. "C:\a\b.txt" gives "b.txt"; a path ending in
-        /// "\" gives "". Forward slashes are not treated as separators.
+        /// Keeps only what follows the last backslash or slash (Mono lists folders with "/"). "C:\a\b.txt"
+        /// gives "b.txt"; a path ending in "\" gives "".
         /// </summary>
         public string DateinamenExtrahieren(string DateinameMitPfad)
 
@@ -262,7 +262,7 @@ namespace AldaDor
                 {
                     string q;
                     q = DateinameMitPfad.Substring(z, 1);
-                    if (q == "\\")
+                    if (q == "\\" || q == "/")
                     {
                         DateinamenExtrahieren = "";
                     }
@@ -578,10 +578,9 @@ namespace AldaDor
         }
 
         /// <summary>
-        /// The DateTime parameters are passed by value, so the times read here never reach the
-        /// caller; only the existence result is returned.
+        /// Returns whether the file exists and hands its times back to the caller.
         /// </summary>
-        public bool ReadFileTime(string Dateiname, DateTime Erstellt, DateTime LetzterZugriff, DateTime LetztesSchreiben)
+        public bool ReadFileTime(string Dateiname, ref DateTime Erstellt, ref DateTime LetzterZugriff, ref DateTime LetztesSchreiben)
         {
 
             // Prüfen, ob PDF oder TIF-Datei vorhanden, IMMER mit Dateiname MIT PFAD!
