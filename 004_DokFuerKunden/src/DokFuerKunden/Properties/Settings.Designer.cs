@@ -14,6 +14,13 @@ namespace DokFuerKunden.Properties {
             }
         }
         
+        // Mono schreibt Einstellungen, die noch ihren Vorgabewert haben, leer in user.config; neu zugewiesen
+        // werden sie mit ihrem Wert gespeichert.
+        public override void Save() {
+            foreach (global::System.Configuration.SettingsPropertyValue Wert in this.PropertyValues) { Wert.PropertyValue = Wert.PropertyValue; }
+            base.Save();
+        }
+        
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]
         public string Betreff {
