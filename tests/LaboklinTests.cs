@@ -40,20 +40,19 @@ namespace Praxis.Tests
             using (new PreiseHolenTests.Dienst("python3", "Webdienst/webdienst.py", "8493", Path.Combine(ordner, "web"), "praxis1", "geheim1"))
             {
                 DateTime start = DateTime.Now;
-                Form form = null;
+                var form = new Laboklin.Form1();
                 string zustand = "";
                 // The list as it shows; then a click on "Herunterladen" and one on "Heruntergeladen" (prints)
-                PreiseHolenTests.FormLaufenLassen(() => form = new Laboklin.Form1(), () =>
-                    form != null && form.IsHandleCreated && (bool)form.Invoke(new Func<bool>(() =>
-                    {
-                        var liste = Feld<DataGridView>(form, "dgvBefunde");
-                        if (liste.Rows.Count < 2 || liste[6, 1].Value == null) return false;
-                        zustand = liste[6, 0].Value + "|" + liste[6, 0].Tag + "|" + liste[6, 1].Value;
-                        Klicken(form, 0);
-                        zustand += "|" + liste[6, 0].Value;
-                        Klicken(form, 0);
-                        return true;
-                    })), 60);
+                PreiseHolenTests.FormLaufenLassen(form, () =>
+                {
+                    var liste = Feld<DataGridView>(form, "dgvBefunde");
+                    if (liste.Rows.Count < 2 || liste[6, 1].Value == null) return false;
+                    zustand = liste[6, 0].Value + "|" + liste[6, 0].Tag + "|" + liste[6, 1].Value;
+                    Klicken(form, 0);
+                    zustand += "|" + liste[6, 0].Value;
+                    Klicken(form, 0);
+                    return true;
+                }, 60);
                 Assert.Equal("Herunterladen|17|Herunterladen ohne Besitzer|Heruntergeladen", zustand);
                 Assert.Equal(Befund, File.ReadAllText(Path.Combine("Befunde", "Laboklin [17] Hans Huber Befund 26-1001.json")));
                 string gedruckt = TestHilfen.GedruckterText(start, "Befund Nr. 26-1001");
@@ -69,17 +68,16 @@ namespace Praxis.Tests
             TestHilfen.DatenOrdner();
             Laboklin.Properties.Settings.Default.Benutzername = "";
             Laboklin.Properties.Settings.Default.Passwort = "";
-            Form form = null;
+            var form = new Laboklin.Form1();
             bool offen = false;
-            PreiseHolenTests.FormLaufenLassen(() => form = new Laboklin.Form1(), () =>
-                form != null && form.IsHandleCreated && (bool)form.Invoke(new Func<bool>(() =>
-                {
-                    if (!((Panel)form.Controls.Find("panEinstellungen", true)[0]).Visible) return false;
-                    offen = true;
-                    form.Controls.Find("txtBenutzername", true)[0].Text = "praxis2";
-                    form.Controls.Find("txtPasswort", true)[0].Text = "geheim2";
-                    return true;
-                })), 30);
+            PreiseHolenTests.FormLaufenLassen(form, () =>
+            {
+                if (!((Panel)form.Controls.Find("panEinstellungen", true)[0]).Visible) return false;
+                offen = true;
+                form.Controls.Find("txtBenutzername", true)[0].Text = "praxis2";
+                form.Controls.Find("txtPasswort", true)[0].Text = "geheim2";
+                return true;
+            }, 30);
             Assert.True(offen);
             Assert.Equal("praxis2", Laboklin.Properties.Settings.Default.Benutzername);
             Assert.Equal("geheim2", Laboklin.Properties.Settings.Default.Passwort);

@@ -21,19 +21,15 @@ namespace Praxis.Tests
             public void Dispose() { try { prozess.Kill(); } catch { } }
         }
 
-        // Runs the form as its program does, on a thread of its own, until fertig() holds; then ends it.
-        // (When the program ends itself through Application.Exit inside Application.DoEvents, Mono's message
-        // loop does not end: the thread is left behind.)
-        internal static void FormLaufenLassen(Func<Form> neu, Func<bool> fertig, int sekunden = 90)
+        // Runs the form as its program does until fertig() holds
+        internal static void FormLaufenLassen(Form form, Func<bool> fertig, int sekunden = 90)
         {
-            Form form = null;
-            var faden = new System.Threading.Thread(() => { form = neu(); Application.Run(form); }) { IsBackground = true };
-            faden.SetApartmentState(System.Threading.ApartmentState.STA);
-            faden.Start();
-            for (var ende = DateTime.Now.AddSeconds(sekunden); !fertig() && DateTime.Now < ende;) System.Threading.Thread.Sleep(200);
-            System.Threading.Thread.Sleep(500);
-            try { form.BeginInvoke(new Action(() => form.Close())); } catch { }
-            faden.Join(5000);
+            var uhr = new Timer { Interval = 200 };
+            var ende = DateTime.Now.AddSeconds(sekunden);
+            uhr.Tick += (s, e) => { if (fertig() || DateTime.Now > ende) { uhr.Stop(); form.Close(); } };
+            uhr.Start();
+            Application.Run(form);
+            uhr.Dispose();
         }
 
         static string Seite(int seite, int anzahl) =>
@@ -57,7 +53,7 @@ namespace Praxis.Tests
             File.WriteAllText("web/elord/getArtikel&startkeys=0000&ps=1000&page=1", Seite(1, 20));
             Zugang(8491);
             using (new Dienst("python3", "Webdienst/webdienst.py", "8491", Path.Combine(ordner, "web"), "kunde", "geheim"))
-                FormLaufenLassen(() => new PreiseHolen.Form1(), () => File.ReadAllText("Kontakt.ini").Contains("LetzteGroesse"));
+                FormLaufenLassen(new PreiseHolen.Form1(), () => File.ReadAllText("Kontakt.ini").Contains("LetzteGroesse"));
 
             string liste = File.ReadAllText("RichterErweitert.txt");
             Assert.Contains("0000000;Artikel 0-0", liste);
@@ -75,10 +71,32 @@ namespace Praxis.Tests
             Directory.CreateDirectory("web");
             Directory.CreateDirectory("ftp/Datenquellen/Richter");
             File.WriteAllText("ftp/Datenquellen/Richter/RichterErweitert_2612.txt", Seite(99, 100));
-            Zugang(8492);
+            File.WriteAllText("Kontakt.ini", "[RichterPreisliste]\nBenutzername=kunde\n");
+            // The program's user settings: Mono keeps them under the SHA-1 of the exe's file URL
+            string exe = Path.Combine(TestHilfen.Wurzel, "out", "PreiseHolen.exe");
+            string schluessel = string.Concat(new System.Security.Cryptography.SHA1Managed().ComputeHash(System.Text.Encoding.UTF8.GetBytes("file://" + exe)).Select(b => b.ToString("x2")));
+            string config = Path.Combine(ordner, "home", ".local", "share", "Praxis", "PreiseHolen.exe_Url_" + schluessel);
+            Directory.CreateDirectory(config);
+            File.WriteAllText(Path.Combine(config, "user.config"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><configSections>"
+                + "<sectionGroup name=\"userSettings\" type=\"System.Configuration.UserSettingsGroup, System, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089\">"
+                + "<section name=\"PreiseHolen.Properties.Settings\" type=\"System.Configuration.ClientSettingsSection, System, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089\" /></sectionGroup></configSections>"
+                + "<userSettings><PreiseHolen.Properties.Settings>"
+                + "<setting name=\"RichterPasswort\" serializeAs=\"String\"><value>Z2VoZWlt</value></setting>"
+                + "<setting name=\"RichterAdresse\" serializeAs=\"String\"><value>http://127.0.0.1:8492</value></setting>"
+                + "<setting name=\"FTPServer\" serializeAs=\"String\"><value>127.0.0.1:2131</value></setting>"
+                + "</PreiseHolen.Properties.Settings></userSettings></configuration>");
+            var info = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, WorkingDirectory = ordner };
+            info.EnvironmentVariables["HOME"] = Path.Combine(ordner, "home");
+            info.EnvironmentVariables["LANG"] = "de_AT.UTF-8";
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
             using (new Dienst("python3", "Webdienst/webdienst.py", "8492", Path.Combine(ordner, "web"), "kunde", "geheim"))
             using (new Dienst("/usr/bin/python3", "FTP/ftpdienst.py", "2131", Path.Combine(ordner, "ftp"), "<FTP_BENUTZER>", "<FTP_PASSWORT>"))
-                FormLaufenLassen(() => new PreiseHolen.Form1(), () => File.ReadAllText("Kontakt.ini").Contains("LetzteGroesse"));
+            using (Process programm = Process.Start(info))
+            {
+                // Under Mono the program does not end after the fallback (see README): it is ended here
+                for (var ende = DateTime.Now.AddSeconds(90); DateTime.Now < ende && !File.ReadAllText("Kontakt.ini").Contains("LetzteGroesse");) System.Threading.Thread.Sleep(300);
+                if (!programm.HasExited) programm.Kill();
+            }
 
             Assert.Equal(Seite(99, 100), File.ReadAllText("RichterErweitert.txt"));
         }
@@ -89,16 +107,15 @@ namespace Praxis.Tests
             TestHilfen.DatenOrdner();
             Zugang(8494);
             File.Delete("Kontakt.ini");
-            Form form = null;
+            var form = new PreiseHolen.Form1();
             bool offen = false;
-            FormLaufenLassen(() => form = new PreiseHolen.Form1(), () =>
-                form != null && form.IsHandleCreated && (bool)form.Invoke(new Func<bool>(() =>
-                {
-                    if (!((Panel)form.Controls.Find("panEinstellungen", true)[0]).Visible) return false;
-                    offen = true;
-                    form.Controls.Find("txtRichterPasswort", true)[0].Text = " neuesPW ";
-                    return true;
-                })), 30);
+            FormLaufenLassen(form, () =>
+            {
+                if (!((Panel)form.Controls.Find("panEinstellungen", true)[0]).Visible) return false;
+                offen = true;
+                form.Controls.Find("txtRichterPasswort", true)[0].Text = " neuesPW ";
+                return true;
+            }, 30);
             Assert.True(offen);
             Assert.Equal(Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("neuesPW")), PreiseHolen.Properties.Settings.Default.RichterPasswort);
         }
