@@ -17,7 +17,7 @@ namespace Praxis.Tests
         static T Element<T>(object o, string name) => (T)Feld(o, name);
         static DateTime Tag(int tage) => DateTime.Today.AddDays(tage);
 
-        // Chargen: A100 20 gekauft, 4 abgerechnet, 3 unverrechnet = 13; A200 abgelaufen; B1 gezählt 7, 2 geliefert = 5; F1 Futter 13 %
+        // Chargen: A100 20 gekauft, 4 abgerechnet, 3 unverrechnet = 13; A200 abgelaufen; C9 verbraucht (-2); B1 gezählt 7, 2 geliefert = 5; F1 Futter 13 %
         static void Daten()
         {
             TestHilfen.DatenOrdner();
@@ -37,6 +37,7 @@ namespace Praxis.Tests
             string lieferung = "INSERT INTO {0} (ProduktID, Charge, Anzahl, Zeitpunkt) VALUES (?, ?, ?, ?)";
             TestHilfen.Sql("Umsatz", string.Format(lieferung, "Lieferungen"), 1, "A100", 3.0, Tag(-10));
             TestHilfen.Sql("Umsatz", string.Format(lieferung, "Lieferungen"), 2, "B1", 2.0, Tag(-9));
+            TestHilfen.Sql("Umsatz", string.Format(lieferung, "Lieferungen"), 1, "C9", 2.0, Tag(-5));
             TestHilfen.Sql("Umsatz", string.Format(lieferung, "ArchivLieferungen"), 1, "A100", 4.0, Tag(-20));
             TestHilfen.Sql("Lager", "INSERT INTO Inventur (ProduktID, Datum, Menge, Charge, Ort, Bemerkung) VALUES (2, ?, 7, 'B1', 'Lager', '')", Tag(-30));
         }
@@ -65,6 +66,8 @@ namespace Praxis.Tests
                 Auswerten(f);
                 Assert.Equal(new[] { "A100|13", "B1|5" }, Bestand(f));
                 Assert.True(Element<Label>(f, "lblFalscherSteuersatz").Visible);
+                Aufruf(f, "lblFalscherSteuersatz_MouseDoubleClick", f, null);
+                Assert.True(Element<ListView>(f, "lvwFalscherSteuersatz").Visible);
                 Assert.Equal("4|7%|Falsche Steuer", string.Join("|", Element<ListView>(f, "lvwFalscherSteuersatz").Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)));
             }
         }
@@ -90,6 +93,9 @@ namespace Praxis.Tests
                 Element<CheckBox>(f, "chkAbgelaufeneZeigen").Checked = true;
                 Auswerten(f);
                 Assert.Equal(new[] { "A100|13", "A200|5", "B1|5" }, Bestand(f));
+                Element<CheckBox>(f, "chkVerbrauchteZeigen").Checked = true;
+                Auswerten(f);
+                Assert.Equal(new[] { "A100|13", "C9|-2", "A200|5", "B1|5" }, Bestand(f));
 
                 // Zeitpunkt vor den Lieferungen: nur die abgerechnete Lieferung ist abgezogen
                 Aufruf(f, "label2_MouseDoubleClick", f, null);

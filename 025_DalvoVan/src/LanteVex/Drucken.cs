@@ -401,6 +401,8 @@ namespace LanteVex
             if (bolFett && bolKursiv) { objFont = new Font(fontFamily, f, FontStyle.Italic | FontStyle.Bold); }
 
             textSize = e.Graphics.MeasureString(strText, objFont);
+            // libgdiplus (Mono) measures in points whatever PageUnit says: measure in points, give millimetres
+            if (e.Graphics.PageUnit == GraphicsUnit.Millimeter) { e.Graphics.PageUnit = GraphicsUnit.Point; textSize = e.Graphics.MeasureString(strText, objFont); e.Graphics.PageUnit = GraphicsUnit.Millimeter; textSize = new SizeF(textSize.Width * 25.4f / 72, textSize.Height * 25.4f / 72); }
             return textSize;
         }
 
@@ -450,6 +452,8 @@ namespace LanteVex
             {
                 string s1 = s2;
                 textSize = e.Graphics.MeasureString(s2, objFont);
+                // libgdiplus (Mono) measures in points whatever PageUnit says: measure in points, give millimetres
+                if (e.Graphics.PageUnit == GraphicsUnit.Millimeter) { e.Graphics.PageUnit = GraphicsUnit.Point; textSize = e.Graphics.MeasureString(s2, objFont); e.Graphics.PageUnit = GraphicsUnit.Millimeter; textSize = new SizeF(textSize.Width * 25.4f / 72, textSize.Height * 25.4f / 72); }
                 double dblTestBreite = textSize.Width;
                 double dblTestHoehe = textSize.Height;
 
