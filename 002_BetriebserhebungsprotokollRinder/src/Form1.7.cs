@@ -56,6 +56,10 @@ namespace BetriebserhebungsprotokollRinder
 
         private void TextDrucken(PrintPageEventArgs e, string Text, int links, int oben, string Schriftart, Boolean fett, Boolean kursiv, int Groesse)
         {
+            // On a printer page libgdiplus (Mono) takes the point of DrawString in points, whatever PageUnit says;
+            // a translation is converted, so the text is drawn at the origin of one.
+            System.Drawing.Drawing2D.Matrix Lage = e.Graphics.Transform;
+            e.Graphics.TranslateTransform(links, oben); links = 0; oben = 0;
             if ((fett == false) & (kursiv == false))
             {
                 e.Graphics.DrawString(Text, new Font(Schriftart, Groesse), System.Drawing.Brushes.Black, new Point(links, oben));
@@ -72,6 +76,7 @@ namespace BetriebserhebungsprotokollRinder
             {
                 e.Graphics.DrawString(Text, new Font(Schriftart, Groesse, FontStyle.Bold | FontStyle.Italic), System.Drawing.Brushes.Black, new Point(links, oben));
             }
+            e.Graphics.Transform = Lage;
         }
         private void Form1_KeyUp(object sender, KeyEventArgs e)
         {
@@ -609,22 +614,25 @@ namespace BetriebserhebungsprotokollRinder
                     tPosY = lngOldPosY;
                     tStr = StringZeilen[i];
 
+                    // Drawn at the origin of a translation (see TextDrucken)
+                    e.Graphics.TranslateTransform(tAlignment, lngOldPosY);
                     if ((bolFett == true) & (bolKursiv == true))
                     {
-                        e.Graphics.DrawString(tStr, new Font(new FontFamily(strAktuellerText), intSize, FontStyle.Bold | FontStyle.Italic), System.Drawing.Brushes.Black, new PointF(tAlignment, lngOldPosY));
+                        e.Graphics.DrawString(tStr, new Font(new FontFamily(strAktuellerText), intSize, FontStyle.Bold | FontStyle.Italic), System.Drawing.Brushes.Black, new PointF(0, 0));
                     }
                     if ((bolFett == true) & (bolKursiv == false))
                     {
-                        e.Graphics.DrawString(tStr, new Font(new FontFamily(strAktuellerText), intSize, FontStyle.Bold), System.Drawing.Brushes.Black, new PointF(tAlignment, lngOldPosY));
+                        e.Graphics.DrawString(tStr, new Font(new FontFamily(strAktuellerText), intSize, FontStyle.Bold), System.Drawing.Brushes.Black, new PointF(0, 0));
                     }
                     if ((bolFett == false) & (bolKursiv == true))
                     {
-                        e.Graphics.DrawString(tStr, new Font(new FontFamily(strAktuellerText), intSize, FontStyle.Italic), System.Drawing.Brushes.Black, new PointF(tAlignment, lngOldPosY));
+                        e.Graphics.DrawString(tStr, new Font(new FontFamily(strAktuellerText), intSize, FontStyle.Italic), System.Drawing.Brushes.Black, new PointF(0, 0));
                     }
                     if ((bolFett == false) & (bolKursiv == false))
                     {
-                        e.Graphics.DrawString(tStr, new Font(new FontFamily(strAktuellerText), intSize), System.Drawing.Brushes.Black, new PointF(tAlignment, lngOldPosY));
+                        e.Graphics.DrawString(tStr, new Font(new FontFamily(strAktuellerText), intSize), System.Drawing.Brushes.Black, new PointF(0, 0));
                     }
+                    e.Graphics.TranslateTransform(-tAlignment, -lngOldPosY);
 
                     lngOldPosY = lngOldPosY + intAktZeilenhoehe;
                 }
