@@ -1,7 +1,7 @@
 namespace BetriebserhebungsprotokollRinder.Properties {
     
     
-    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
+    internal sealed partial class Settings : global::Praxis.EinstellungenUnterMono {
         
         private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
         
@@ -9,13 +9,6 @@ namespace BetriebserhebungsprotokollRinder.Properties {
             get {
                 return defaultInstance;
             }
-        }
-        
-        // Mono schreibt Einstellungen, die noch ihren Vorgabewert haben, leer in user.config; neu zugewiesen
-        // werden sie mit ihrem Wert gespeichert.
-        public override void Save() {
-            foreach (global::System.Configuration.SettingsPropertyValue Wert in this.PropertyValues) { Wert.PropertyValue = Wert.PropertyValue; }
-            base.Save();
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]

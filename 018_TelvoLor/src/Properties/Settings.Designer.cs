@@ -4,7 +4,7 @@ namespace TelvoLor.Properties {
     
     
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
+    internal sealed partial class Settings : global::Praxis.EinstellungenUnterMono {
         
         private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
         
@@ -12,13 +12,6 @@ namespace TelvoLor.Properties {
             get {
                 return defaultInstance;
             }
-        }
-        
-        // Mono schreibt Einstellungen, die noch ihren Vorgabewert haben, leer in user.config; neu zugewiesen
-        // werden sie mit ihrem Wert gespeichert.
-        public override void Save() {
-            foreach (global::System.Configuration.SettingsPropertyValue Wert in this.PropertyValues) { Wert.PropertyValue = Wert.PropertyValue; }
-            base.Save();
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]

@@ -3,7 +3,7 @@ namespace PreiseHolen.Properties {
     
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "17.10.0.0")]
-    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
+    internal sealed partial class Settings : global::Praxis.EinstellungenUnterMono {
         
         private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
         
@@ -11,13 +11,6 @@ namespace PreiseHolen.Properties {
             get {
                 return defaultInstance;
             }
-        }
-        
-        // Mono schreibt Einstellungen, die noch ihren Vorgabewert haben, leer in user.config; neu zugewiesen
-        // werden sie mit ihrem Wert gespeichert.
-        public override void Save() {
-            foreach (global::System.Configuration.SettingsPropertyValue Wert in this.PropertyValues) { Wert.PropertyValue = Wert.PropertyValue; }
-            base.Save();
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
