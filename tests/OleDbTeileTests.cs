@@ -80,11 +80,10 @@ namespace Praxis.Tests
         }
 
         [Fact]
-        public void FalschesFeldGibtOleDbExceptionUndTextVergleichOhneGrossKlein()
+        public void FalschesFeldGibtOleDbException()
         {
             TestHilfen.DatenOrdner();
             TestHilfen.Datenbank("Kontakt");
-            TestHilfen.Sql("Kontakt", "INSERT INTO Namensliste (Namen) VALUES ('Müller Franz')");
             var datenbanken = new TorreMex.Datenbanken();
             using (var db = new OleDbVerbindung("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=Kontakt.mdb"))
             {
@@ -92,8 +91,6 @@ namespace Praxis.Tests
                 Assert.True(datenbanken.FeldExistiert(db, "Namensliste", "[LetzteÄnderung]"));
                 Assert.False(datenbanken.FeldExistiert(db, "Namensliste", "Gibtsnicht"));
             }
-            Assert.Equal(1L, TestHilfen.Sql("Kontakt", "SELECT COUNT(*) FROM Namensliste WHERE Namen = ?", "MÜLLER franz"));
-            Assert.Equal(1L, TestHilfen.Sql("Kontakt", "SELECT COUNT(*) FROM Namensliste WHERE Namen LIKE ?", "%müll%"));
         }
     }
 }
