@@ -37,7 +37,7 @@ namespace Praxis.Tests
 
         const string Betreuung = "Liste aktueller Betreuungsverträge;;;\r\nStand 01.12.2026\r\nLFBISNR;Landwirt;BetreuerTA;Strasse;Plz;Ort;Bezirk;Gemeinde;Telefon;Fax;Handy;Email\r\n" +
             "1234567;\"Huber Josef\";Dr. Berger;Dorfstraße 3;4020;Linz;LL;Linz;;;;\r\n" +
-            "7654321;\"Maier Anna\";Dr. Berger;Hauptplatz 1;4600;Wels;WL;Wels;0043732123456;;00436641234567;maier@example.org\r\n";
+            "7654321;\"Maier Anna\";Dr. Berger;Hauptplatz 1;4600;Wels;WL;Wels;0043732123456;;+43 664 1234567;maier+hof@example.org\r\n";
 
         [Fact]
         public void BetreuungslisteWirdGelistetUndVerglichen()
@@ -47,7 +47,7 @@ namespace Praxis.Tests
                 Fallenlassen(f, "tgd.csv", Betreuung);
                 Assert.Equal(new[] {
                     "1234567|Huber Josef|Dorfstraße 3|4020|Linz|||LightGray",
-                    "7654321|Maier Anna|Hauptplatz 1|4600|Wels|+43 7321 23456, +43 664 1234567|maier@example.org|LightGreen" }, Zeilen(f));
+                    "7654321|Maier Anna|Hauptplatz 1|4600|Wels|+43 7321 23456, +43 664 1234567|maier+hof@example.org|LightGreen" }, Zeilen(f));
                 Assert.Equal("Liste aktueller Betreuungsverträge", Feld<Label>(f, "lblAuswertungsTyp").Text);
                 Assert.Equal("1", Feld<Label>(f, "lblNeu").Text);
                 Assert.True(Feld<Button>(f, "cmdUebernehmen").Enabled);
@@ -69,10 +69,16 @@ namespace Praxis.Tests
         {
             using (var f = Starten())
             {
+                // Was zuletzt am Bildschirm gemalt wurde: neue Betriebe grün, nach der Übernahme grau
+                var gemalt = new System.Collections.Generic.Dictionary<int, Color>();
+                Feld<DataGridView>(f, "dgv1").CellPainting += (s, e) => { if (e.RowIndex >= 0) gemalt[e.RowIndex] = e.CellStyle.BackColor; };
+                f.Show();
                 Fallenlassen(f, "tgd.csv", Betreuung);
+                Assert.Equal(Color.LightGreen, gemalt[1]);
                 Rufen(f, "cmdUebernehmen_Click", f, EventArgs.Empty);
+                Assert.Equal(Color.LightGray, gemalt[1]);
                 Assert.Equal(2L, TestHilfen.Sql("Kontakt", "SELECT COUNT(*) FROM Namensliste"));
-                Assert.Equal("Maier Anna|4600 Wels, Hauptplatz 1|maier@example.org|1|+43 7321 23456, +43 664 1234567",
+                Assert.Equal("Maier Anna|4600 Wels, Hauptplatz 1|maier+hof@example.org|1|+43 7321 23456, +43 664 1234567",
                     TestHilfen.Sql("Kontakt", "SELECT Namen || '|' || Adresse || '|' || EMail || '|' || Betreuungstierarzt || '|' || Telefon FROM Namensliste WHERE Betriebsnummer = '7654321'"));
                 Assert.All(Zeilen(f), z => Assert.EndsWith("|LightGray", z));
                 Assert.False(Feld<Button>(f, "cmdUebernehmen").Enabled);

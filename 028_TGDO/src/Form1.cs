@@ -199,7 +199,7 @@ namespace TGDO
                     "Datei wird ausgewertet .....", -1, 0, 0, 0, ContentAlignment.MiddleCenter, false);
 
                 bool StartFlag = false;
-                foreach (var line in System.IO.File.ReadLines(Dateiname, Encoding.UTF7))
+                foreach (var line in System.IO.File.ReadLines(Dateiname, Encoding.GetEncoding(1252)))
                 {
                     if (Protokoll == false)
                     {
@@ -342,7 +342,7 @@ namespace TGDO
                 ZeigeStatus.StatusAusgeben(lblStatus, Color.Yellow,
                     "QGV-Datei wird ausgewertet .....", -1, 0, 0, 0, ContentAlignment.MiddleCenter, false);
 
-                foreach (var line in System.IO.File.ReadLines(Dateiname, Encoding.UTF7))
+                foreach (var line in System.IO.File.ReadLines(Dateiname, Encoding.GetEncoding(1252)))
                 {
                     // QInital;RegistNummer;Name;Anschrift;Plz;Ort;Telefon;Fax;Handy;Email
                     string[] words = line.Split(';');
@@ -463,6 +463,8 @@ namespace TGDO
                 }
                 connection.Close();
             }
+            // Mono does not repaint a row when its DefaultCellStyle changes (Windows does)
+            dgv1.Refresh();
 
             if (ZählerNeueLFs > 0)
             {
