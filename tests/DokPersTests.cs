@@ -71,7 +71,9 @@ namespace Praxis.Tests
                 DateTime seit = DateTime.Now;
                 Aufruf(f, "cmdDrucken_Click", f, EventArgs.Empty);
                 string text = TestHilfen.GedruckterText(seit, "1234567");
-                foreach (string teil in new[] { "EINWILLIGUNGSERKL", "Huber", "Hans, Dorfstraße 3", "1234567", "05.03.1970", "12.08.1972" }) Assert.Contains(teil, text);
+                // dazu Wörter vom Ende langer Absatzzeilen: sie liefen über den Seitenrand, solange der Umbruch zu kurz maß
+                foreach (string teil in new[] { "EINWILLIGUNGSERKL", "Huber", "Hans, Dorfstraße 3", "1234567", "05.03.1970", "12.08.1972",
+                    "Hietzinger", "Datenschutz-Grundverordnung", "KUndendaten/Datenfreigabe;", "beantragen" }) Assert.Contains(teil, text);
             }
         }
 

@@ -473,9 +473,10 @@ namespace LanteVex
                                 string s = s1.Substring(lngTest - 1, 1);
                                 s1 = s1.Substring(0, lngTest - 1);
                                 // TextRenderer measures in device pixels. The division by 3.92
-                                // converts this to millimetres, about 100 dpi per 25.4 mm.
+                                // converts the height to millimetres, about 100 dpi per 25.4 mm;
+                                // the width is measured as the whole line above (points, given in mm).
                                 textSize = TextRenderer.MeasureText(e.Graphics, s1, objFont);
-                                dblTestBreite = textSize.Width / 3.92;
+                                dblTestBreite = TextGroesse(e, s1, "Verdana", intSize, bolFett, bolKursiv).Width;
                                 dblTestHoehe = textSize.Height / 3.92;
                                 break;
                             }
@@ -499,7 +500,7 @@ namespace LanteVex
                                 {
                                     s1 = s1.Substring(0, lngTest - 1);
                                     textSize = TextRenderer.MeasureText(e.Graphics, s1, objFont);
-                                    dblTestBreite = textSize.Width / 3.92;
+                                    dblTestBreite = TextGroesse(e, s1, "Verdana", intSize, bolFett, bolKursiv).Width;
                                     dblTestHoehe = textSize.Height / 3.92;
                                     break;
                                 }
