@@ -1136,7 +1136,8 @@ namespace DokFuerKunden
         {
             this.Cursor = Cursors.WaitCursor;
 
-            //alles was selektiert ist
+            //alles was selektiert ist (erst merken: DokumentInsArchiv baut die Liste neu auf)
+            var Markierte = new System.Collections.Generic.List<string>();
             int AnzahlZeilen = dataGridView1.Rows.Count;
             for (int i = AnzahlZeilen - 1; i >= 0; i--)
             {
@@ -1148,9 +1149,10 @@ namespace DokFuerKunden
                     string Dateiname = dataGridView1[0, i].Value.ToString();
                     string Pfad = AktuelleDokumenteOrdner + @"\" + Dateiname;
 
-                    DokumentInsArchiv(Pfad);
+                    Markierte.Add(Pfad);
                 }
             }
+            foreach (string Pfad in Markierte) DokumentInsArchiv(Pfad);
 
             // The list is then rebuilt with exit enabled, so archiving the last documents closes
             // the program.
