@@ -400,7 +400,7 @@ namespace DokFuerKunden
                         // the page printed. The document is archived anyway, and the list closes
                         // the program if the folder is now empty.
                         DokumentInsArchiv(Pfad);
-                        DateienAuflisten(true);
+                        Aktualisieren(true);
                     }
                 }
                 else if (Spalte == 2)
@@ -1156,7 +1156,7 @@ namespace DokFuerKunden
 
             // The list is then rebuilt with exit enabled, so archiving the last documents closes
             // the program.
-            DateienAuflisten(true);
+            Aktualisieren(true);
 
             this.Cursor = Cursors.Default;
 
