@@ -71,17 +71,48 @@ namespace Praxis.Tests
             Assert.Equal(2, Directory.GetFiles("DokFuerKunden").Length);
         }
 
+        /// <summary>Schreibt ein einseitiges PDF mit <paramref name="text"/> (Helvetica), wie es der Drucker lesen kann</summary>
+        static void PdfMitText(string datei, string text)
+        {
+            string inhalt = "BT /F1 14 Tf 72 750 Td (" + text + ") Tj ET";
+            string[] objekte = { "<< /Type /Catalog /Pages 2 0 R >>", "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
+                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Contents 4 0 R /Resources << /Font << /F1 5 0 R >> >> >>",
+                "<< /Length " + inhalt.Length + " >>\nstream\n" + inhalt + "\nendstream", "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>" };
+            string pdf = "%PDF-1.4\n", xref = "xref\n0 6\n0000000000 65535 f \n";
+            for (int i = 0; i < objekte.Length; i++)
+            {
+                xref += pdf.Length.ToString("D10") + " 00000 n \n";
+                pdf += (i + 1) + " 0 obj\n" + objekte[i] + "\nendobj\n";
+            }
+            File.WriteAllText(datei, pdf + xref + "trailer\n<< /Size 6 /Root 1 0 R >>\nstartxref\n" + pdf.Length + "\n%%EOF\n");
+        }
+
         [Fact]
-        public void DruckenOhneAdobeReaderMeldetEsUndLaesstDasDokumentLiegen()
+        public void DruckenUeberDenAdobeReaderUndOhneIhn()
         {
             Ordner();
             string name = Dokument(43, DateTime.Now);
+            PdfMitText(Path.Combine("DokFuerKunden", name), "Wartezeiten Maier Kuh Berta");
+            string bleibt = Dokument(42, DateTime.Now.AddMinutes(-1));
             using (var form = Gestartet())
             {
-                Aufrufen(form, "dataGridView1_CellDoubleClick", form, new DataGridViewCellEventArgs(1, 0));
+                Aufrufen(form, "dataGridView1_CellDoubleClick", form, new DataGridViewCellEventArgs(1, Zeile(Liste(form), name)));
                 Assert.Equal("Der Adobe Reader wurde nicht gefunden!", TelvoLorTests.Feld<Label>(form, "lblStatus").Text);
+                Assert.True(File.Exists(Path.Combine("DokFuerKunden", name)));
+
+                // der Stand-in unter dem Pfad, den Mono startet, und unter dem einteiligen Namen, den File.Exists prüft
+                string reader = "C:/Program Files (x86)/Adobe/Acrobat Reader DC/Reader/AcroRd32.exe";
+                Directory.CreateDirectory(Path.GetDirectoryName(reader));
+                File.Copy(Path.Combine(TestHilfen.Wurzel, "stubs", "AdobeReader", "AcroRd32"), reader);
+                System.Diagnostics.Process.Start("ln", "-s \"" + reader + "\" \"" + reader.Replace('/', '\\') + "\"").WaitForExit();
+                DateTime seit = DateTime.Now;
+                Aufrufen(form, "dataGridView1_CellDoubleClick", form, new DataGridViewCellEventArgs(1, Zeile(Liste(form), name)));
+                Assert.Contains("Wartezeiten Maier Kuh Berta", TestHilfen.GedruckterText(seit, "Maier Kuh Berta"));
+                Assert.Equal(1, Liste(form).Rows.Count);
+                Assert.Equal(Color.OrangeRed, Liste(form)[1, 0].Style.BackColor);
             }
-            Assert.True(File.Exists(Path.Combine("DokFuerKunden", name)));
+            Assert.True(File.Exists(Path.Combine("Wartezeiten", name)));
+            Assert.True(File.Exists(Path.Combine("DokFuerKunden", bleibt)));
         }
 
         [Fact]
@@ -164,15 +195,17 @@ namespace Praxis.Tests
                 Assert.False(File.Exists(Path.Combine("DokFuerKunden", loeschen)));
                 Assert.Equal(2, liste.Rows.Count);
 
-                Dokument(42, DateTime.Now.AddSeconds(-5));
+                string auchAblegen = Dokument(42, DateTime.Now.AddSeconds(-5));
                 Aufrufen(form, "cmdAktualisieren_Click", form, EventArgs.Empty);
                 Assert.Equal(3, liste.Rows.Count);
 
                 liste.ClearSelection();
                 liste[0, Zeile(liste, ablegen)].Selected = true;
+                liste[0, Zeile(liste, auchAblegen)].Selected = true;
                 Aufrufen(form, "cmdArchivieren_Click", form, EventArgs.Empty);
                 Assert.True(File.Exists(Path.Combine("Wartezeiten", ablegen)));
-                Assert.Equal(2, liste.Rows.Count);
+                Assert.True(File.Exists(Path.Combine("Wartezeiten", auchAblegen)));
+                Assert.Equal(1, liste.Rows.Count);
             }
             Assert.True(File.Exists(Path.Combine("DokFuerKunden", bleibt)));
         }
