@@ -87,6 +87,15 @@ namespace Praxis.Tests
             File.WriteAllText(datei, pdf + xref + "trailer\n<< /Size 6 /Root 1 0 R >>\nstartxref\n" + pdf.Length + "\n%%EOF\n");
         }
 
+        /// <summary>Der Stand-in des Adobe Readers unter dem Pfad, den Mono startet, und unter dem einteiligen Namen, den File.Exists prüft</summary>
+        static void LeserEinrichten()
+        {
+            string reader = "C:/Program Files (x86)/Adobe/Acrobat Reader DC/Reader/AcroRd32.exe";
+            Directory.CreateDirectory(Path.GetDirectoryName(reader));
+            File.Copy(Path.Combine(TestHilfen.Wurzel, "stubs", "AdobeReader", "AcroRd32"), reader);
+            System.Diagnostics.Process.Start("ln", "-s \"" + reader + "\" \"" + reader.Replace('/', '\\') + "\"").WaitForExit();
+        }
+
         [Fact]
         public void DruckenUeberDenAdobeReaderUndOhneIhn()
         {
@@ -100,11 +109,7 @@ namespace Praxis.Tests
                 Assert.Equal("Der Adobe Reader wurde nicht gefunden!", TelvoLorTests.Feld<Label>(form, "lblStatus").Text);
                 Assert.True(File.Exists(Path.Combine("DokFuerKunden", name)));
 
-                // der Stand-in unter dem Pfad, den Mono startet, und unter dem einteiligen Namen, den File.Exists prüft
-                string reader = "C:/Program Files (x86)/Adobe/Acrobat Reader DC/Reader/AcroRd32.exe";
-                Directory.CreateDirectory(Path.GetDirectoryName(reader));
-                File.Copy(Path.Combine(TestHilfen.Wurzel, "stubs", "AdobeReader", "AcroRd32"), reader);
-                System.Diagnostics.Process.Start("ln", "-s \"" + reader + "\" \"" + reader.Replace('/', '\\') + "\"").WaitForExit();
+                LeserEinrichten();
                 DateTime seit = DateTime.Now;
                 Aufrufen(form, "dataGridView1_CellDoubleClick", form, new DataGridViewCellEventArgs(1, Zeile(Liste(form), name)));
                 Assert.Contains("Wartezeiten Maier Kuh Berta", TestHilfen.GedruckterText(seit, "Maier Kuh Berta"));
@@ -225,12 +230,16 @@ namespace Praxis.Tests
         }
 
         [Fact]
-        public void UebergebeneDateiWirdArchiviert()
+        public void UebergebeneDateiWirdGedrucktUndArchiviert()
         {
             Ordner();
             string name = Dokument(42, DateTime.Now);
+            PdfMitText(Path.Combine("DokFuerKunden", name), "Wartezeiten Huber Ziege Cilli");
             Dokument(43, DateTime.Now);
+            LeserEinrichten();
+            DateTime seit = DateTime.Now;
             TestHilfen.ExeStarten("DokFuerKunden", "", "\"DokFuerKunden/" + name + "\"");
+            Assert.Contains("Wartezeiten Huber Ziege Cilli", TestHilfen.GedruckterText(seit, "Huber Ziege Cilli"));
             Assert.True(File.Exists(Path.Combine("Wartezeiten", name)));
             Assert.False(File.Exists(Path.Combine("DokFuerKunden", name)));
         }

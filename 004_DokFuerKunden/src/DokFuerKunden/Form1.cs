@@ -1104,8 +1104,9 @@ namespace DokFuerKunden
             panTasten.Top = (this.Size.Height - panTasten.Height) / 2;
             panTasten.Visible = true;
             lblUebergebeneDatei.Text = UebergebeneDatei;
-            // Once the panel is shown, tmrDokumentInsArchiv fires after 10 seconds, archives the
-            // passed file and closes the program.
+            // Once the panel is shown, the countdown prints the passed file; tmrDokumentInsArchiv
+            // fires after 10 seconds, archives it and closes the program.
+            trmUebergebeneDateiDrucken.Enabled = true;
             tmrDokumentInsArchiv.Enabled = true;
             Prot.ProtokollEintragSchreiben(Global.ProgrammKuerzel, "Tasten eingeblendet für UebergebeneDatei " + UebergebeneDatei, 0, 10);
         }
