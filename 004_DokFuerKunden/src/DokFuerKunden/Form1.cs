@@ -400,7 +400,7 @@ namespace DokFuerKunden
                         // the page printed. The document is archived anyway, and the list closes
                         // the program if the folder is now empty.
                         DokumentInsArchiv(Pfad);
-                        DateienAuflisten(true);
+                        Aktualisieren(true);
                     }
                 }
                 else if (Spalte == 2)
@@ -1104,8 +1104,9 @@ namespace DokFuerKunden
             panTasten.Top = (this.Size.Height - panTasten.Height) / 2;
             panTasten.Visible = true;
             lblUebergebeneDatei.Text = UebergebeneDatei;
-            // Once the panel is shown, tmrDokumentInsArchiv fires after 10 seconds, archives the
-            // passed file and closes the program.
+            // Once the panel is shown, the countdown prints the passed file; tmrDokumentInsArchiv
+            // fires after 10 seconds, archives it and closes the program.
+            trmUebergebeneDateiDrucken.Enabled = true;
             tmrDokumentInsArchiv.Enabled = true;
             Prot.ProtokollEintragSchreiben(Global.ProgrammKuerzel, "Tasten eingeblendet für UebergebeneDatei " + UebergebeneDatei, 0, 10);
         }
@@ -1136,7 +1137,8 @@ namespace DokFuerKunden
         {
             this.Cursor = Cursors.WaitCursor;
 
-            //alles was selektiert ist
+            //alles was selektiert ist (erst merken: DokumentInsArchiv baut die Liste neu auf)
+            var Markierte = new System.Collections.Generic.List<string>();
             int AnzahlZeilen = dataGridView1.Rows.Count;
             for (int i = AnzahlZeilen - 1; i >= 0; i--)
             {
@@ -1148,13 +1150,14 @@ namespace DokFuerKunden
                     string Dateiname = dataGridView1[0, i].Value.ToString();
                     string Pfad = AktuelleDokumenteOrdner + @"\" + Dateiname;
 
-                    DokumentInsArchiv(Pfad);
+                    Markierte.Add(Pfad);
                 }
             }
+            foreach (string Pfad in Markierte) DokumentInsArchiv(Pfad);
 
             // The list is then rebuilt with exit enabled, so archiving the last documents closes
             // the program.
-            DateienAuflisten(true);
+            Aktualisieren(true);
 
             this.Cursor = Cursors.Default;
 
