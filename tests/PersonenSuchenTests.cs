@@ -9,7 +9,7 @@ namespace Praxis.Tests
 {
     public class PersonenSuchenTests
     {
-        static PersonenSuchen.Form1 FormMitKontakten(bool sqlServer = false)
+        static PersonenSuchen.Form1 FormMitKontakten(bool sqlServer = false, bool ersterStart = false)
         {
             string ordner = TestHilfen.DatenOrdner();
             TestHilfen.Datenbank("Kontakt");
@@ -22,6 +22,8 @@ namespace Praxis.Tests
             e.AccessVerwenden = !sqlServer;
             e.SQLServerVerwenden = sqlServer;
             e.Datenbank = Path.Combine(ordner, "Kontakt.mdb");
+            // beim ersten Start ist nichts gewählt: das Programm nimmt Kontakt.mdb des Arbeitsordners
+            if (ersterStart) { e.AccessVerwenden = false; e.Datenbank = ""; }
             e.PostfachVerwenden = false;
             e.Postfach = "";
             e.PostfachServer = "127.0.0.1:1";
@@ -100,7 +102,7 @@ namespace Praxis.Tests
         [Fact]
         public void NotizStartetPersonenNotizen()
         {
-            using (var form = FormMitKontakten())
+            using (var form = FormMitKontakten(ersterStart: true))
             {
                 // Stand-in für PersonenNotizen.exe (nicht im Repository): hält seine Argumente fest
                 File.WriteAllText("PersonenNotizen.exe", "#!/bin/sh\necho \"$@\" > \"" + Environment.CurrentDirectory + "/notiz.txt\"\n");

@@ -183,7 +183,7 @@ namespace PersonenSuchen
                 if (txtDatenbank.Text == "")
                 {
                     string AktuellesVerzeichnis = Directory.GetCurrentDirectory();
-                    string KontaktMDB = AktuellesVerzeichnis + @"\Kontakt.mdb";
+                    string KontaktMDB = Path.Combine(AktuellesVerzeichnis, "Kontakt.mdb");
                     bool MDBVorhanden = File.Exists(KontaktMDB);
 
                     if (MDBVorhanden == true)
