@@ -115,6 +115,41 @@ namespace Praxis.Tests
         }
 
         [Fact]
+        public void PersonenUeberDasPostfachSuchen()
+        {
+            using (var form = FormMitKontakten())
+            {
+                TestHilfen.Sql("Kontakt", "INSERT INTO Namensliste (Namen, Adresse, Telefon, EMail) VALUES "
+                    + "('Huber Franz', 'Dorf 5, 6900 Bregenz', '0664 111', 'franz@huber.at'), ('Gasser Maria', 'Hubweg 4, 6850 Dornbirn', '0664 222', 'maria@gasser.at')");
+                int port;
+                using (var server = Formular.Server(out port, "\"" + Path.Combine(TestHilfen.Wurzel, "stubs", "FTP", "postfach.py") + "\" {0} postfach Kontakt.mdb 1234-5678"))
+                {
+                    try
+                    {
+                        Einstellungen.Default.PostfachServer = "127.0.0.1:" + port;
+                        Formular.Feld<CheckBox>(form, "chkPostfachVerwenden").Checked = true;
+                        var postfach = Formular.Feld<TextBox>(form, "txtPostfach");
+                        // ein Postfach, das es nicht gibt: die Suche geht gleich an die Datenbank
+                        postfach.Text = "9999-9999";
+                        Assert.Equal(System.Drawing.Color.IndianRed, postfach.BackColor);
+                        Assert.Equal(2, Suchen(form, "Hub").Length);
+
+                        postfach.Text = "1234-5678";
+                        Assert.Equal(System.Drawing.Color.LightGreen, postfach.BackColor);
+                        Formular.Aufruf(form, "cmdEingabeLoeschen_Click", null, EventArgs.Empty);
+                        Assert.Empty(Suchen(form, "Hub"));
+                        Assert.Equal("Warte auf Antwort im Postfach", Formular.Feld<Label>(form, "lblMeldungen").Text);
+                        var liste = Formular.Feld<ListView>(form, "lvwListe");
+                        PreiseHolenTests.FormLaufenLassen(form, () => liste.Items.Count > 0, 60);
+                        Assert.Equal(new[] { "Gasser Maria|Hubweg 4, 6850 Dornbirn|0664 222|maria@gasser.at", "Huber Franz|Dorf 5, 6900 Bregenz|0664 111|franz@huber.at" },
+                            liste.Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(s => s.Text))));
+                    }
+                    finally { server.Kill(); }
+                }
+            }
+        }
+
+        [Fact]
         public void EinstellungenWerdenGespeichert()
         {
             using (var form = FormMitKontakten())

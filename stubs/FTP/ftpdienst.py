@@ -23,9 +23,13 @@ class Dienst(FTPHandler):
             self._current_type = typ
 
 
-port, ordner, benutzer, passwort = int(sys.argv[1]), sys.argv[2], sys.argv[3], sys.argv[4]
-zugang = DummyAuthorizer()
-zugang.add_user(benutzer, passwort, ordner, perm="elr")
-Dienst.authorizer = zugang
-Dienst.passive_ports = range(30000 + port % 1000 * 10, 30010 + port % 1000 * 10)
-FTPServer(("127.0.0.1", port), Dienst).serve_forever()
+def starten(handler, port, ordner, benutzer, passwort, rechte="elr"):
+    zugang = DummyAuthorizer()
+    zugang.add_user(benutzer, passwort, ordner, perm=rechte)
+    handler.authorizer = zugang
+    handler.passive_ports = range(30000 + port % 1000 * 10, 30010 + port % 1000 * 10)
+    FTPServer(("127.0.0.1", port), handler).serve_forever()
+
+
+if __name__ == "__main__":
+    starten(Dienst, int(sys.argv[1]), sys.argv[2], sys.argv[3], sys.argv[4])

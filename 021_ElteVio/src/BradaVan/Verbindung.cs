@@ -193,5 +193,40 @@ namespace BradaVan
 
             return existiert;
         }
+
+        /// <summary>
+        /// Holt strDateiname aus dem Postfach (Server und Zugang wie beim Hochladen) und liefert ihren Text (UTF-8);
+        /// "" solange die Datei nicht im Postfach liegt.
+        /// </summary>
+        public string DateiAusDemPostfachHolen(string strNummer, string strDateiname, string strFTPServer = "ftp.postfach.example")
+        {
+            string Benutzer = "postfach_benutzer";
+            string Passwort = "PASSWORT_PLATZHALTER";
+
+            if (strNummer == "1007-0045" || strNummer == "0506-0001" || strNummer == "1512-2103")
+            {
+                strFTPServer = "ftp.hosting.example";
+                Benutzer = "hosting_benutzer";
+                Passwort = "PASSWORT2_PLATZHALTER";
+            }
+
+            FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://" + strFTPServer + "/Postfach/" + strNummer + "/" + strDateiname);
+            request.Credentials = new NetworkCredential(Benutzer, Passwort);
+            request.Method = WebRequestMethods.Ftp.DownloadFile;
+            request.Timeout = 3000;
+
+            try
+            {
+                using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+                using (StreamReader streamReader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8))
+                {
+                    return streamReader.ReadToEnd();
+                }
+            }
+            catch
+            {
+                return "";
+            }
+        }
     }
 }

@@ -310,6 +310,28 @@ namespace PersonenSuchen
             return "@p" + (Parameterwerte.Count - 1).ToString();
         }
 
+        private void ListeVorbereiten()
+        {
+            lvwListe.View = System.Windows.Forms.View.Details;
+            // ListView.Clear removes the columns as well as the items, so the check below finds
+            // none and the columns are recreated on every search. Form1_Resize likewise skips the
+            // column widths while the list has no columns.
+            lvwListe.Clear();
+            if (lvwListe.Columns.Count < 3)
+            {
+                // Width 0 hides the ID column while keeping the ID as the item text;
+                // cmdNotizen_Click reads it from SubItems[0]. The values 25/35/20/20 are the same
+                // shares Form1_Resize applies.
+                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "ID", 0, System.Windows.Forms.HorizontalAlignment.Center);
+                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "Name", 25, System.Windows.Forms.HorizontalAlignment.Left);
+                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "Adresse", 35, System.Windows.Forms.HorizontalAlignment.Left);
+                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "Telefon", 20, System.Windows.Forms.HorizontalAlignment.Left);
+                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "EMail", 20, System.Windows.Forms.HorizontalAlignment.Left);
+            }
+
+            lvwListe.FullRowSelect = true;
+        }
+
         private void SucheAusfuehren()
         {           
             string ConnectionString, SQLAbfrage; 
@@ -466,24 +488,7 @@ namespace PersonenSuchen
                 SQLAbfrage = "SELECT ID, Namen, Adresse, EMail, Telefon FROM Namensliste WHERE Namen LIKE " + SQLParameter(Parameterwerte, "%" + Teil1 + "%") + " AND Adresse LIKE " + SQLParameter(Parameterwerte, "%" + Teil2 + "%") + " ORDER BY Namen";
             }
 
-            lvwListe.View = System.Windows.Forms.View.Details;
-            // ListView.Clear removes the columns as well as the items, so the check below finds
-            // none and the columns are recreated on every search. Form1_Resize likewise skips the
-            // column widths while the list has no columns.
-            lvwListe.Clear();
-            if (lvwListe.Columns.Count < 3)
-            {
-                // Width 0 hides the ID column while keeping the ID as the item text;
-                // cmdNotizen_Click reads it from SubItems[0]. The values 25/35/20/20 are the same
-                // shares Form1_Resize applies.
-                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "ID", 0, System.Windows.Forms.HorizontalAlignment.Center);
-                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "Name", 25, System.Windows.Forms.HorizontalAlignment.Left);
-                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "Adresse", 35, System.Windows.Forms.HorizontalAlignment.Left);
-                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "Telefon", 20, System.Windows.Forms.HorizontalAlignment.Left);
-                SpalteHinzu.ListViewSpalteHinzufuegen(lvwListe, "EMail", 20, System.Windows.Forms.HorizontalAlignment.Left);
-            }
-
-            lvwListe.FullRowSelect = true;
+            ListeVorbereiten();
             string ID;
 
             if (DatenbankEinstellungen == true)
@@ -1147,7 +1152,9 @@ namespace PersonenSuchen
 
         private bool SchickeSucheInsPostfach()
         {
-            return true;
+            // die Suche als Textdatei (UTF-8) im Arbeitsordner anlegen, sie wird unter ihrem Namen ins Postfach geladen
+            File.WriteAllText("Suchanfrage.txt", txtSuchText.Text);
+            return ErreichePostfach.DateiInsPostfachLaden(txtPostfach.Text, "Suchanfrage.txt", false, 0, false, Properties.Settings.Default.PostfachServer);
         }
 
         private void tmrPostfachAntwort_Tick(object sender, EventArgs e)
@@ -1184,17 +1191,33 @@ namespace PersonenSuchen
 
         private string AusDemPostfachHolen()
         {
-            return "";
+            // das Postfach entfernt die Antwort, sobald sie abgeholt ist
+            return ErreichePostfach.DateiAusDemPostfachHolen(txtPostfach.Text, "Suchantwort.txt", Properties.Settings.Default.PostfachServer);
         }
 
         private void PostfachAntwortAuswerten(string GanzeAntwort)
         {
-            
+            // eine Zeile je Person: ID;Name;Adresse;Telefon;EMail, in der Reihenfolge der Spalten
+            ListeVorbereiten();
+            foreach (string Zeile in GanzeAntwort.Split(new char[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                lvwListe.Items.Add(new ListViewItem(Zeile.Split(';')));
+            }
+
+            if (lvwListe.Items.Count == 1) { lvwListe.Items[0].Selected = true; }
         }
 
         private void StatusAusgabe(string Text, short Sekunden)
         {
-           
+            // die Meldung bleibt stehen, bis ein Timer sie nach den Sekunden ausblendet; ein Warten im Fenster
+            // (Sleep) ließe sie unter Mono gar nicht erscheinen, das Fenster zeichnet erst danach.
+            // Mono zeichnet den Text des Labels mit Rahmen und AutoSize nur mit GDI+ (sonst bleibt es leer)
+            lblMeldungen.UseCompatibleTextRendering = true;
+            GebeMeldungAus.StatusAusgeben(lblMeldungen, Color.Yellow, Text, -1, 0, 0, 0, ContentAlignment.MiddleCenter, false);
+            Timer Ausblenden = new Timer(components);
+            Ausblenden.Interval = Sekunden * 1000;
+            Ausblenden.Tick += (sender, e) => { Ausblenden.Dispose(); lblMeldungen.Visible = false; };
+            Ausblenden.Start();
         }
 
         private void tmrDatenbankEingabe_Tick(object sender, EventArgs e)
