@@ -143,7 +143,7 @@ namespace Praxis.Tests
                 int b1 = Zeile(f, "B1");
                 liste.CurrentCell = liste[10, b1];
                 Aufruf(f, "dataGridView1_CellBeginEdit", liste, new DataGridViewCellCancelEventArgs(10, b1));
-                liste[10, b1].Value = "4";
+                liste[10, b1].Value = "3,5";
                 string frage = null;
                 var timer = new Timer { Interval = 200 };
                 timer.Tick += (s, e) =>
@@ -159,10 +159,10 @@ namespace Praxis.Tests
                 Aufruf(f, "dataGridView1_CellEndEdit", liste, new DataGridViewCellEventArgs(10, b1));
                 timer.Dispose();
 
-                Assert.Equal("Den Bestand dieser Charge B1 von 5 Pkg auf 4 Pkg ändern?", frage);
-                Assert.Equal(4.0, TestHilfen.Sql("Lager", "SELECT Menge FROM Inventur WHERE Bemerkung = 'Packung beschädigt' AND ProduktID = 2 AND Charge = 'B1'"));
-                Assert.Equal(1.0, TestHilfen.Sql("Umsatz", "SELECT Anzahl FROM Schwund WHERE ProduktID = 2 AND Charge = 'B1'"));
-                Assert.Equal("4", liste[7, b1].Value);
+                Assert.Equal("Den Bestand dieser Charge B1 von 5 Pkg auf 3,5 Pkg ändern?", frage);
+                Assert.Equal(3.5, TestHilfen.Sql("Lager", "SELECT Menge FROM Inventur WHERE Bemerkung = 'Packung beschädigt' AND ProduktID = 2 AND Charge = 'B1'"));
+                Assert.Equal(1.5, TestHilfen.Sql("Umsatz", "SELECT Anzahl FROM Schwund WHERE ProduktID = 2 AND Charge = 'B1'"));
+                Assert.Equal("3,5", liste[7, b1].Value);
 
                 // Doppelklick auf den Bestand speichert den angezeigten Bestand als Inventur
                 int a100 = Zeile(f, "A100");

@@ -201,9 +201,7 @@ namespace SyleBex
 				using (OleDbConnection oleDbConnection2 = new OleDbConnection(lPObjekt2))
 				{
 					oleDbConnection2.Open();
-					// decMenge.ToString() follows the current culture, so a comma decimal
-					// separator ends up inside the SQL text.
-					string text = "INSERT INTO Schwund ( ProduktID, Datum, Anzahl, Charge) VALUES (" + lngProduktID + ", " + HoleSQLDatum.SQLDatum(datStichtag) + ", " + decMenge.ToString() + ", ?)";
+					string text = "INSERT INTO Schwund ( ProduktID, Datum, Anzahl, Charge) VALUES (" + lngProduktID + ", " + HoleSQLDatum.SQLDatum(datStichtag) + ", " + decMenge.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ?)";
 					try
 					{
 						OleDbCommand oleDbCommand2 = new OleDbCommand();
@@ -266,7 +264,7 @@ namespace SyleBex
 				OleDbCommand oleDbCommand = new OleDbCommand();
 				// The ? markers bind in order: Bemerkung, Charge, Ort. Parameters must be added in
 				// that same order.
-				string text = "UPDATE Inventur SET Menge = " + decMenge.ToString() + ", Bemerkung = ?";
+				string text = "UPDATE Inventur SET Menge = " + decMenge.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", Bemerkung = ?";
 				// Only the date is used, so a row stored with a time of day may not match. In that
 				// case nothing is updated, yet the method still returns true.
 				text = text + " WHERE Datum = " + HoleSQLDatum.SQLDatum(datStichtag);
@@ -321,7 +319,7 @@ namespace SyleBex
 			string cSQL = "";
 			// In both variants the three ? markers are Charge, Ort and Bemerkung, in that order,
 			// which matches the parameters added below.
-			cSQL = ((!(datAblaufDatum > now)) ? ("INSERT INTO Inventur ( ProduktID, Datum, Menge, Charge, Ort, Bemerkung) VALUES (" + lngProduktID + ", " + HoleSQLDatumUndUhrzeit.SQLDatumUhrzeit(datStichtag) + ", " + decMenge.ToString() + ", ?, ?, ?)") : ("INSERT INTO Inventur ( ProduktID, Datum, Menge, Charge, AblaufDatum, Ort, Bemerkung) VALUES (" + lngProduktID + ", " + HoleSQLDatumUndUhrzeit.SQLDatumUhrzeit(datStichtag) + ", " + decMenge.ToString() + ", ?, " + HoleSQLDatum.SQLDatum(datAblaufDatum) + ", ?, ?)"));
+			cSQL = ((!(datAblaufDatum > now)) ? ("INSERT INTO Inventur ( ProduktID, Datum, Menge, Charge, Ort, Bemerkung) VALUES (" + lngProduktID + ", " + HoleSQLDatumUndUhrzeit.SQLDatumUhrzeit(datStichtag) + ", " + decMenge.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ?, ?, ?)") : ("INSERT INTO Inventur ( ProduktID, Datum, Menge, Charge, AblaufDatum, Ort, Bemerkung) VALUES (" + lngProduktID + ", " + HoleSQLDatumUndUhrzeit.SQLDatumUhrzeit(datStichtag) + ", " + decMenge.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ?, " + HoleSQLDatum.SQLDatum(datAblaufDatum) + ", ?, ?)"));
 			try
 			{
 				OleDbCommand oleDbCommand = new OleDbCommand();
