@@ -1,7 +1,7 @@
 -- Tierarzt.mdb (SQLite-Datei für stubs/OleDb; Typnamen wie Jet-DDL, siehe stubs/OleDb/OleDb.cs)
 CREATE TABLE Patienten (ID INTEGER PRIMARY KEY AUTOINCREMENT, PersonenID LONG, Name TEXT(255) COLLATE NOCASE, Patientennummer TEXT(50) COLLATE NOCASE,
   ChipNummer TEXT(50) COLLATE NOCASE, Farbe TEXT(50) COLLATE NOCASE, Tierart SHORT, Rasse SHORT, Geschlecht SHORT, Geburtsdatum DATETIME,
-  Abgang DATETIME, LetzteAenderung DATETIME);
+  Abgang DATETIME DEFAULT 0, LetzteAenderung DATETIME);
 CREATE TABLE Tierart (ID INTEGER PRIMARY KEY AUTOINCREMENT, Tierart TEXT(20) COLLATE NOCASE, ABMengenstromMeldepflicht YESNO NOT NULL DEFAULT 0,
   AufServerKopiert YESNO NOT NULL DEFAULT 0, LetzteAenderung DATETIME);
 CREATE TABLE Rasse (ID INTEGER PRIMARY KEY AUTOINCREMENT, Rasse TEXT(30) COLLATE NOCASE, Tierart LONG);

@@ -47,13 +47,20 @@ namespace Praxis.Tests
                         Formular.Aufruf(form, "cmdAuswertenStarten_Click", null, EventArgs.Empty);
                         Formular.Warten(form.AMARinderImportieren());
                         Assert.Equal("Neue Tiere: 3", Formular.Feld<Label>(form, "lblNeuesTier").Text);
+
+                        // Lisa, vom ersten Import angelegt, fehlt in der nächsten Lieferung: sie geht heute ab
+                        File.WriteAllText("antwort.json", "[" + Ama("000000000011", "Alma", "W", "null") + "," + Ama("000000000014", "null", "M", "null") + ","
+                            + Ama("000000000015", "Resi", "W", "null") + "," + Ama("000000000016", "Mira", "W", "null") + "]");
+                        Formular.Warten(form.AMARinderImportieren());
                     }
                 }
                 finally { server.Kill(); }
             }
-            Assert.Equal("5", Formular.Wert("Tierarzt", "SELECT COUNT(*) FROM Patienten WHERE PersonenID = 2"));
+            Assert.Equal("6", Formular.Wert("Tierarzt", "SELECT COUNT(*) FROM Patienten WHERE PersonenID = 2"));
             Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), Formular.Wert("Tierarzt", "SELECT substr(Abgang, 1, 10) FROM Patienten WHERE Patientennummer = 'AT000000000012'"));
             Assert.Equal("1899-12-30", Formular.Wert("Tierarzt", "SELECT substr(Abgang, 1, 10) FROM Patienten WHERE Patientennummer = 'AT000000000011'"));
+            Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd"), Formular.Wert("Tierarzt", "SELECT substr(Abgang, 1, 10) FROM Patienten WHERE Patientennummer = 'AT000000000013'"));
+            Assert.Contains("Abgang eingetragen durch AMA-Import: AT 000 000 013 bei 2222222", File.ReadAllText(DateTime.Today.ToString("yy_MM_dd") + ".txt"));
             Assert.Equal("FV x HO", Formular.Wert("Tierarzt", "SELECT r.Rasse FROM Patienten p JOIN Rasse r ON r.ID = p.Rasse WHERE p.Patientennummer = 'AT000000000013'"));
             Assert.Equal("1", Formular.Wert("Tierarzt", "SELECT p.Geschlecht FROM Patienten p JOIN Tierart t ON t.ID = p.Tierart WHERE t.Tierart = 'Rind' AND p.Patientennummer = 'AT000000000014'"));
         }
