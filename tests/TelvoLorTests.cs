@@ -113,6 +113,7 @@ namespace Praxis.Tests
                 Assert.Equal("ost@example.org", e.MeineEMail);
                 Assert.Equal("antwort@example.org", e.ReplyTo);
                 Assert.False(File.Exists("SMTP.txt"));
+                Assert.NotEqual("Einstellungen sind unvollständig!", Feld<Label>(form, "lblUmgeleitet").Text);
 
                 Feld<TextBox>(form, "txtIntervall").Text = "7";
                 Feld<CheckBox>(form, "chkVerschluesseln").Checked = true;

@@ -474,6 +474,9 @@ namespace TelvoLor
 			{
 				//User- und Passwörter nachsehen.
 				EinstellungenUebernehmen();
+				SMTPServer = TelvoLor.Properties.Settings.Default.SMTPServer;
+				bName = TelvoLor.Properties.Settings.Default.Benutzername;
+				Kennwort = TextEntschluesseln(TelvoLor.Properties.Settings.Default.Passwort);
 				komplett = SMTPServer+bName+Kennwort;
 				iKomplett = komplett.Length;
 				if(iKomplett==0)
