@@ -9,7 +9,7 @@ namespace Praxis.Tests
     public class DatenbankenPruefenTests
     {
         // Fragen der Reihe nach: Hilfe, Stammdaten, Datum, Umsätze, offene Rechnungen, Rechnungsprobleme, Rechnung2,
-        // (FehlerhafteID.txt), E-Mail-Rechnung ein, E-Mail-Rechnung aus, Verstecken
+        // (FehlerhafteID.txt), E-Mail-Rechnung ein, E-Mail-Rechnung aus, Verstecken, Sonderzeichen in Diagnosen
         static string Starten(params string[] antworten)
         {
             return TestHilfen.KonsolenTeilStarten("DatenbankenPruefen", string.Join("\n", antworten) + "\n");
@@ -136,6 +136,17 @@ namespace Praxis.Tests
             Assert.Contains("Die Funktion ist abgeschlossen!", ausgabe);
             Assert.Equal(2L, TestHilfen.Sql("Umsatz", "SELECT COUNT(*) FROM Produkte WHERE Verstecken = 1 AND ID IN (3, 4)"));
             Assert.Equal(2L, TestHilfen.Sql("Umsatz", "SELECT COUNT(*) FROM Produkte WHERE Verstecken = 0"));
+        }
+
+        [Fact]
+        public void DiagnosenMitFalschenZeichenWerdenKorrigiert()
+        {
+            Datenbanken();
+            TestHilfen.Sql("Tierarzt", "INSERT INTO Diagnose (ID, Bezeichnung) VALUES (1, 'Lungenentz?ndung'), (2, 'Kastration Rüde')");
+            string ausgabe = Starten("n", "n", "", "n", "n", "n", "n", "n", "n", "n", "j");
+            Assert.Contains("Alle Diagnosen auf unerlaubte Zeichen prüfen und korrigieren? (j/n)", ausgabe);
+            Assert.Equal("Lungenentzündung", TestHilfen.Sql("Tierarzt", "SELECT Bezeichnung FROM Diagnose WHERE ID = 1"));
+            Assert.Equal("Kastration Rüde", TestHilfen.Sql("Tierarzt", "SELECT Bezeichnung FROM Diagnose WHERE ID = 2"));
         }
     }
 }
