@@ -48,7 +48,7 @@ namespace AldeMex
             }
 
             //Prüfen ob allfällige Leerzeichen beinhaltet sind
-            lngPosAusschluss = strGanzerText.IndexOf(strTagName + ">", lngPosEinschluss + strTagName.Length + 3);
+            lngPosAusschluss = strGanzerText.IndexOf(bolOhneAbschlussKlammer ? strTagName : strTagName + ">", lngPosEinschluss + strTagName.Length + 3);
             if (lngPosAusschluss != -1) //FehlerPrüfen
             {
                 string strProbeTagName = (string)strGanzerText.Substring(lngPosEinschluss, lngPosAusschluss - lngPosEinschluss - 1);
