@@ -61,6 +61,8 @@ namespace BradaVan
                 List<string> Zeilen = new List<string>();
 
                 string strLine = streamReader.ReadLine();
+                streamReader.Close();
+                response2.Close();
 
                 // A folder that lists with no lines counts as unreachable.
                 if (strLine != null)
@@ -156,6 +158,8 @@ namespace BradaVan
                 List<string> Zeilen = new List<string>();
 
                 string strLine = streamReader.ReadLine();
+                streamReader.Close();
+                response2.Close();
 
                 if (strLine != null)
                 {
