@@ -66,18 +66,18 @@ namespace GalteTor
 
             try
             {
-                FtpWebResponse response2 = (FtpWebResponse)reqFTP.GetResponse();
-
-                StreamReader streamReader = new StreamReader(response2.GetResponseStream());
+                using (FtpWebResponse response2 = (FtpWebResponse)reqFTP.GetResponse())
+                using (StreamReader streamReader = new StreamReader(response2.GetResponseStream()))
+                {
 
                 List<string> Zeilen = new List<string>();
 
-                // An empty listing returns null here, and Contains then throws; the catch reports
+                // An empty listing returns null here, and the name check then throws; the catch reports
                 // that as KeinResponse.
                 string strLine = streamReader.ReadLine();
-                // Contains matches part of a name, so "a.txt" is also found in a line for
+                // The name must end the line after a space, so "a.txt" is not found in a line for
                 // "data.txt".
-                if (strLine.Contains(strFileToFind))
+                if (strLine.EndsWith(" " + strFileToFind))
                 {
                     //Response mit Inhalt, eine Zeile
                     strLine = strLine.Replace("  ", " ");
@@ -103,7 +103,7 @@ namespace GalteTor
                         if (strLine != null)
                         {
                             // When several lines match, the last one found sets the size.
-                            if (strLine.Contains(strFileToFind))
+                            if (strLine.EndsWith(" " + strFileToFind))
                             {
                                 //Response mit Inhalt, mehrere Zeilen
                                 strLine = strLine.Replace("  ", " ");
@@ -122,6 +122,7 @@ namespace GalteTor
                     }
                 }
                 return FTPTypes;
+                }
             }
             catch
             {
