@@ -41,7 +41,7 @@ class SQLServerExpress
         if (strTyp == "BOOLEAN") { strTyp2 = "BIT"; }
         if (strTyp == "LONG") { strTyp2 = "BIGINT"; }
         if (strTyp == "DOUBLE") { strTyp2 = "FLOAT"; }
-        if (strTyp == "CURRENCY") { strTyp2 = "DECIMAL"; }
+        if (strTyp == "CURRENCY") { strTyp2 = "MONEY"; }
 
         // Any type not in the list above is passed through upper-cased, so native SQL Server types
         // like INT also work.
