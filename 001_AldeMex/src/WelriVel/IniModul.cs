@@ -70,9 +70,9 @@ namespace WelriVel
                                 if (strZeile.Substring(0, Schluessel.Length + 1) == Schluessel + "=")
                                 {
                                     var res31 = strZeile.Split('=');
-                                    // Only the part up to a second "=" is returned, so a value
-                                    // containing "=" comes back cut.
-                                    var strParameter2 = res31[1];
+                                    // Everything after the first "=" is returned, so a value
+                                    // may itself contain "=".
+                                    var strParameter2 = strZeile.Substring(Schluessel.Length + 1);
                                     return strParameter2;
                                 }
                             }
@@ -127,9 +127,8 @@ namespace WelriVel
             if (intPos2 > 0)
             {
                 strBeginnab = DateiInhalt.Substring(intPos2);
-                // The minus one drops the character just before the next "[", meant to be the "\n"
-                // of the CRLF.
-                strAlt = DateiInhalt.Substring(intPos1, intPos2 - intPos1 - 1);
+                // The section keeps its line break before the next "[".
+                strAlt = DateiInhalt.Substring(intPos1, intPos2 - intPos1);
             }
             else
             {
@@ -140,16 +139,16 @@ namespace WelriVel
             string[] arrLines = strAlt.Split('\n');
             string strLookup = Schluessel + "=";
             string strOrigin = "";
-            // The last piece after the final "\n" is never checked, so a key on the last line of
-            // the section is added again instead of replaced.
+            // The last piece after the final "\n" is never checked; it is empty when the section
+            // ends with a line break.
             int intAnzahl = arrLines.Length - 1;
 
             for (int i = 0; i < intAnzahl; i++)
             {
 
                 string strGefunden = arrLines[i].Trim();
-                // Substring match, so key "Port" also matches "SMTPPort=" in an earlier line.
-                if (arrLines[i].IndexOf(strLookup) != -1)
+                // Only a line starting with the key counts.
+                if (strGefunden.StartsWith(strLookup, StringComparison.Ordinal))
                 {
                     //Parameter auf Aktualität prüfen
                     strOrigin = arrLines[i];
@@ -166,7 +165,7 @@ namespace WelriVel
                     strOrigin = strOrigin.Replace("\r", "");
                     // The "\r" is removed before the Replace, so the old CR stays in front of the
                     // new line break and the doubles are cleaned up next.
-                    strAlt = strAlt.Replace(strOrigin, strRepl);
+                    strAlt = strAlt.Replace("\n" + strOrigin, "\n" + strRepl);
                     strAlt = strAlt.Replace("\r\n\r\n", "\r\n");
                     string strRueckgabe = strAnfang + strAlt + strBeginnab;
 
@@ -243,7 +242,7 @@ namespace WelriVel
                                 if (strZeile.Substring(0, Zeile.Length + 1) == Zeile + "=")
                                 {
                                     var res31 = strZeile.Split('=');
-                                    var strParameter2 = res31[1];
+                                    var strParameter2 = strZeile.Substring(Zeile.Length + 1);
 
 
                                     return strParameter2;
@@ -312,7 +311,7 @@ namespace WelriVel
             if (intPos2 > 0)
             {
                 strBeginnab = strKomplett.Substring(intPos2);
-                strAlt = strKomplett.Substring(intPos1, intPos2 - intPos1 - 1);
+                strAlt = strKomplett.Substring(intPos1, intPos2 - intPos1);
             }
             else
             {
@@ -320,7 +319,7 @@ namespace WelriVel
                 strAlt = strKomplett.Substring(intPos1, strKomplett.Length - intPos1 - 1);
             }
 
-            int intPos3 = strAlt.IndexOf(Zeile + "=", 0);
+            int intPos3 = strAlt.IndexOf("\n" + Zeile + "=", 0);
             // A match at position 0 would be the section header itself, so only later positions
             // count.
             if (intPos3 > 0)
@@ -342,12 +341,12 @@ namespace WelriVel
                     int intNewLineLaenge = Environment.NewLine.Length;
 
                     //Normalfall
-                    if (intPos > 0)
+                    if (intPos >= 0)
                     {
                         strZeile4 = strAlt.Substring(0, intPos + intNewLineLaenge);
-                        // Replace removes every equal line in the rest of the section, not only
-                        // the first one.
-                        strAlt = strAlt.Replace(strZeile4, "");
+                        // Only the current line is cut off the front of the rest of the
+                        // section.
+                        strAlt = strAlt.Substring(strZeile4.Length);
                         strZeile4 = strZeile4.Replace(Environment.NewLine, "");
                         arrLines[i] = strZeile4;
                         // An exact existing line ends the method without writing anything.
