@@ -107,7 +107,7 @@ namespace BetriebserhebungsprotokollRinder
                                 string strFehler = "Die Visite konnte nicht vollständig kopiert werden!";
                                 Prot.ProtokollEintragSchreiben(Global.ProgrammKuerzel, strFehler, 0, 10);
                                 MessageBox.Show(strFehler, "Fehler");
-                                conn.Close();
+                                break;
                             }
 
                         }
@@ -254,6 +254,7 @@ namespace BetriebserhebungsprotokollRinder
                                 if (!reader.IsDBNull(0)) { VisiteID = reader.GetInt32(0); }
                                 if (!reader.IsDBNull(1)) { JahrINT = reader.GetInt32(1); }
                                 if (!reader.IsDBNull(2)) { WievielteINT = reader.GetInt32(2); }
+                                if (JahrINT == 0) { continue; }
 
                                 DateTime DatumNeu;
                                 DatumNeu = new DateTime();
