@@ -252,10 +252,9 @@ namespace BetriebserhebungsprotokollRinder
 
         /// <summary>
         /// Returns the ID of the visit identified by LFBIS, 'Rind', year and visit number. It
-        /// returns 0 if any input check fails, if the database file is missing, if no visit exists
-        /// and none is created, or, as coded, right after a new visit is created, because VisiteID
-        /// only comes from the lookup before the insert. With NichtsAnlegen true it only looks the
-        /// visit up.
+        /// returns 0 if any input check fails, if the database file is missing, or if no visit exists
+        /// and none is created. After a new visit is created, its ID is looked up again. With
+        /// NichtsAnlegen true it only looks the visit up.
         /// </summary>
         public int VisiteStammdatenOK(bool NichtsAnlegen = false)
         {
@@ -373,6 +372,14 @@ namespace BetriebserhebungsprotokollRinder
                             select = new OleDbCommand(aktuell, conLoad);
 
                             select.ExecuteNonQuery();
+                            using (var commandNeu = new OleDbCommand(sqlquery, conLoad))
+                            using (OleDbDataReader readerNeu = commandNeu.ExecuteReader())
+                            {
+                                while (readerNeu.Read())
+                                {
+                                    VisiteID = readerNeu.GetInt32(0);
+                                }
+                            }
                             AufServerKopiertKennzeichnen(conLoad);
                             NeueVisiteAngelegt = true;
                         }
