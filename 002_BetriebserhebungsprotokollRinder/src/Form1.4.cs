@@ -92,9 +92,9 @@ namespace BetriebserhebungsprotokollRinder
             {
                 Inhalt = 0;
             }
-            else
+            else if (!int.TryParse(txtTextBox.Text, out Inhalt))
             {
-                Inhalt = int.Parse(txtTextBox.Text);
+                return;
             }
 
             // Without a visit the input stays only in the control. The user is moved to the master
