@@ -138,6 +138,7 @@ namespace BetriebserhebungsprotokollRinder
             else
             {
                 PrintDialog Drucken = new PrintDialog();
+                Drucken.Document = printDocument1;
                 if (Drucken.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     printDocument1.Print();
@@ -480,8 +481,8 @@ namespace BetriebserhebungsprotokollRinder
 
         /// <summary>
         /// Returns the height used, not the line count: the number of lines times the tallest
-        /// measured line height. Only the first line break in strText is used to split; the text
-        /// after it is never printed. StringZeilen is 1-based, with slot 0 unused, so at most 99
+        /// measured line height. Each line break in strText starts a new piece that is wrapped
+        /// on its own. StringZeilen is 1-based, with slot 0 unused, so at most 99
         /// lines fit before the index overflows.
         /// </summary>
         private int TextDruckenMehrzeilig(PrintPageEventArgs e, int intLinks, int intOben, string strText, int intAusrichtung, int intSize, int intMaxBreite, Boolean bolFett = false, Boolean bolKursiv = false, int lngFarbe = 0, Boolean bolUnterstrichen = false, Boolean bolNichtDrucken = false)
@@ -493,28 +494,30 @@ namespace BetriebserhebungsprotokollRinder
             string StrTestZeile;
             int lngBreiteText;
             int intPositionVorZeilenumbruch;
-            string StrZwischenergebnis;
+            string StrZwischenergebnis = "";
             string strTemp;
             string strAktuellerText = "Arial";
             int intAktZeilenhoehe = 0;
 
-            intPositionVorZeilenumbruch = strText.IndexOf(Environment.NewLine);
-
-            // A line break at position 0 is not treated as a split, so the whole text, break
-            // included, is measured as one piece.
-            if (intPositionVorZeilenumbruch > 0)
-            {
-                StrZwischenergebnis = strText.Substring(0, intPositionVorZeilenumbruch);
-                strText = strText.Substring(intPositionVorZeilenumbruch + Environment.NewLine.Length);
-            }
-            else
-            {
-                StrZwischenergebnis = strText;
-                strText = "";
-            }
-
             do
             {
+                // Each line break starts a new piece. A line break at position 0 is not treated
+                // as a split, so the rest, break included, is measured as one piece.
+                if (StrZwischenergebnis == "")
+                {
+                    intPositionVorZeilenumbruch = strText.IndexOf(Environment.NewLine);
+                    if (intPositionVorZeilenumbruch > 0)
+                    {
+                        StrZwischenergebnis = strText.Substring(0, intPositionVorZeilenumbruch);
+                        strText = strText.Substring(intPositionVorZeilenumbruch + Environment.NewLine.Length);
+                    }
+                    else
+                    {
+                        StrZwischenergebnis = strText;
+                        strText = "";
+                    }
+                }
+
                 Size TempoGroesse = TextBreiteErmitteln2(StrZwischenergebnis, strAktuellerText, bolFett, bolKursiv, intSize);
                 lngBreiteText = TempoGroesse.Width;
                 if (intAktZeilenhoehe < TempoGroesse.Height)
@@ -551,10 +554,9 @@ namespace BetriebserhebungsprotokollRinder
                         // actually drawn, so wrapping matches the output only for that font.
                         Size TempoGroesse2 = TextBreiteErmitteln2(strTemp + " " + StrTestZeile, "Arial", true, true, 8);
                         int BreiteText2 = TempoGroesse2.Width;
-                        // If the first word alone is wider than intMaxBreite, strTemp stays empty
-                        // and the text is never shortened, so the outer loop keeps adding empty
-                        // lines until the array overflows.
-                        if (BreiteText2 > intMaxBreite)
+                        // If the first word alone is wider than intMaxBreite, it is still taken
+                        // and printed alone on its line.
+                        if (BreiteText2 > intMaxBreite && strTemp != "")
 
                         {
                             break;
@@ -577,7 +579,7 @@ namespace BetriebserhebungsprotokollRinder
                     StringZeilen[intZeilen] = strTemp;
                     strTemp = "";
                 }
-            } while (StrZwischenergebnis != "");
+            } while (StrZwischenergebnis != "" || strText != "");
 
 
             int lngOldPosY = intOben;
