@@ -20,6 +20,7 @@ namespace BetriebserhebungsprotokollRinder
     public partial class Form1 : Form
     {
         string UnterschreibenModus;
+        string UnterschriftKunde = "";
 
         private void tabControl1_Deselecting(object sender, TabControlCancelEventArgs e)
         {
@@ -161,6 +162,7 @@ namespace BetriebserhebungsprotokollRinder
                 strKunde = strUnterschriftTeile[0];
             }
             strKunde = strKunde.Trim();
+            UnterschriftKunde = strKunde;
 
             // The job file is written to the current directory. The signing tool is expected to
             // read it and delete it. While the file still exists, the timer keeps waiting.
@@ -212,16 +214,16 @@ namespace BetriebserhebungsprotokollRinder
             }
             else
             {
-                // Both modes expect the image under the farmer's name from lblTierhalter, plus
+                // Both modes expect the image under the shortened farmer's name, plus
                 // ".jpg". This matches the name written into the job file.
                 if (UnterschreibenModus == "th")
                 {
-                    strBildName = lblTierhalter.Text;
+                    strBildName = UnterschriftKunde;
                 }
 
                 if (UnterschreibenModus == "ta")
                 {
-                    strBildName = lblTierhalter.Text;
+                    strBildName = UnterschriftKunde;
                 }
 
                 strBildName += ".jpg";
@@ -968,9 +970,9 @@ namespace BetriebserhebungsprotokollRinder
             short iVisitenAnzahl = 0;
 
             String DbVerbindungsString2 = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Form1.Global.TierarztDBName;
-            // This list is not limited to cattle, unlike the queries by LFBIS above. The farm
+            // This list is limited to cattle, like the queries by LFBIS above. The farm
             // number string is passed as an Integer parameter.
-            string DbAnweisung2 = "SELECT ID, Jahr, Wievielte, Datum, Abgeschlossen FROM TgdVisiten WHERE LFBIS = ? ORDER BY Datum DESC";
+            string DbAnweisung2 = "SELECT ID, Jahr, Wievielte, Datum, Abgeschlossen FROM TgdVisiten WHERE LFBIS = ? AND Tierart = 'Rind' ORDER BY Datum DESC";
             using (OleDbConnection DbVerbindung = new OleDbConnection(DbVerbindungsString2))
             {
                 DbVerbindung.Open();
