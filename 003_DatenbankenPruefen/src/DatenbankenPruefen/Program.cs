@@ -495,6 +495,7 @@ namespace DatenbankenPruefen
                     catch
                     {
                         Console.WriteLine(Global.UmsatzDBName + " konnte nicht geöffnet werden!");
+                        return;
                     }
 
                     // jetzt den Eintrag aus dem Text entfernen
