@@ -29,8 +29,8 @@ namespace VelraDor
 
         /// <summary>
         /// Builds an XML text of one booking from Belege together with its KontoEintrag rows.
-        /// Values are inserted as they are, without escaping, so text containing &lt; or &amp; ends
-        /// up in the output unchanged.
+        /// Text values are escaped for XML before they are inserted, so text containing &lt; or
+        /// &amp; does not break the output.
         /// </summary>
         public string BuchungInXML(long BelegID, OleDbConnection DB)
         {
@@ -93,8 +93,8 @@ namespace VelraDor
 
                         // Dates are written as day.month.year, for example 05.03.2021.
                         xml = xml + "        <Datum>" + aDatum.ToString("dd.MM.yyyy") + "</Datum>" + System.Environment.NewLine;
-                        xml = xml + "        <Belegnummer>" + aBelegnummer + "</Belegnummer>" + System.Environment.NewLine;
-                        xml = xml + "        <BuchungsText>" + aBuchungsText + "</BuchungsText>" + System.Environment.NewLine;
+                        xml = xml + "        <Belegnummer>" + System.Security.SecurityElement.Escape(aBelegnummer) + "</Belegnummer>" + System.Environment.NewLine;
+                        xml = xml + "        <BuchungsText>" + System.Security.SecurityElement.Escape(aBuchungsText) + "</BuchungsText>" + System.Environment.NewLine;
                         // decimal.ToString uses the current culture, so the decimal separator
                         // depends on the machine.
                         xml = xml + "        <Betrag>" + aBetrag.ToString() + "</Betrag>" + System.Environment.NewLine;
@@ -121,12 +121,12 @@ namespace VelraDor
 
                         if (aRechnungsNummerText != "")
                         {
-                            xml = xml + "        <RechnungsNummerText>" + aRechnungsNummerText + "</RechnungsNummerText>" + System.Environment.NewLine;
+                            xml = xml + "        <RechnungsNummerText>" + System.Security.SecurityElement.Escape(aRechnungsNummerText) + "</RechnungsNummerText>" + System.Environment.NewLine;
                         }
 
                         if (aBankauszug != "")
                         {
-                            xml = xml + "        <Bankauszug>" + aBankauszug + "</Bankauszug>" + System.Environment.NewLine;
+                            xml = xml + "        <Bankauszug>" + System.Security.SecurityElement.Escape(aBankauszug) + "</Bankauszug>" + System.Environment.NewLine;
                         }
 
                         if (aOffenerPostenTyp != 0)
@@ -141,27 +141,27 @@ namespace VelraDor
 
                         if (aDateiname != "")
                         {
-                            xml = xml + "        <Dateiname>" + aDateiname + "</Dateiname>" + System.Environment.NewLine;
+                            xml = xml + "        <Dateiname>" + System.Security.SecurityElement.Escape(aDateiname) + "</Dateiname>" + System.Environment.NewLine;
                         }
 
                         if (aDateiname2 != "")
                         {
-                            xml = xml + "        <Dateiname2>" + aDateiname2 + "</Dateiname2>" + System.Environment.NewLine;
+                            xml = xml + "        <Dateiname2>" + System.Security.SecurityElement.Escape(aDateiname2) + "</Dateiname2>" + System.Environment.NewLine;
                         }
 
                         if (aDateiname3 != "")
                         {
-                            xml = xml + "        <Dateiname3>" + aDateiname3 + "</Dateiname3>" + System.Environment.NewLine;
+                            xml = xml + "        <Dateiname3>" + System.Security.SecurityElement.Escape(aDateiname3) + "</Dateiname3>" + System.Environment.NewLine;
                         }
 
                         if (aBelegeInKartenzahlung != "")
                         {
-                            xml = xml + "        <BelegeInKartenzahlung>" + aBelegeInKartenzahlung + "</BelegeInKartenzahlung>" + System.Environment.NewLine;
+                            xml = xml + "        <BelegeInKartenzahlung>" + System.Security.SecurityElement.Escape(aBelegeInKartenzahlung) + "</BelegeInKartenzahlung>" + System.Environment.NewLine;
                         }
 
                         if (aKassenID != "")
                         {
-                            xml = xml + "        <KassenID>" + aKassenID + "</KassenID>" + System.Environment.NewLine;
+                            xml = xml + "        <KassenID>" + System.Security.SecurityElement.Escape(aKassenID) + "</KassenID>" + System.Environment.NewLine;
                         }
 
 
@@ -217,7 +217,7 @@ namespace VelraDor
 
                         xml = xml + "        <KontoID>" + bKontoID.ToString() + "</KontoID>" + System.Environment.NewLine;
                         xml = xml + "        <KontoNummer>" + bKontoNummer.ToString() + "</KontoNummer>" + System.Environment.NewLine;
-                        xml = xml + "        <KontoBezeichnung>" + bWortlaut + "</KontoBezeichnung>" + System.Environment.NewLine;
+                        xml = xml + "        <KontoBezeichnung>" + System.Security.SecurityElement.Escape(bWortlaut) + "</KontoBezeichnung>" + System.Environment.NewLine;
 
                         string bTypBezeichnung = KontoTypBezeichnungHolen(bTyp);
 
@@ -241,10 +241,7 @@ namespace VelraDor
                             xml = xml + "        <Steuersatz>" + bSteuersatz.ToString() + "</Steuersatz>" + System.Environment.NewLine;
                         }
 
-                        xml = xml + "    </KontoEintrag>" + System.Environment.NewLine;
-
-
-                        // Quantity, working time and the IE and RC markers are appended after the
+                        // Quantity, working time and the IE and RC markers are appended before the
                         // closing KontoEintrag tag of the same entry.
                         if (bMenge != 0)
                         {
@@ -265,6 +262,8 @@ namespace VelraDor
                         {
                             xml = xml + "        <ReverseCharge>Ja</ReverseCharge>" + System.Environment.NewLine;
                         }
+
+                        xml = xml + "    </KontoEintrag>" + System.Environment.NewLine;
 
                     }
 
@@ -341,8 +340,9 @@ namespace VelraDor
 
         /// <summary>
         /// Copies a booking and its account entries to DatumNeu under the next voucher number of
-        /// that year. It then saves that number and logs the new booking as XML. It always returns
-        /// true; failures surface as exceptions from the database calls.
+        /// that year. It then saves that number and logs the new booking as XML. It returns false
+        /// without writing anything when no voucher number can be obtained; other failures surface
+        /// as exceptions from the database calls.
         /// </summary>
         public bool BuchungKopieren(OleDbConnection connection, long BelegID, DateTime DatumNeu)
         {
@@ -388,6 +388,8 @@ namespace VelraDor
                         // starts at 1.
                         EintragCount++;
 
+                        if (EintragCount >= KontoEintrag.Length) Array.Resize(ref KontoEintrag, EintragCount + 1);
+
                         KontoEintrag[EintragCount] = new BuchungKontoEintragTyp();
 
                         KontoEintrag[EintragCount].KontoID = LeseInt32.FeldLesenInt32(SollKontoReader, 0);
@@ -421,6 +423,11 @@ namespace VelraDor
 
             //Belegnummer holen 
             string neueBelegnummer = BelegnummerHolen(DatumNeu.ToString("yyyy"));
+
+            if (neueBelegnummer == "")
+            {
+                return false;
+            }
 
             Int16 neueBuchungsTyp = BuchungBeleg.BuchungsTyp;
 
