@@ -239,10 +239,14 @@ namespace CalveNix
         public decimal BetragTextInDecimal(string BetragText)
         {
 
-            // The dot is turned into a comma before filtering, so only digits and commas remain.
+            // The dot is turned into a comma before filtering, or dropped as a thousands separator
+            // when a comma is present, so only digits and commas remain.
             // Convert.ToDecimal then uses the current culture. Under de-DE, "12,50 €" gives 12.50.
             BetragText = BetragText.Replace("€", "");
-            BetragText = BetragText.Replace(".", ",");
+            if (BetragText.Contains(","))
+                BetragText = BetragText.Replace(".", "");
+            else
+                BetragText = BetragText.Replace(".", ",");
             BetragText = BetragText.Trim();
 
             if (string.IsNullOrEmpty(BetragText))
@@ -347,12 +351,12 @@ namespace CalveNix
             //Der Trennwert der Uhrzeit ist der Doppelpunkt
 
             int intTrenner = DatumUndUhrzeit.IndexOf(" ");
-            // Only when the space is at index 10 are the eight time characters after it checked.
+            // Only when the space is at index 10 are up to eight time characters after it checked.
             // Example: "06.08.2020 14.30.00" becomes "06.08.2020 14:30:00".
             if (intTrenner == 10)
             {
                 string strA = DatumUndUhrzeit.Substring(0, 10);
-                string strB = DatumUndUhrzeit.Substring(intTrenner + 1, 8);
+                string strB = DatumUndUhrzeit.Substring(intTrenner + 1, Math.Min(8, DatumUndUhrzeit.Length - intTrenner - 1));
 
                 int intTrenner2 = strB.IndexOf(".");
                 if (intTrenner2 != -1)
@@ -385,11 +389,11 @@ namespace CalveNix
             CultureInfo currentCulture = new CultureInfo("de-DE");
 
             double dblBetrag = 1500;
-            // The second character of 1500 formatted as currency in the current culture is taken
-            // as the thousands separator. Under de-DE, "1.500,00 €" gives ".". The de-DE object
+            // The currency group separator of the current culture is taken as the thousands
+            // separator. Under de-DE, "1.500,00 €" gives ".". The de-DE object
             // created above is not used for this.
             string strWaehrung = dblBetrag.ToString("C");
-            strAuswahl = strWaehrung.Substring(1, 1);
+            strAuswahl = CultureInfo.CurrentCulture.NumberFormat.CurrencyGroupSeparator;
 
             strText = strText.Replace(strAuswahl, "");
 
