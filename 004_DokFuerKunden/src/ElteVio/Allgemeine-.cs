@@ -159,8 +159,8 @@ class Umgebung
             //Parameter Default Wert ist true, also wird es immer vorausgesetzt
             public Boolean Check_NumericKey(KeyPressEventArgs e, Boolean DezimalErlaubt = true, Boolean NegativErlaubt = true)
             {
-                // Only digits, backspace (8) and the comma are accepted. A minus sign or a dot is
-                // rejected whatever the two flags say.
+                // Digits and backspace (8) are always accepted, the comma only with DezimalErlaubt
+                // and the minus sign only with NegativErlaubt. A dot is rejected.
                 if ((e.KeyChar >= '0') && (e.KeyChar <= '9'))
                 {
                     return true;
@@ -169,7 +169,11 @@ class Umgebung
                 {
                     return true;
                 }
-                else if (e.KeyChar == ',')
+                else if (e.KeyChar == ',' && DezimalErlaubt)
+                {
+                    return true;
+                }
+                else if (e.KeyChar == '-' && NegativErlaubt)
                 {
                     return true;
                 }
