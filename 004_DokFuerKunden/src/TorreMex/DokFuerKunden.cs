@@ -26,7 +26,7 @@ namespace TorreMex
                 command.Parameters.AddWithValue("@EMail", EMail ?? "");
                 command.ExecuteNonQuery();
             }
-            return false;
+            return true;
         }
 
 
@@ -75,7 +75,7 @@ namespace TorreMex
             }
             if (strTypAcc == "CURRENCY")
             {
-                strFeld = "DECIMAL";
+                strFeld = "MONEY";
             }
 
             // Any type not in the list above, such as INTEGER, is passed to SQL Server exactly as
@@ -106,7 +106,7 @@ namespace TorreMex
                 command.ExecuteNonQuery();
             }
 
-            return false;
+            return true;
         }
     }
 
