@@ -101,6 +101,8 @@ namespace AldaDor
 
             // 1. Eintrag ist 1 und nicht 0
             if (Wievielte == 0) { Wievielte = 1; }
+            // Ohne Vorgabe alle Dateien berücksichtigen
+            if (Vorgabe == "") { Vorgabe = "*"; }
             // Gibt es den Ordner überhaupt?
             DirectoryInfo d = new DirectoryInfo(Ordner);
             // Gibt es darin Dateien, die der Vorgabe entsprechen?
@@ -136,16 +138,17 @@ namespace AldaDor
                     ProtReset.ProtokollEintragSchreiben("", "Pause vor nächstem Versuch von " + Zeitverzoegerung.ToString() + " Millisekunden.");
                     System.Threading.Thread.Sleep(Zeitverzoegerung); }
                 ProtReset.ProtokollEintragSchreiben("", "DateiKopieren von " + strQuelle + " zu " + strZiel + " beginnt.");
-                if (bolWennVorhandenUeberschreiben == true)
-                {   // Prüfen, ob die Datei existiert
-                    bool Dateivorhanden = File.Exists(strZiel);
-                    if (Dateivorhanden == true)
-                    {   // Löschen
-                        bool DateiGeloescht = DateiLoeschen(strZiel);
-                    }
-                }
                 try
-                {   // Kopieren der Datei
+                {
+                    if (bolWennVorhandenUeberschreiben == true)
+                    {   // Prüfen, ob die Datei existiert
+                        bool Dateivorhanden = File.Exists(strZiel);
+                        if (Dateivorhanden == true)
+                        {   // Löschen
+                            bool DateiGeloescht = DateiLoeschen(strZiel);
+                        }
+                    }
+                    // Kopieren der Datei
                     // File.Copy does not overwrite. An existing target only goes away through the
                     // delete above.
                     File.Copy(strQuelle, strZiel);
@@ -392,7 +395,7 @@ namespace AldaDor
         }
 
         /// <summary>
-        /// Returns "" if the file is missing. The default path decodes as UTF-7. Read errors
+        /// Returns "" if the file is missing. The default path decodes as ISO-8859-15. Read errors
         /// propagate, since there is no catch.
         /// </summary>
         public string TextDateiEinlesen(string Dateiname, bool UTF8wegenUmlauten = false)
@@ -410,7 +413,7 @@ namespace AldaDor
                 }
                 else
                 {   // Hier Umlaute erkennen!
-                    System.IO.StreamReader file = new System.IO.StreamReader(Dateiname, System.Text.Encoding.UTF7);
+                    System.IO.StreamReader file = new System.IO.StreamReader(Dateiname, System.Text.Encoding.GetEncoding("iso-8859-15"));
                     ReadText = file.ReadToEnd();
                     file.Close();
                 }
