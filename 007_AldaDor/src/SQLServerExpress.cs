@@ -21,7 +21,7 @@ class SQLServerExpress
             cmd.ExecuteNonQuery();
         }
 
-        return false;
+        return true;
     }
 
     /// <summary>
@@ -54,6 +54,6 @@ class SQLServerExpress
             cmd.ExecuteNonQuery();
         }
 
-        return false;
+        return true;
     }
 }
