@@ -147,7 +147,7 @@ namespace TorreMex
             }
         }
         /// <summary>
-        /// Always matches on the column ID; strIDFeldName is not used here. An ID of 0 is refused
+        /// Matches on the column strIDFeldName, ID by default. An ID of 0 is refused
         /// and returns false.
         /// </summary>
         public bool FeldInhaltSpeichernLong(string strDatenbankName, string strTabelle, string strFeldname, int lngID, long NeuerWert, string strIDFeldName = "ID")
@@ -164,7 +164,7 @@ namespace TorreMex
                     conDB.Open();
                     // SQL-Statement, um den gewünschten Datenbankwert zu ändern, Zeile unten
                     string SQL = "UPDATE " + strTabelle + " SET [" + strFeldname + "] = " 
-                        + NeuerWert.ToString() + " WHERE ID = " + lngID.ToString();
+                        + NeuerWert.ToString() + " WHERE " + strIDFeldName + " = " + lngID.ToString();
                     OleDbCommand CommandDB = new OleDbCommand();
                     CommandDB = new OleDbCommand(SQL, conDB);
                     CommandDB.ExecuteNonQuery();
@@ -213,7 +213,7 @@ namespace TorreMex
             {
                 OleDbCommand CommandDB = new OleDbCommand();
                 DateTime DatumZeit = DateTime.Now;
-                string SQL = "UPDATE " + strTabelle + " SET " + strFeldname + " = " + NeuerWert.ToString() + " WHERE ID = "
+                string SQL = "UPDATE " + strTabelle + " SET " + strFeldname + " = " + NeuerWert.ToString() + " WHERE " + strIDFeldName + " = "
                     + lngID.ToString();
                 CommandDB = new OleDbCommand(SQL, DB);
                 CommandDB.ExecuteNonQuery();
