@@ -130,7 +130,7 @@ namespace EvreTro
                                 "TicketNummer = " + lngTicketNummer.ToString() + ", " +
                                 "Taetigkeit = " + lngTaetigkeit.ToString() + ", " +
                                 "AufServerKopiert = false, " +
-                                "AufDieRechnung = false " +
+                                "AufDieRechnung = " + bolAufDieRechnung.ToString() + " " +
                                 "WHERE ID = " + lngBemerkungID.ToString();
                 try
                 {
@@ -171,7 +171,7 @@ namespace EvreTro
                             LeseLong.SQLDatumUhrzeit(datZeitpunkt) + ", " +
                             intTyp.ToString() + ", " +
                             lngTaetigkeit.ToString() + ", " +
-                            LeseLong.SQLDatumUhrzeit(datLetzterAenderung) + ", " +
+                            LeseLong.SQLDatumUhrzeit(datZeitpunktEnde) + ", " +
                             bolAufDieRechnung.ToString() + ")";
             try
             {
