@@ -68,9 +68,10 @@ namespace AldaDor
 
             string s = OrdnerDerAnwendung();
 
-            // Plain string comparison, so a trailing backslash or different casing of the same
-            // folder is not caught.
-            if (s == GanzerPfad)
+            // Both paths are made absolute, stripped of trailing separators and compared ignoring case.
+            string sVoll = System.IO.Path.GetFullPath(s).TrimEnd(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar);
+            string pfadVoll = System.IO.Path.GetFullPath(GanzerPfad).TrimEnd(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar);
+            if (string.Equals(sVoll, pfadVoll, StringComparison.OrdinalIgnoreCase))
             {
                 return -1;
             }
