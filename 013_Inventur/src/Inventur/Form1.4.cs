@@ -154,6 +154,8 @@ public partial class Form1
       txtZeitpunkt.ForeColor = Color.Black;
       txtZeitpunkt.Enabled = false;
       AuswertungLeeren();
+      AktuellenZeitpunktZeigen();
+      this.tmrZeitpunkt.Enabled = true;
     }
 
   } // Ende von txtZeitpunkt_MouseDoubleClick
@@ -709,8 +711,9 @@ public partial class Form1
               decimal GesamtMengeNeu = BestandNameNeu + AngebrochenNeu - VerbrauchtNeu;
 
 
-              // Column 7 (stock) of row i is not overwritten here, while the Stk/Pkg branches do
-              // write it. The total in column 10 still uses the summed stock.
+              // Column 7 (stock) of row i gets the summed stock, as in the Stk/Pkg branches. The
+              // total in column 10 uses the same summed stock.
+              dataGridView1[7, i].Value = BestandNameNeu.ToString("0.##");
               dataGridView1[8, i].Value = AngebrochenNeu.ToString("0.##");
               dataGridView1[9, i].Value = VerbrauchtNeu.ToString("0.##");
               dataGridView1[10, i].Value = GesamtMengeNeu.ToString("0.##");
@@ -763,7 +766,7 @@ public partial class Form1
 
             // This mirrors the case above: the Pkg row (i) is converted into the Stk row (z), z is
             // kept and i is removed. After RemoveAt(i), index i already points to the next row,
-            // and the z loop goes on with indices that are now off by one.
+            // so the z loop is left and that row is examined next.
             if (Mengeinheit == "Pkg" && Einheit1 == "Stk") // Pkg -> Stk umrechnen.
             {
               decimal Mengenfaktor = WandleTextInDecimal.BetragtextInCurrency(Anbrechen1);
@@ -785,6 +788,7 @@ public partial class Form1
 
               decimal VerbrauchtNeu1 = VerbrauchtName + (Verbraucht1Name * MengeUmrechnung1DE);
               decimal GesamtMengeNeu1 = BestandNameNeu1 + AngebrochenNeu1 - VerbrauchtNeu1;
+              dataGridView1[7, z].Value = BestandNameNeu1.ToString("0.##");
               dataGridView1[8, z].Value = AngebrochenNeu1.ToString("0.##");
               dataGridView1[9, z].Value = VerbrauchtNeu1.ToString("0.##");
               dataGridView1[10, z].Value = GesamtMengeNeu1.ToString("0.##");
@@ -794,7 +798,8 @@ public partial class Form1
               // Nummer/n auflisten.
               dataGridView1[14, z].Value = dataGridView1[14, z].Value + " " + dataGridView1[0, i].Value.ToString();
               dataGridView1.Rows.RemoveAt(i);
-              continue;
+              i--;
+              break;
             } // Ende der Umrechnung Pkg → Stk.
 
           } // = Ende: suche nach gleiche Chargennummern.
