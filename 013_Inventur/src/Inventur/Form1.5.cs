@@ -28,8 +28,10 @@ namespace Inventur
 			if (txt.Length > 10)
 			{
 				txt = txt.Substring(8); // die zeit wird beibehalten, solang ersichtlich
-				txtZeitpunkt.Text = SelectionStart.ToString("dd.MM.yy") + txt;
 			}
+			else
+			{ txt = ""; }
+			txtZeitpunkt.Text = SelectionStart.ToString("dd.MM.yy") + txt;
 		}
 		private void chkVersteckteNicht_CheckedChanged(object sender, EventArgs e)
 		{
