@@ -127,11 +127,10 @@ namespace Inventur {
 
                     // The count filter must match the filter of the main product query further
                     // down, or the progress bar maximum will not match the number of rows read.
-                    // Here the approval branch is chosen by the "Zulassung:" prefix, while the
-                    // main query chooses it by GesuchteZulassung and GesuchteCharge both being
-                    // non-empty, so the two can differ.
+                    // Both choose the approval branch by GesuchteZulassung and GesuchteCharge
+                    // both being non-empty.
                     if (txt123 != "") {
-                        if (txt123.StartsWith("Zulassung:") == true) {
+                        if (this.GesuchteZulassung != "" && this.GesuchteCharge != "") {
                             abfrage18 = abfrage18 + " AND Zulassungsnummer = ?";
                             strSuchWert18 = this.GesuchteZulassung ?? "";
                         } else if (txt123.StartsWith("ProduktID:") == true) {
@@ -965,7 +964,7 @@ namespace Inventur {
                 this.KontrProtDrucken.Visible = true;
 
                 // With fewer than ten distinct products the method returns early. It then skips
-                // the grid refresh, the statistics, the final log entry and the cursor reset.
+                // the grid refresh, the statistics and the final log entry.
                 if (this.MonatsProduktIDZaehler < 10) {
                     GebeMeldungAus.StatusAusgeben(
                         this.lblMeldungen,
@@ -977,6 +976,8 @@ namespace Inventur {
                         0,
                         ContentAlignment.MiddleCenter);
 
+                    this.ObjekteAktivieren(true);
+                    this.Cursor = Cursors.Default;
                     return;
                 }
 
