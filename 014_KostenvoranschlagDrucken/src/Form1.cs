@@ -372,7 +372,7 @@ namespace KostenvoranschlagDrucken
 
 
                 // Wenn noch Platz ist, Summen und Mwst schon auf der ersten Seite drucken
-                if (dblOben < Global.LetzteSeite - 40)
+                if (dblOben < dblUntergrenze - 40)
                 {
                     SummenDrucken(printDocument1, e, dblOben);
                     bolDruckIstFertig = true;
