@@ -163,8 +163,8 @@ namespace AldaDor
                 return (0);
 
             DirectoryInfo d = new DirectoryInfo(Ordner);
-            // Counts every file in the folder; the Filter argument has no effect on the result.
-            int Ergebnis = d.GetFiles().Length;
+            // Counts the files in the folder that match Filter.
+            int Ergebnis = d.GetFiles(Filter).Length;
 
             IEnumerable<string> Dateiliste = System.IO.Directory.EnumerateFiles(Ordner, Filter);
 
@@ -194,6 +194,11 @@ namespace AldaDor
                         return true;
                 }
                 catch (IOException Exc)
+                {
+                    string Fehler = Exc.Message;
+                    return false;
+                }
+                catch (UnauthorizedAccessException Exc)
                 {
                     string Fehler = Exc.Message;
                     return false;
@@ -314,8 +319,8 @@ namespace AldaDor
         }
 
         /// <summary>
-        /// Without UTF8wegenUmlauten the file is decoded as UTF-7, not as the system ANSI code
-        /// page. Returns "" for a missing file; read errors propagate to the caller.
+        /// Without UTF8wegenUmlauten the file is decoded as ISO-8859-15.
+        /// Returns "" for a missing file; read errors propagate to the caller.
         /// </summary>
         public string TextDateiEinlesen(string Dateiname, bool UTF8wegenUmlauten = false)
         {
@@ -333,7 +338,7 @@ namespace AldaDor
                 }
                 else
                 {
-                    System.IO.StreamReader myFile = new System.IO.StreamReader(Dateiname, System.Text.Encoding.UTF7);
+                    System.IO.StreamReader myFile = new System.IO.StreamReader(Dateiname, System.Text.Encoding.GetEncoding("iso-8859-15"));
                     Inhalt = myFile.ReadToEnd();
                     myFile.Close();
                 }
