@@ -5,8 +5,8 @@ namespace DorviTro
     class ZahlenRunden
     {
         /// <summary>
-        /// Integer division of Betrag3 by 100 drops the cents before the conversion to decimal, so
-        /// 12.34 comes back as 12.
+        /// Division of Betrag3 by 100 as a decimal keeps the cents, so
+        /// 12.34 comes back as 12.34.
         /// </summary>
         public decimal BetragRunden(decimal curBetrag)
         {
@@ -16,7 +16,7 @@ namespace DorviTro
             // Decimal.ToInt32 truncates toward zero and throws OverflowException when the amount
             // times 100 is outside the int range.
             int Betrag3 = Decimal.ToInt32(Betrag2);
-            Betrag1 = Betrag3 / 100;
+            Betrag1 = Betrag3 / 100m;
             return Betrag1;
         }
 
