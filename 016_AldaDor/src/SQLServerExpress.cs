@@ -45,9 +45,9 @@ class SQLServerExpress
 
             case "TEXT":
                 {
-                    // Groesse goes straight into the length, so the default of 0 yields
-                    // VARCHAR(0).
-                    SQLServerTyp = "VARCHAR(" + Groesse + ")";
+                    // Groesse goes straight into the length; a size of 0 or less yields
+                    // VARCHAR(MAX).
+                    SQLServerTyp = "VARCHAR(" + (Groesse > 0 ? Groesse.ToString() : "MAX") + ")";
                     break;
                 }
 
