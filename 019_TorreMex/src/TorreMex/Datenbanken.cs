@@ -11,8 +11,8 @@ namespace TorreMex
         public string SQLDatumUhrzeit(DateTime Datum)
         {
             // Jet date literals put the month first whatever the culture. For example, 2.10.2023
-            // 14:05:09 becomes #10/02/2023 14.05.09#.
-            string Ergebnis = "#" + Datum.ToString("MM") + "/" + Datum.ToString("dd") + "/" + Datum.ToString("yyyy") + " " + Datum.ToString("HH") + "." + Datum.ToString("mm") + "." + Datum.ToString("ss") + "#";
+            // 14:05:09 becomes #10/02/2023 14:05:09#.
+            string Ergebnis = "#" + Datum.ToString("MM") + "/" + Datum.ToString("dd") + "/" + Datum.ToString("yyyy") + " " + Datum.ToString("HH") + ":" + Datum.ToString("mm") + ":" + Datum.ToString("ss") + "#";
             return Ergebnis;
         }
         public string SQLDatum(DateTime Datum)
