@@ -47,7 +47,7 @@ namespace TorreMex
                     break;
                 case "TEXT":
                     // Groesse is used only for TEXT. For example, TEXT with 50 gives VARCHAR(50).
-                    Formatierung = "VARCHAR(" + Groesse.ToString() + ")";
+                    Formatierung = Groesse == 0 ? "VARCHAR(MAX)" : "VARCHAR(" + Groesse.ToString() + ")";
                     break;
                 case "BOOLEAN":
                     Formatierung = "BIT";
@@ -59,7 +59,7 @@ namespace TorreMex
                     Formatierung = "FLOAT";
                     break;
                 case "CURRENCY":
-                    Formatierung = "DECIMAL";
+                    Formatierung = "MONEY";
                     break;
                 default:
                     break;
