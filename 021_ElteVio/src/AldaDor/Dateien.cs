@@ -193,7 +193,13 @@ namespace AldaDor
                     bool DateiZielVorhanden=System.IO.File.Exists(strZiel);
                     if (DateiZielVorhanden == true)
                     {
-                        bool res = DateiLoeschen(strZiel);
+                        try
+                        {
+                            bool res = DateiLoeschen(strZiel);
+                        }
+                        catch (UnauthorizedAccessException)
+                        {
+                        }
                     }
                 }
 
