@@ -28,10 +28,10 @@ namespace AldeMex
             int I;
             // Walks backwards from the start position to the nearest opening tag, so the innermost
             // preceding "<Tag>" wins.
-            for (I = lngStartPosition; I > 0; I += -1)
+            for (I = lngStartPosition; I >= 0; I += -1)
             {
                 //Wenn der Anfang gefunden wird, und der Text länger ist als der Suchstring
-                if ((strGanzerText.Substring(I, strGesuchterTag.Length + 2) == "<" + strGesuchterTag + ">"))
+                if (I + strGesuchterTag.Length + 2 <= strGanzerText.Length && (strGanzerText.Substring(I, strGesuchterTag.Length + 2) == "<" + strGesuchterTag + ">"))
                 {
                     int intEndeGefunden = strGanzerText.IndexOf("</" + strGesuchterTag + ">", I);
                     if (intEndeGefunden == -1) { return strTagErgebnis; }
@@ -123,7 +123,7 @@ namespace AldeMex
             if (bolOhneAbschlussKlammer)
             {
                 //Die Position des schließenden Tagname " </ANstn>" Holen
-                intPosSchliesserTag = strGanzerText.IndexOf("</" + strName, intPosOffenerTag + 1);
+                intPosSchliesserTag = strGanzerText.IndexOf("</" + strTagName, intPosOffenerTag + 1);
             }
             else
             {
@@ -141,6 +141,12 @@ namespace AldeMex
 
             //Den ganzen Text bekommen:
             strTagErgebnis = strGanzerText.Substring(intPosOffenerTag, intPosSchliesserTag + strName.Length - intPosOffenerTag);
+
+            if (OeffnenTagOhneAbschlussKlammer)
+            {
+                int intPosKlammer = strTagErgebnis.IndexOf('>');
+                if (intPosKlammer != -1) { strTagErgebnis = strTagErgebnis.Substring(intPosKlammer + 1); }
+            }
 
             // Removes every copy of the opening tag inside the cut text, not only the leading one.
             strTagErgebnis = strTagErgebnis.Replace("<" + strTagName + ">", "");
@@ -216,9 +222,8 @@ namespace AldeMex
 
             string strIrgendeinText = strGanzeDatei.Substring(intStartet, intBeendet - intStartet + strEndTag.Length);
 
-            // Replace removes every identical copy of the block from the text, not just the first
-            // one.
-            strRest = strGanzeDatei.Replace(strIrgendeinText, "");
+            // Only this first block is removed from the text; identical later copies stay.
+            strRest = strGanzeDatei.Remove(intStartet, strIrgendeinText.Length);
 
             strMerk2 = strIrgendeinText.Replace(strStartTag, "");
             strMerk2 = strMerk2.Replace(strEndTag, "");
