@@ -191,6 +191,7 @@ namespace BradaVan
             }
             catch { }
 
+            request.Abort();
             return existiert;
         }
 
