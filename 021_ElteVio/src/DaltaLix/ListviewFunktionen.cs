@@ -73,6 +73,8 @@ namespace DaltaLix
 
 
             //Die Datei schreiben
+            try
+            {
             using (var fs = new FileStream(strDateiname, FileMode.Create))
             {
                 // Encoding.UTF8 writes a byte order mark at the file start.
@@ -90,7 +92,7 @@ namespace DaltaLix
                         var SpalteBezeichnung = lvwListe.Columns[i].Text;
 
                         if (Kopfzeile != "") { Kopfzeile += ";"; };
-                        Kopfzeile += SpalteBezeichnung;
+                        Kopfzeile += CsvFeld(SpalteBezeichnung);
                     }
 
 
@@ -109,7 +111,7 @@ namespace DaltaLix
                             string Daten = item.SubItems[i].Text;
 
                             if (Datenzeile != "") { Datenzeile += ";"; };
-                            Datenzeile += Daten;
+                            Datenzeile += CsvFeld(Daten);
                         }
 
                         sb.AppendLine(Datenzeile);
@@ -122,9 +124,25 @@ namespace DaltaLix
 
                 }
             }
+            }
+            catch (IOException ex)
+            {
+                MessageBox.Show("CSV konnte nicht geschrieben werden: " + ex.Message);
+            }
+            catch (UnauthorizedAccessException ex)
+            {
+                MessageBox.Show("CSV konnte nicht geschrieben werden: " + ex.Message);
+            }
 
 
 
+        }
+
+        private static string CsvFeld(string s)
+        {
+            if (s == null) return "";
+            if (s.IndexOfAny(new[] { ';', '"', '\r', '\n' }) < 0) return s;
+            return "\"" + s.Replace("\"", "\"\"") + "\"";
         }
 
 
