@@ -57,10 +57,12 @@ namespace ElteVio
         {
             string Ergebnis = "";
 
-            // If the key is missing, posSchluessel is -1 and Substring throws. A key on the last
-            // line with no line break after it also throws.
+            // If the key is missing, an empty string comes back. A key on the last line with no
+            // line break after it is read to the end of the text.
             int posSchluessel = KapitelInhalt.IndexOf(Schluessel + "=");
+            if (posSchluessel == -1) return Ergebnis;
             int posEOL = KapitelInhalt.IndexOf(Environment.NewLine, posSchluessel + 1);
+            if (posEOL == -1) posEOL = KapitelInhalt.Length;
             string ganzeZeile = KapitelInhalt.Substring(posSchluessel, posEOL - posSchluessel);
             string[] ia = ganzeZeile.Split('=');
             Ergebnis = ia[1];
@@ -87,9 +89,12 @@ namespace ElteVio
 
 
 
-            // Reads as UTF-7, which differs from the encoding ReadAllLines uses when INISpeichern
-            // writes the file.
-            foreach (string aktuelleZeile in System.IO.File.ReadLines(Dateiname, Encoding.UTF7))
+            // Reads as UTF-8, the same encoding INISpeichern uses with ReadAllLines and
+            // WriteAllLines; a file that is no valid UTF-8 (ANSI) is read as UTF-7 as before.
+            Encoding Kodierung = Encoding.UTF8;
+            try { new UTF8Encoding(false, true).GetString(File.ReadAllBytes(Dateiname)); }
+            catch (DecoderFallbackException) { Kodierung = Encoding.UTF7; }
+            foreach (string aktuelleZeile in System.IO.File.ReadLines(Dateiname, Kodierung))
             {
                 if (KapitelGefunden)
                 {
