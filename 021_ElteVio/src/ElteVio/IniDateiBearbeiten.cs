@@ -125,9 +125,9 @@ namespace ElteVio
             if (j > 0)
             {
                 af = DateiInhalt.Substring(j);
-                // The -1 drops the character just before the next "[", which leaves it out of both
-                // Abschnitt and af.
-                Abschnitt = DateiInhalt.Substring(i, (j - i) - 1);
+                // Abschnitt runs up to the character just before the next "[", so its last line
+                // keeps its line break.
+                Abschnitt = DateiInhalt.Substring(i, j - i);
             }
             else
             {
@@ -144,9 +144,9 @@ namespace ElteVio
             for (int x = 0; x < ende; x++)
             {
                 string aktuelleZeile = ZeilenListe[x].Trim();
-                // IndexOf matches the key anywhere in the line, so "AltKey=" also matches when the
+                // The trimmed line has to start with the key, so "AltKey=" does not match when the
                 // key is "Key".
-                if (ZeilenListe[x].IndexOf(Suchstring) != -1)
+                if (aktuelleZeile.StartsWith(Suchstring, StringComparison.Ordinal))
                 {
                     TreffferZeile = ZeilenListe[x];
                     
@@ -171,7 +171,7 @@ namespace ElteVio
                     // Replace changes every copy of the hit line in the section, not only the
                     // first. Removing the "\r" first makes the string match, because Split('\n')
                     // leaves the "\r" on each line.
-                    Abschnitt = Abschnitt.Replace(TreffferZeile, mnaa);
+                    Abschnitt = Abschnitt.Replace("\n" + TreffferZeile, "\n" + mnaa);
                     // Squeezes the blank line left by the added NewLine back into a single line
                     // break.
                     Abschnitt = Abschnitt.Replace("\r\n\r\n", "\r\n");
