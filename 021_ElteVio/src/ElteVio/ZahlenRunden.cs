@@ -43,29 +43,29 @@ namespace ElteVio
             //' chdet ob hinter dem neuen Betrag überhaupt noch was kommt
             int _intLaenge = _strBetrag.Length;
 
-            if (_intLaenge > _intPosende + 2)
+            if (_intPosende > 0 && _intLaenge > _intPosende + 2)
             {
                 string trnz = _strBetrag.Substring(_intPosende + 2, 1);
                 switch (trnz)
                 {
                     case "5":
-                        decGerundet = decGerundet + 0.01M;
+                        decGerundet = decGerundet + (curBetrag < 0 ? -0.01M : 0.01M);
                         break;
 
                     case "6":
-                        decGerundet = decGerundet + 0.01M;
+                        decGerundet = decGerundet + (curBetrag < 0 ? -0.01M : 0.01M);
                         break;
 
                     case "7":
-                        decGerundet = decGerundet + 0.01M;
+                        decGerundet = decGerundet + (curBetrag < 0 ? -0.01M : 0.01M);
                         break;
 
                     case "8":
-                        decGerundet = decGerundet + 0.01M;
+                        decGerundet = decGerundet + (curBetrag < 0 ? -0.01M : 0.01M);
                         break;
 
                     case "9":
-                        decGerundet = decGerundet + 0.01M;
+                        decGerundet = decGerundet + (curBetrag < 0 ? -0.01M : 0.01M);
                         break;
                 }
             }
