@@ -189,15 +189,15 @@ namespace ElteVio
                 blErgebnis = true;
             }
 
+            // The decimal part is cut off at the comma before NurDieZahlen removes it, so "12,5"
+            // becomes 12.
+            int intPosNachkomma = strText.IndexOf(",");
+
+            if (intPosNachkomma >= 0) strText = strText.Substring(0, intPosNachkomma);
+
             strText = NurDieZahlen(strText);
 
             if (string.IsNullOrEmpty(strText)) return 0;
-
-            // NurDieZahlen has already removed every comma, so this never finds one. "12,5"
-            // therefore becomes 125.
-            int intPosNachkomma = strText.IndexOf(",");
-
-            if (intPosNachkomma > 0) strText = strText.Substring(0, intPosNachkomma);
 
             int valint = 0;
             if (strText.Trim()== "") return 0;
