@@ -41,10 +41,14 @@ namespace WelriVel
         public string INIStringHolenAusKapitel(string KapitelInhalt, string Schluessel)
         {
             string print = "";
-            // The key must exist in the section and be followed by a line break, otherwise the
-            // positions below are invalid.
+            // A missing key gives an empty string; a key on the last line is read up to the end
+            // of the section.
             int PosStart = KapitelInhalt.IndexOf(Schluessel + "=");
+            if (PosStart == -1)
+                return print;
             int PosEnde = KapitelInhalt.IndexOf(Environment.NewLine, PosStart + 1);
+            if (PosEnde == -1)
+                PosEnde = KapitelInhalt.Length;
             string Ergebnis = KapitelInhalt.Substring(PosStart, PosEnde - PosStart);
             string[] Werte = Ergebnis.Split('=');
             // Only the text between the first and second "=" is returned; "a=b=c" gives "b".
@@ -141,23 +145,21 @@ namespace WelriVel
                 if (middle > 0)
                 {
                     ab = dateiinhalt.Substring(middle);
-                    // The length subtracts one more character so the last character before the
-                    // next section's "[" is dropped from echtedaten; with CRLF line ends that is
-                    // the "\n", and "ab" then starts exactly at the "[".
-                    echtedaten = dateiinhalt.Substring(start, middle - start - 1);
+                    // echtedaten runs up to the next section's "[", line break included, and
+                    // "ab" then starts exactly at the "[".
+                    echtedaten = dateiinhalt.Substring(start, middle - start);
 
                 }
                 else
                 {
-                    // Without a following section the range runs to the end of the file, again
-                    // leaving out its last character.
-                    echtedaten = dateiinhalt.Substring(start, dateiinhalt.Length - start - 1);
+                    // Without a following section the range runs to the end of the file.
+                    echtedaten = dateiinhalt.Substring(start, dateiinhalt.Length - start);
                 }
 
                 //in "Echtedaten" ist jetzt alles umschlossen und "vonbis" und "ab"sind anschl. noch zu integrieren
-                int pos2 = echtedaten.IndexOf(Zeile + "=", 0);
-                // echtedaten always starts with "[Kapitel]", so a key can never sit at position 0
-                // and "> 0" means the key text occurs somewhere in the section.
+                int pos2 = echtedaten.IndexOf(Environment.NewLine + Zeile + "=", 0);
+                // echtedaten always starts with "[Kapitel]", so a key line always follows a line
+                // break and "> 0" means the key starts a line in the section.
                 if (pos2 > 0)      //wenn der Eintrag "herholen" schon gefunden wurde
                 {
                     //Schreibweise, wie sie im File steht, dann die zu ersetzende inkl.
@@ -168,19 +170,19 @@ namespace WelriVel
                     string dummy = "";
                     // Lines are stored from index 1 upward, matching the loop at the rebuild;
                     // index 0 stays unused.
-                    string[] strLine = new string[100];
+                    string[] strLine = new string[echtedaten.Length + 2];
                     //möglichst viel im Speicher bearbeiten:
                     do
                     {
                         gefundenePos++;
                         rest = echtedaten.IndexOf(Environment.NewLine);
                         int intCRLFLaenge = Environment.NewLine.Length;      //in VB.Net=2  in Äxel=1
-                        if (rest > 0)
+                        if (rest >= 0)
                         {
                             dummy = echtedaten.Substring(0, rest + intCRLFLaenge);       //werden jetzt so rausgeschnitten
                             // Cutting the line out of echtedaten shortens it step by step; the
                             // loop ends once echtedaten is empty.
-                            echtedaten = echtedaten.Replace(dummy, "");
+                            echtedaten = echtedaten.Substring(dummy.Length);
                             dummy = dummy.Replace(Environment.NewLine, "");     //dann die Newlines wieder weg da nicht gebraucht, dann werden sie ersetzt
 
                             strLine[gefundenePos] = dummy;
