@@ -117,9 +117,8 @@ namespace WelriVel
             if (intInetSchnittstellePos2 > 0)
             {
                 strNachher = DateiInhalt.Substring(intInetSchnittstellePos2);
-                // The -1 leaves off the character just before the next '[', normally the '\n' of
-                // the preceding line break.
-                strKapitelUndCo = DateiInhalt.Substring(intInetSchnittstellePos, intInetSchnittstellePos2 - intInetSchnittstellePos - 1);
+                // The section part runs up to the next '[', including the preceding line break.
+                strKapitelUndCo = DateiInhalt.Substring(intInetSchnittstellePos, intInetSchnittstellePos2 - intInetSchnittstellePos);
             }
             else
             {
@@ -136,15 +135,15 @@ namespace WelriVel
             string strUSuchbegriff = Schluessel + "=";
             string strGefundeneZeile = "";
 
-            // The part after the last '\n' of the section is not searched for the key.
-            int intAnzahl = strKapitelTEile.Length - 1;
+            // Every line of the section is searched for the key.
+            int intAnzahl = strKapitelTEile.Length;
 
             for (int i = 0; i < intAnzahl; i++)
             {
                 string strZeileJetztUntersucht = strKapitelTEile[i].Trim();
 
-                // The key may appear anywhere in the line, so "xKey=" also matches "Key=".
-                if (strKapitelTEile[i].IndexOf(strUSuchbegriff) != -1)
+                // The key must start the line, leading spaces aside.
+                if (strZeileJetztUntersucht.StartsWith(strUSuchbegriff, StringComparison.Ordinal))
                 {
 
                     //hier wurde die Schlüsselzeile gefunden
@@ -167,8 +166,9 @@ namespace WelriVel
                     string strNeu = Schluessel + "=" + Wert + Environment.NewLine;
 
                     strGefundeneZeile = strGefundeneZeile.Replace("\r", "");
-                    // Every copy of this line text in the section is replaced.
-                    strKapitelUndCo = strKapitelUndCo.Replace(strGefundeneZeile, strNeu);
+                    // Only this line of the section is replaced.
+                    strKapitelTEile[i] = strKapitelTEile[i].Replace(strGefundeneZeile, strNeu);
+                    strKapitelUndCo = string.Join("\n", strKapitelTEile);
 
                     //Solange selbstheilende Löcher suchen
                     //wichtig ist hinterher ein Extraloch
