@@ -276,8 +276,8 @@ namespace DaltaLix
 
             //gibt es schon eine Datei mit diesem Namen? Dann zuerst löschen
             AldaDor.DateiTyp GesuchteDatei = DieDateiExistiert.DateiExistiert(strDateiname);
-            // Any old file is deleted before the dialog is shown. A cancelled dialog still writes
-            // to the default path.
+            // Any old file is deleted before the dialog is shown. A cancelled dialog ends the
+            // export without writing a file.
             if (GesuchteDatei.Existiert == true)
             {
                 LoescheEineDatei.DateiLoeschen(strDateiname, false, "");
@@ -299,12 +299,18 @@ namespace DaltaLix
                 {
                     strDateiname = sfd.FileName;
                 }
+                else
+                {
+                    return;
+                }
                
 
             }
 
 
 
+            try
+            {
             using (StreamWriter sw = new StreamWriter(new FileStream(strDateiname, FileMode.Create), System.Text.Encoding.UTF8))
             {
                 StringBuilder sb = new StringBuilder();
@@ -343,6 +349,15 @@ namespace DaltaLix
                 // end of the file.
                 await sw.WriteLineAsync(sb.ToString());
 
+            }
+            }
+            catch (IOException ex)
+            {
+                MessageBox.Show("CSV kann nicht erstellt werden: " + ex.Message);
+            }
+            catch (UnauthorizedAccessException ex)
+            {
+                MessageBox.Show("CSV kann nicht erstellt werden: " + ex.Message);
             }
 
 
