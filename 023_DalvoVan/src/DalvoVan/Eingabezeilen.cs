@@ -11,13 +11,15 @@ namespace DalvoVan
         /// <returns></returns>
         public bool Check_NumericKey(KeyPressEventArgs e, bool DezimalErlaubt = true, bool NegativErlaubt = true)
         {
-            // Accepts digits, backspace and comma. Every other key returns false.
+            // Accepts digits, backspace, and comma and minus when allowed. Every other key returns false.
             if (e.KeyChar >= '0' && e.KeyChar <= '9')
             { return true; } // Zahlen erlauben
             else if (e.KeyChar == (char)08) // Backspace erlauben
             { return true; }
 
-            else if (e.KeyChar == ',') { return true; }
+            else if (DezimalErlaubt && e.KeyChar == ',') { return true; }
+
+            else if (NegativErlaubt && e.KeyChar == '-') { return true; }
 
             else return false;
 
@@ -51,9 +53,11 @@ namespace DalvoVan
             }
             else if (bolMitLeerzeichen == true && e.KeyChar == ' ')// Leerzeichen erlauben
             { return true; }
+            else if (Array.IndexOf(strZusatzZeichen.Split(','), e.KeyChar.ToString()) > -1)
+            { return true; } // Zusatzzeichen erlauben
             else if (e.KeyChar >= '0' && e.KeyChar <= '9')
             { return true; } // Zahlen erlauben
-            else if (e.KeyChar == '\r')
+            else if (e.KeyChar == '\r' && (!bolPingUnterdruecken || bolZeilenwechselErlaubt))
             { return true; } // Ping erlauben
             else if (e.KeyChar >= 'a' && e.KeyChar <= 'z') // Kleine Buchstaben erlauben
             { return true; }
