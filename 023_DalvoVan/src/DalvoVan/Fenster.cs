@@ -54,10 +54,11 @@ namespace DalvoVan
         /// <param name="myForm">Name des Formulars</param>
         public void FensterpositionSpeichern(System.Windows.Forms.Form myForm, string Kennung = " ")
         {
-            int intPosAngebots_Fenster_Links = myForm.Left;
-            int intPosAngebots_Fenster_Oben = myForm.Top;
-            int intPosAngebots_Fenster_Breit = myForm.Width;
-            int intPosAngebots_Fenster_Hoch = myForm.Height;
+            System.Drawing.Rectangle rectFenster = myForm.WindowState == FormWindowState.Normal ? myForm.Bounds : myForm.RestoreBounds;
+            int intPosAngebots_Fenster_Links = rectFenster.Left;
+            int intPosAngebots_Fenster_Oben = rectFenster.Top;
+            int intPosAngebots_Fenster_Breit = rectFenster.Width;
+            int intPosAngebots_Fenster_Hoch = rectFenster.Height;
 
             string strDateinameIni = Application.ExecutablePath;
             strDateinameIni = strDateinameIni.Replace(".exe", "");
