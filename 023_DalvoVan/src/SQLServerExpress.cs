@@ -52,7 +52,7 @@ internal class SQLServerExpress
 		}
 		if (text2 == "CURRENCY")
 		{
-			text = "DECIMAL";
+			text = "MONEY";
 		}
 		if (text == "")
 		{
