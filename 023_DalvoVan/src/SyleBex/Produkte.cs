@@ -313,6 +313,7 @@ namespace SyleBex
 
             foreach (string strZeile in File.ReadLines("warengda.txt", System.Text.Encoding.UTF8))
             {
+                if(strZeile.Length < 740) { continue; }
                 //PZN
                 string strNeuePZN = strZeile.Substring(0, 7);
 
@@ -436,12 +437,13 @@ namespace SyleBex
 
 
 
-            // The new ID is read back by name, even when Spezialfall was set. If several services
-            // share the name, the last row read wins.
+            // The new ID is read back by Spezialfall when it was set, otherwise by name. If several
+            // services share the name, the last row read wins.
             strSQL = "SELECT ID FROM Produkte WHERE ProduktTyp = 1 AND Bezeichnung = ?";
+            if(Spezialfall>0) { strSQL = "SELECT ID FROM Produkte WHERE ProduktTyp = 1 AND Spezialfall = " + Spezialfall.ToString(); }
             using (OleDbCommand command = new OleDbCommand(strSQL, DB))
             {
-                command.Parameters.AddWithValue("@Bezeichnung", strBezeichnung ?? "");
+                if(Spezialfall<=0) { command.Parameters.AddWithValue("@Bezeichnung", strBezeichnung ?? ""); }
                 using (OleDbDataReader reader = command.ExecuteReader())
                 {
                     while (reader.Read())
