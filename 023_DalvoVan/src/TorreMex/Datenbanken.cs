@@ -187,10 +187,9 @@ namespace TorreMex
                "Provider=Microsoft.Jet.OLEDB.4.0;" +
                "Data Source=" + Dateiname;
 
-            // DB is reassigned to a new local connection and disposed when the block ends. The
-            // caller's connection object is not opened, so true only confirms the file could be
-            // opened.
-            using (DB = new OleDbConnection(connectionString))
+            // The caller's connection object receives the connection string and is opened, so it
+            // stays open for later use.
+            DB.ConnectionString = connectionString;
             {
                 DB.Open();
 
