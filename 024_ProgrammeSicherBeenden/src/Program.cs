@@ -88,8 +88,16 @@ namespace ProgrammeSicherBeenden
                     {
                         Console.WriteLine(Gesucht + " läuft, wird beendet.");
                         // Kill ends the process without letting it save; if it throws (process
-                        // already exited or access denied), the exception is not caught here.
-                        process.Kill();
+                        // already exited or access denied), the match is skipped and not counted.
+                        try
+                        {
+                            process.Kill();
+                        }
+                        catch (Exception ex) when (ex is InvalidOperationException || ex is System.ComponentModel.Win32Exception)
+                        {
+                            Console.WriteLine(Gesucht + " konnte nicht beendet werden: " + ex.Message);
+                            continue;
+                        }
                         Console.WriteLine(Gesucht + " wurde beendet.");
                         PrcBeendet++;
                     }
