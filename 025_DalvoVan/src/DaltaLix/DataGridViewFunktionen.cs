@@ -123,9 +123,7 @@ namespace DaltaLix
 
             for (int i = 1; i < dgv.Columns.Count; i++)
             {
-                // A check for an empty string stands in for "first field". An empty first value
-                // then drops the separator and shifts the columns after it.
-                if (strInhalt != string.Empty)
+                if (i > 1)
                 {
                     strInhalt += ";";
                 }
@@ -143,7 +141,7 @@ namespace DaltaLix
                 string strZeile = string.Empty;
                 for (int i = 1; i < dgv.Columns.Count; i++)
                 {
-                    if (strZeile != string.Empty) { strZeile += ";"; }
+                    if (i > 1) { strZeile += ";"; }
                     strZeile += dgv.Rows[j].Cells[i].Value;
                 }
 
