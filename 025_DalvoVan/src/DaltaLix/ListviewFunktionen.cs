@@ -56,6 +56,10 @@ namespace DaltaLix
                     {
                         strDateiname = sfd.FileName;
                     }
+                    else
+                    {
+                        return;
+                    }
                 }
             }
 
@@ -83,7 +87,7 @@ namespace DaltaLix
                         // Every item needs a subitem for each column. Otherwise SubItems[i]
                         // throws.
                         string Daten = item.SubItems[i].Text;
-                        if (Datenzeile != "") { Datenzeile += ";"; }
+                        if (i > 0) { Datenzeile += ";"; }
                         Datenzeile += Daten;
                     }
                     sb.AppendLine(Datenzeile);
