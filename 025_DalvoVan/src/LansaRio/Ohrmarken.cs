@@ -63,8 +63,8 @@ namespace LansaRio
                 return Nummer;
             }
 
-            // Only the digits 0–9 survive this loop; dots, blanks and every other character,
-            // letters included, are dropped.
+            // Only the digits 0–9 and the letters A–Z (upper-cased) survive this loop; dots,
+            // blanks and every other character are dropped.
             for (int intE = 0; intE < Nummer.Length; intE++)
             {
                 switch (Nummer.Substring(intE, 1))
@@ -114,6 +114,13 @@ namespace LansaRio
                     case "9":
                         NurZiffern = NurZiffern + Nummer.Substring(intE, 1);
                         break;
+
+                    default:
+                        if (Regex.IsMatch(Nummer.Substring(intE, 1), @"[A-Za-z]"))
+                        {
+                            NurZiffern = NurZiffern + Nummer.Substring(intE, 1).ToUpper();
+                        }
+                        break;
                 }
             }
 
@@ -157,14 +164,13 @@ namespace LansaRio
                         }
                     }
 
-                    // For "IT", keep two characters positioned before the last Pfuia.Length + 1
-                    // characters.
-                    Nummer = Nummer.Substring(Nummer.Length - Pfuia.Length - 3, 2);
+                    // The two prefix letters are cut off; the number follows them.
+                    Nummer = Nummer.Substring(2);
                 }
                 else
                 {
                     Pfuia = "";
-                    Nummer = Nummer.Substring(Nummer.Length - 3, 2);
+                    Nummer = Nummer.Substring(2);
                 }
             }
 
@@ -207,13 +213,13 @@ namespace LansaRio
                     Nummer = Leere + Nummer;
                 }
 
-                // When the padded number starts with "000", only three characters are kept: those
-                // ending one before the last. Example: "000123456789" gives "678".
+                // When the padded number starts with "000", only the last nine characters are
+                // kept. Example: "000123456789" gives "123456789".
                 if (bolNur9ZahlenWennMoeglich)
                 {
                     if (Nummer.Substring(0, 3) == "000")
                     {
-                        Nummer = Nummer.Substring(Nummer.Length - 4, 3);
+                        Nummer = Nummer.Substring(Nummer.Length - 9);
                     }
                 }
             }
