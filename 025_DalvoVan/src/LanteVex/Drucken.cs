@@ -598,9 +598,9 @@ namespace LanteVex
                     dblY += dblFuehren4;
                 }
 
-                // The sex line is printed only when GeschlechtNichtDrucken is true. Codes 1 to 4
+                // The sex line is printed only when GeschlechtNichtDrucken is false. Codes 1 to 4
                 // have text; any other positive code prints an empty value.
-                if (GeschlechtNichtDrucken) 
+                if (!GeschlechtNichtDrucken) 
                 { 
                     if (pSATZT.Geschlecht > 0)
                     {
