@@ -1,5 +1,6 @@
 using System;
 using System.Data.OleDb;
+using System.Globalization;
 using ElteVio;
 using AldaDor;
 using TorreMex;
@@ -88,25 +89,29 @@ namespace SyleBex
             using (OleDbConnection Umsatz_DB = new OleDbConnection(pfad))
             {
                 bool bolEintragen = false;
+                bool bolAktualisiert = false;
                 Umsatz_DB.Open();
                 string strSQL = "UPDATE Einkauf SET AblaufDatum = " + HoleSQLDatum.SQLDatum(AblaufDatum) + " WHERE ProduktID = " + lngProduktID + " AND Charge = ?";
 
-                // The INSERT fallback runs only when the UPDATE throws, not when the UPDATE
-                // matches no row.
+                // The INSERT fallback runs when the UPDATE throws or matches no row.
                 try
                 {
                     OleDbCommand command = new OleDbCommand();
                     command = new OleDbCommand(strSQL, Umsatz_DB);
                     command.Parameters.AddWithValue("?", Charge ?? "");
-                    command.ExecuteNonQuery();
+                    if (command.ExecuteNonQuery() == 0)
+                    {
+                        throw new InvalidOperationException();
+                    }
+                    bolAktualisiert = true;
 
                     string txt1 = "<AblaufdatumEintragen>" + Environment.NewLine;
                     txt1 = txt1 + "    <ProduktID>" + lngProduktID + "</ProduktID>" + Environment.NewLine;
                     txt1 = txt1 + "    <Charge>" + Charge + "</Charge>" + Environment.NewLine;
                     txt1 = txt1 + "    <AblaufDatum>" + AblaufDatum.ToString("dd.MM.yyyy") + "</AblaufDatum>" + Environment.NewLine;
                     // Trailing line breaks are cut so the closing tag follows on the same line. A
-                    // null strBemerkung throws here, and the catch then leads to the INSERT
-                    // attempt.
+                    // null strBemerkung throws here, and the method then returns false without
+                    // an INSERT attempt.
                     strBemerkung = strBemerkung.TrimEnd('\r', '\n');
                     if (strBemerkung.Trim() != "")
                     {
@@ -120,7 +125,7 @@ namespace SyleBex
                 }
                 catch
                 {
-                    bolEintragen = true;
+                    bolEintragen = !bolAktualisiert;
                 }
 
                 if (bolEintragen)
@@ -246,9 +251,9 @@ namespace SyleBex
                 {
                     DateTime AblaufDatum = new DateTime(2002, 1, 1);
                     Umsatz_DB6.Open();
-                    // decMenge goes into the SQL text through its default ToString, not as a
-                    // parameter.
-                    string strSQL = "INSERT INTO Schwund ( ProduktID, Datum, Anzahl, Charge) VALUES (" + lngProduktID + ", " + HoleSQLDatum.SQLDatum(datStichtag) + ", " + decMenge + ", ?)";
+                    // decMenge goes into the SQL text through its invariant-culture ToString, not
+                    // as a parameter.
+                    string strSQL = "INSERT INTO Schwund ( ProduktID, Datum, Anzahl, Charge) VALUES (" + lngProduktID + ", " + HoleSQLDatum.SQLDatum(datStichtag) + ", " + decMenge.ToString(CultureInfo.InvariantCulture) + ", ?)";
 
                     try
                     {
@@ -332,7 +337,7 @@ namespace SyleBex
             try
             {
                 OleDbCommand command = new OleDbCommand();
-                string UpdateSql = "UPDATE Inventur SET Menge = " + decMenge + ", Bemerkung = ? WHERE " + "Datum = " + HoleSQLDatum.SQLDatum(datStichtag) + " AND " + "ProduktID = " + lngProduktID + " AND " + "Charge = ? AND " + "Ort = ?";
+                string UpdateSql = "UPDATE Inventur SET Menge = " + decMenge.ToString(CultureInfo.InvariantCulture) + ", Bemerkung = ? WHERE " + "Datum = " + HoleSQLDatumUndUhrzeit.SQLDatumUhrzeit(datStichtag) + " AND " + "ProduktID = " + lngProduktID + " AND " + "Charge = ? AND " + "Ort = ?";
                 command = new OleDbCommand(UpdateSql, LagerDB);
                 // OleDb parameters are positional. Their order must follow the '?' order in the
                 // SQL: Bemerkung, Charge, Ort.
@@ -390,11 +395,11 @@ namespace SyleBex
             // Older values, including default(DateTime), leave the column out.
             if (datAblaufDatum > limesDatum)
             {
-                InsertSql = "INSERT INTO Inventur ( ProduktID, Datum, Menge, Charge, AblaufDatum, Ort, Bemerkung) VALUES (" + lngProduktID + ", " + HoleSQLDatumUndUhrzeit.SQLDatumUhrzeit(datStichtag) + ", " + decMenge + ", ?, " + HoleSQLDatum.SQLDatum(datAblaufDatum) + ", ?, ?)";
+                InsertSql = "INSERT INTO Inventur ( ProduktID, Datum, Menge, Charge, AblaufDatum, Ort, Bemerkung) VALUES (" + lngProduktID + ", " + HoleSQLDatumUndUhrzeit.SQLDatumUhrzeit(datStichtag) + ", " + decMenge.ToString(CultureInfo.InvariantCulture) + ", ?, " + HoleSQLDatum.SQLDatum(datAblaufDatum) + ", ?, ?)";
             }
             else
             {
-                InsertSql = "INSERT INTO Inventur ( ProduktID, Datum, Menge, Charge, Ort, Bemerkung) VALUES (" + lngProduktID + ", " + HoleSQLDatumUndUhrzeit.SQLDatumUhrzeit(datStichtag) + ", " + decMenge + ", ?, ?, ?)";
+                InsertSql = "INSERT INTO Inventur ( ProduktID, Datum, Menge, Charge, Ort, Bemerkung) VALUES (" + lngProduktID + ", " + HoleSQLDatumUndUhrzeit.SQLDatumUhrzeit(datStichtag) + ", " + decMenge.ToString(CultureInfo.InvariantCulture) + ", ?, ?, ?)";
             }
 
             try
@@ -402,7 +407,7 @@ namespace SyleBex
                 OleDbCommand command = new OleDbCommand();
                 command = new OleDbCommand(InsertSql, LagerDB);
                 // Parameter order must match the '?' order: Charge, Ort, Bemerkung.
-                command.Parameters.AddWithValue("?", strCharge ?? "");
+                command.Parameters.AddWithValue("?", (strCharge ?? "").Trim());
                 command.Parameters.AddWithValue("?", strOrt ?? "");
                 command.Parameters.AddWithValue("?", strBemerkung ?? "");
                 command.ExecuteNonQuery();
