@@ -206,7 +206,7 @@ namespace AldaDor
 
 
     /// <summary>
-    /// Returns the count of all files in the folder; Filter does not change the result. A missing
+    /// Returns the count of files in the folder that match Filter. A missing
     /// folder gives 0.
     /// </summary>
     public int DateienImOrdner(string Ordner, string Filter = "*.PDF")
@@ -217,7 +217,7 @@ namespace AldaDor
       }
 
       DirectoryInfo d                = new DirectoryInfo(Ordner);
-      int AnzahlDateien              = d.GetFiles().Length;
+      int AnzahlDateien              = d.GetFiles(Filter).Length;
 
       IEnumerable<string> AnzahlDateienNach = System.IO.Directory.EnumerateFiles(Ordner, Filter);
 
