@@ -88,10 +88,11 @@ namespace BradaVan
             reqFTP.Method = WebRequestMethods.Ftp.UploadFile;
             reqFTP.UsePassive = true;
             reqFTP.Credentials = new NetworkCredential(strFTPUser, strFTPPasswort);
+            Stream reqStream;
             try
             {
-                // The response is requested before any data is written to the request stream.
-                WebResponse response = reqFTP.GetResponse();
+                // The request stream is opened first; the response is read after the data is written.
+                reqStream = reqFTP.GetRequestStream();
             }
             catch (Exception EX)
             {
@@ -106,9 +107,10 @@ namespace BradaVan
             DateiStream.Read(FileData, 0, Convert.ToInt32(DateiStream.Length));
             DateiStream.Flush();
             DateiStream.Close();
-            Stream reqStream = reqFTP.GetRequestStream();
             reqStream.Write(FileData, 0, FileData.Length);
             reqStream.Close();
+            WebResponse response = reqFTP.GetResponse();
+            response.Close();
             reqFTP.Abort();
             return true;
         }
@@ -171,6 +173,8 @@ namespace BradaVan
                 {
                     bolGefunden = true;
                 }
+                VerzeichnisStreamReader.Close();
+                VerzeichnisResponse.Close();
             }
             catch
             {
