@@ -12,6 +12,10 @@ namespace CalveNix
         {
             string strInhalt = "";
             int intPos = Zeile.IndexOf("\"" + Schluessel + "\"", 0);
+            if (intPos == -1)
+            {
+                return strInhalt;
+            }
 
             int intDoppelpunkt = Zeile.IndexOf(":", intPos);
             int intKomma = Zeile.IndexOf(",", intDoppelpunkt);
