@@ -165,6 +165,7 @@ namespace ElteVio
                 if (s2.StartsWith("[") && s2.EndsWith("]"))
                 {
                     strKapitel = s2.Substring(1, s2.Length - 2);
+                    strSchluessel = "";
 
                     if (strKapitel == Kapitel) { IntSpeicherzeile = intZeilenanzahl; }
                 }
