@@ -155,16 +155,15 @@ namespace ElteVio
             string zuändernderText = "";
 
 
-            // The last piece after the final "\n" is never searched, so a key on the last line
-            // without a line break is not found.
-            int intAnzahlVorgefunden = Zeilenteilung.Length - 1;
+            // Every piece is searched, including the last one after the final "\n".
+            int intAnzahlVorgefunden = Zeilenteilung.Length;
 
             for (int intI = 0; intI < intAnzahlVorgefunden; intI++)
             {
                 string Zeile = Zeilenteilung[intI];
 
                 //Schluessel suchen
-                if (Zeile.IndexOf(Suchteil) != -1)
+                if (Zeile.StartsWith(Suchteil, StringComparison.Ordinal))
                 {
                     zuändernderText = Zeile;        //gewünschte Zeile gefunden. Zum ändern
 
@@ -184,9 +183,9 @@ namespace ElteVio
                     string Ersatztext = Schluessel + "=" + Wert + Environment.NewLine;
 
                     zuändernderText = zuändernderText.Replace("\r", "");
-                    // Replacing by text changes every identical occurrence in the section, not
-                    // only this line.
-                    vorhandeneZeichenkette = vorhandeneZeichenkette.Replace(zuändernderText, Ersatztext);
+                    // Only this line is replaced; the section is then joined again.
+                    Zeilenteilung[intI] = Zeile.Replace(zuändernderText, Ersatztext);
+                    vorhandeneZeichenkette = string.Join("\n", Zeilenteilung);
 
                     // Ersatztext brings its own line break, so the doubled break left by the old
                     // "\r" is merged.
