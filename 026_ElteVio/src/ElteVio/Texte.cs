@@ -41,14 +41,13 @@ namespace ElteVio
                     }
                 }
 
-                // Only the first letter after a dash is meant, but the whole part after the dash
-                // is uppercased: "müller-lüd" gives "Müller-LÜD".
+                // Only the first letter after a dash is uppercased: "müller-lüd" gives "Müller-Lüd".
                 int intDashPos = WortUm2.IndexOf("-", 1);
                 if (intDashPos > 0)
                 {
                     string Wort2 = WortUm2.Substring(0, intDashPos);
                     string Wort3 = WortUm2.Substring(intDashPos + 1, WortUm2.Length - intDashPos - 1);
-                    WortUm2 = Wort2 + "-" + Wort3.ToUpper();
+                    WortUm2 = Wort2 + "-" + (Wort3.Length > 0 ? Wort3.Substring(0, 1).ToUpper() + Wort3.Substring(1) : "");
                 }
                 // A missing second word throws IndexOutOfRange and returns the first word alone.
                 try
