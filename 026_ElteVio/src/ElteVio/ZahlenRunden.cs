@@ -50,21 +50,21 @@ namespace ElteVio
                 switch (strRundungsstelle)
                 {
                     case "5":
-                        // For negative amounts adding 0.01 moves toward zero: -16,005 gives
-                        // -15,99.
-                        curNeu += Convert.ToDecimal(0.01);
+                        // For negative amounts 0.01 is subtracted, away from zero: -16,005 gives
+                        // -16,01.
+                        curNeu += Convert.ToDecimal(curBetrag < 0 ? -0.01 : 0.01);
                         break;
                     case "6":
-                        curNeu += Convert.ToDecimal(0.01);
+                        curNeu += Convert.ToDecimal(curBetrag < 0 ? -0.01 : 0.01);
                         break;
                     case "7":
-                        curNeu += Convert.ToDecimal(0.01);
+                        curNeu += Convert.ToDecimal(curBetrag < 0 ? -0.01 : 0.01);
                         break;
                     case "8":
-                        curNeu += Convert.ToDecimal(0.01);
+                        curNeu += Convert.ToDecimal(curBetrag < 0 ? -0.01 : 0.01);
                         break;
                     case "9":
-                        curNeu += Convert.ToDecimal(0.01);
+                        curNeu += Convert.ToDecimal(curBetrag < 0 ? -0.01 : 0.01);
                         break;
                 }
 
