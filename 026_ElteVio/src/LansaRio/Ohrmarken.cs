@@ -182,11 +182,10 @@ namespace LansaRio
 
                 if (bolNur9ZahlenWennMoeglich)
                 {
-                    // With the flag, a number starting "000" is cut to 3 characters taken just
-                    // before the last one.
+                    // With the flag, a number starting "000" is cut to its last 9 characters.
                     if (Nummer.Substring(0, 3) == "000")
                     {
-                        Nummer = Nummer.Substring(Nummer.Length - 4, 3);
+                        Nummer = Nummer.Substring(Nummer.Length - 9, 9);
                     }
                 }
             }
@@ -328,12 +327,12 @@ namespace LansaRio
         /// <summary>
         /// Reverse of LebensnummerISOInNormal: a two-letter prefix becomes a 3-digit code and the
         /// digits are padded or cut to 12, e.g. "AT 1234 5678" gives "040000012345678". Unknown
-        /// prefixes log an entry and use "000". Inputs with fewer than 2 characters throw on the
-        /// Substring call.
+        /// prefixes log an entry and use "000". Inputs with fewer than 2 characters after trimming
+        /// return an empty string.
         /// </summary>
         public string LebensnummerAlsIso (string ProgKuerzel, string strOriginal, bool bolMeldungBeiFehler = false)
         {
-            if (strOriginal == "")
+            if (strOriginal.Trim().Length < 2)
             {
                 return "";
             }
