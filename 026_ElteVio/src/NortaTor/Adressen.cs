@@ -101,8 +101,8 @@ namespace NortaTor
                     // space at all (-1) still enters this branch.
                     if (intLeerAufteilung != 0)
                     {
-                        int intUnd = strNamen.IndexOf("u.");
-                        int intUnd1 = strNamen.IndexOf("und");
+                        int intUnd = (" " + strNamen).IndexOf(" u.");
+                        int intUnd1 = (" " + strNamen + " ").IndexOf(" und ");
 
 
                         if ((intUnd != -1) && (intUnd1 != -1))
@@ -143,8 +143,8 @@ namespace NortaTor
                                 int intKomma = strNamenAufteilung.IndexOf(",");
                                 if (intKomma != -1)
                                 {
-                                    strNamenZusatzZeile = strNamenAufteilung.Substring(strNamenAufteilung.Length - intKomma).Trim();
-                                    strNamenAufteilung = strNamenAufteilung.Substring(0, strNamenAufteilung.Length - 1).Trim();
+                                    strNamenZusatzZeile = strNamenAufteilung.Substring(intKomma + 1).Trim();
+                                    strNamenAufteilung = strNamenAufteilung.Substring(0, intKomma).Trim();
                                 }
 
                                 // Person ist als Firma markiert
@@ -421,7 +421,7 @@ namespace NortaTor
                             {
                                 strBrief3 = strBrief2.Substring(intKomma + 1);
                                 Anschrift.Hofname = strBrief3;
-                                strBrief2 = strBrief2.Substring(0, intKomma - 1);
+                                strBrief2 = strBrief2.Substring(0, intKomma);
                                 // The Hofname fills the extra name line only when the name did not
                                 // already supply one through a comma.
                                 if (strNamenZusatzZeile.Trim().Length == 0)
@@ -492,13 +492,13 @@ namespace NortaTor
                         // A dash further on is ignored.
                         if (intStern > 2)
                         {
-                            intStern = 0;
+                            intStern = -1;
                         }
                         if ((intStern == 1) || (intStern == 2))
                         {
-                            // Assumes a fixed width of 7 characters for a prefixed code. For
+                            // The prefixed code is the first word of PLZOrt. For
                             // example, "D-12345 Berlin" gives PLZ "D-12345".
-                            Anschrift.PLZ = Anschrift.PLZOrt.Trim().Substring(0, 7);
+                            Anschrift.PLZ = intErstesLeerzeichen1 > 0 ? Anschrift.PLZOrt.Trim().Substring(0, intErstesLeerzeichen1) : Anschrift.PLZOrt.Trim();
 
                             if (Anschrift.Adresse.Trim().Length > 3)
                             {
@@ -552,7 +552,7 @@ namespace NortaTor
                                 if (Anschrift.Adresse.IndexOf("Nr.") >= 0)
                                 {
                                     Anschrift.Strasse = "";
-                                    Anschrift.Ort = Anschrift.PLZOrt.Substring(intErstesLeerzeichen1).Trim();
+                                    Anschrift.Ort = Anschrift.PLZOrt.Trim().Substring(intErstesLeerzeichen1 + 1).Trim();
                                 }
                                 else if (intInt >= 0)
                                 {
@@ -561,7 +561,7 @@ namespace NortaTor
                             }
                             else
                             {
-                                Anschrift.Ort = Anschrift.PLZOrt.Substring(0, intErstesLeerzeichen1).Trim();
+                                Anschrift.Ort = Anschrift.PLZOrt.Replace(Anschrift.PLZ, "").Trim();
                                 Anschrift.Strasse = "";
                             }
 
@@ -620,11 +620,11 @@ namespace NortaTor
                                     if (Anschrift.Adresse.IndexOf("Nr.") >= 0)
                                     {
                                         Anschrift.Strasse = "";
-                                        Anschrift.Ort = Anschrift.PLZOrt.Substring(intErstesLeerzeichen1).Trim();
+                                        Anschrift.Ort = Anschrift.PLZOrt.Trim().Substring(intErstesLeerzeichen1 + 1).Trim();
                                     }
                                     else
                                     {
-                                        Anschrift.Ort = Anschrift.PLZOrt.Substring(intErstesLeerzeichen1).Trim();
+                                        Anschrift.Ort = Anschrift.PLZOrt.Trim().Substring(intErstesLeerzeichen1 + 1).Trim();
                                         if (intInt >= 0)
                                         {
                                             Anschrift.Strasse = Anschrift.Adresse.Trim();
@@ -638,7 +638,7 @@ namespace NortaTor
                                 else
                                 {
                                     Anschrift.Strasse = "";
-                                    Anschrift.Ort = Anschrift.PLZOrt.Substring(intErstesLeerzeichen1);
+                                    Anschrift.Ort = Anschrift.PLZOrt.Trim().Substring(intErstesLeerzeichen1 + 1).Trim();
                                 }
                             }
                             
