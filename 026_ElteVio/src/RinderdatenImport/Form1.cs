@@ -538,7 +538,7 @@ namespace RinderdatenImport
             MeldeZeile.StatusAusgeben(lblStatus, Color.LightGoldenrodYellow, "Daten werden eingelesen ...", boldschrift: false);
 
             Dateien LeseAlleTextZeilen = new Dateien();
-            string[] AlleZeilen = LeseAlleTextZeilen.TextDateiZeilenEinlesen("tiere.txt");
+            string[] AlleZeilen = LeseAlleTextZeilen.TextDateiZeilenEinlesen(Dateiname);
             // die Daten sortieren
             AlleZeilen = AlleZeilen.OrderBy(s => s).ToArray();
 
@@ -939,7 +939,7 @@ namespace RinderdatenImport
             }
         }
 
-        private void cmdAuswertenStarten_Click(object sender, EventArgs e)
+        private async void cmdAuswertenStarten_Click(object sender, EventArgs e)
         {
             cmdAuswertenStarten.Enabled = false;
             // die ID von Rind holen
@@ -965,17 +965,25 @@ namespace RinderdatenImport
             {
                 string Auftrag = arrEingabe[1];
                 lstListe.Items.Add("Auftrag gefunden: " + Auftrag);
-                switch (Auftrag)
+                try
                 {
-                    case "AMARinder":
-                        AMARinderImportieren();
-                        break;
-                    case "TiereFuerBesamung":
-                        TiereFuerBesamungImportieren();
-                        break;
-                    default:
-                        MeldeZeile.StatusAusgeben(lblStatus, Color.DarkRed, "Es wurde kein bekannter Auftrag übergeben!", boldschrift: false);
-                        return;
+                    switch (Auftrag)
+                    {
+                        case "AMARinder":
+                            await AMARinderImportieren();
+                            break;
+                        case "TiereFuerBesamung":
+                            await TiereFuerBesamungImportieren();
+                            break;
+                        default:
+                            MeldeZeile.StatusAusgeben(lblStatus, Color.DarkRed, "Es wurde kein bekannter Auftrag übergeben!", boldschrift: false);
+                            return;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    this.Cursor = Cursors.Default;
+                    MessageBox.Show(ex.Message, "Fehler beim Import:");
                 }
                 cmdAuswertenStarten.Enabled = true;
             }
@@ -1054,7 +1062,7 @@ namespace RinderdatenImport
                         this.Cursor = Cursors.WaitCursor;
                         MeldeZeile.StatusAusgeben(lblStatus, Color.LightGoldenrodYellow, "Daten werden eingelesen ...", boldschrift: false);
                         Dateien LeseAlleTextZeilen = new Dateien();
-                        string[] AlleZeilen = LeseAlleTextZeilen.TextDateiZeilenEinlesen("tiere.txt");
+                        string[] AlleZeilen = LeseAlleTextZeilen.TextDateiZeilenEinlesen(strDateiname);
                         MeldeZeile.StatusAusgeben(lblStatus, Color.Yellow, "Bitte den Import starten, wenn gerade Zeit ist.", boldschrift: false);
                         lblAnzahlTiere.Text = "Tiere in der Datei: " + AlleZeilen.Length;
                         this.Cursor = Cursors.Default;
