@@ -30,6 +30,10 @@ namespace TorreMex
                     default:
                         break;
                 }
+                if (strBefehl == "")
+                {
+                    return;
+                }
 
                 using (OleDbCommand myAccessCommand = new OleDbCommand(strBefehl, DB))
 
@@ -108,7 +112,7 @@ namespace TorreMex
 
 
         /// <summary>
-        /// ID 0 is never updated. The WHERE clause always uses the column ID.
+        /// ID 0 is never updated. The WHERE clause uses strIDFeldName.
         /// </summary>
         public bool FeldInhaltSpeichernLong(string strDatenbankName, string strTabelle, string strFeldname,
 int lngID, long NeuerWert, string strIDFeldName = "ID")
@@ -124,7 +128,7 @@ int lngID, long NeuerWert, string strIDFeldName = "ID")
                 using (OleDbConnection MyAccessConn = new OleDbConnection(strConnectionString))
                 {
                     MyAccessConn.Open();
-                    string strBefehl = "UPDATE " + strTabelle + " SET [" + strFeldname + "] = " + NeuerWert.ToString() + " WHERE ID = " + lngID.ToString();
+                    string strBefehl = "UPDATE " + strTabelle + " SET [" + strFeldname + "] = " + NeuerWert.ToString() + " WHERE " + strIDFeldName + " = " + lngID.ToString();
 
                     OleDbCommand myAccessCommand = new OleDbCommand();
                     myAccessCommand = new OleDbCommand(strBefehl, MyAccessConn);
@@ -183,7 +187,7 @@ int lngID, int NeuerWert, string strIDFeldName = "ID")
             {
                 OleDbCommand myAccessCommand = new OleDbCommand();
 
-                string strBefehl = "UPDATE " + strTabelle + " SET " + strFeldname + " = " + NeuerWert.ToString() + " WHERE ID = " + lngID.ToString();
+                string strBefehl = "UPDATE " + strTabelle + " SET " + strFeldname + " = " + NeuerWert.ToString() + " WHERE " + strIDFeldName + " = " + lngID.ToString();
 
                 myAccessCommand = new OleDbCommand(strBefehl, DB);
                 myAccessCommand.ExecuteNonQuery();
