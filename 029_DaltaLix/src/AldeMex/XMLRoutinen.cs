@@ -65,7 +65,7 @@ namespace AldeMex
 
                 if (bolOhneAbschlussKlammer)
                 {
-                    intEnde = strGanzerText.IndexOf("</" + strpTagName, intPosStartAnfang + 1);
+                    intEnde = strGanzerText.IndexOf("</" + strTagName, intPosStartAnfang + 1);
                 }
                 else
                 {
