@@ -16,7 +16,7 @@ namespace DaltaLix
         {
 
             dgv.Columns[Index].Name = Bezeichnung;
-            dgv.Columns[Index].Width = Breite;
+            dgv.Columns[Index].Width = Math.Max(Breite, dgv.Columns[Index].MinimumWidth);
             dgv.Columns[Index].DefaultCellStyle.Alignment = Ausrichtung;
 
             dgv.Columns[Index].HeaderText = HeaderText;
