@@ -254,13 +254,14 @@ namespace DaltaLix
             txt1.Top = lvw1.Top + (SchrittWeite * (MarkierteZeilenZaehlenErg.EinzelneZeile + 2));
 
 
+            int intBreiteSpalte0 = lvw1.Columns[0].Width;
             int intBreiteSpalte1 = lvw1.Columns[1].Width;
             int intBreiteSpalte2 = lvw1.Columns[2].Width;
             int intBreiteSpalte3 = lvw1.Columns[3].Width;
 
-            // Column 0 is not added, so the box starts at the list's left edge plus the widths of
-            // columns 1 to 3.
-            txt1.Left = (lvw1.Left + intBreiteSpalte1 + intBreiteSpalte2 + intBreiteSpalte3);
+            // The box starts at the list's left edge plus the widths of
+            // columns 0 to 3.
+            txt1.Left = (lvw1.Left + intBreiteSpalte0 + intBreiteSpalte1 + intBreiteSpalte2 + intBreiteSpalte3);
 
 
             //spalte4
