@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace DorviTro
 {
@@ -41,38 +42,38 @@ namespace DorviTro
 
             decimal curBetragNeu = decTemp2 / 100;
 
-            string strBetrag = curBetrag.ToString();
-            // Looks for a comma, so the third decimal place is only found when the current culture
-            // writes a comma as the decimal separator. With a point, intBisKomma is 0 and no
-            // rounding up happens.
-            int intBisKomma = strBetrag.IndexOf(",") + 1;
+            string strBetrag = curBetrag.ToString(CultureInfo.InvariantCulture);
+            // Looks for the decimal point in the invariant-culture text, so the third decimal place
+            // is found whatever separator the current culture writes. Without one, intBisKomma is 0
+            // and no rounding up happens.
+            int intBisKomma = strBetrag.IndexOf(".") + 1;
 
             int intGesamtlaenge = strBetrag.Length;
 
             if(intBisKomma > 0 && intGesamtlaenge > intBisKomma + 2)
             {
-                // Third digit after the comma. For 12.345 that is "5", so the truncated 12.34
+                // Third digit after the decimal point. For 12.345 that is "5", so the truncated 12.34
                 // becomes 12.35. Only this digit is checked, never the ones after it.
                 string strDritteSteller = strBetrag.Substring(intBisKomma + 2, 1);
 
                 switch (strDritteSteller)
                 {
-                    // Digits 5 to 9 round up by one cent. For negative amounts the cent is still
-                    // added, which moves the value toward zero.
+                    // Digits 5 to 9 round by one cent away from zero. For negative amounts the
+                    // cent is subtracted.
                     case "5":
-                        curBetragNeu = curBetragNeu + 0.01m;
+                        curBetragNeu = curBetragNeu + (curBetrag < 0 ? -0.01m : 0.01m);
                         break;
                     case "6":
-                        curBetragNeu = curBetragNeu + 0.01m;
+                        curBetragNeu = curBetragNeu + (curBetrag < 0 ? -0.01m : 0.01m);
                         break;
                     case "7":
-                        curBetragNeu = curBetragNeu + 0.01m;
+                        curBetragNeu = curBetragNeu + (curBetrag < 0 ? -0.01m : 0.01m);
                         break;
                     case "8":
-                        curBetragNeu = curBetragNeu + 0.01m;
+                        curBetragNeu = curBetragNeu + (curBetrag < 0 ? -0.01m : 0.01m);
                         break;
                     case "9":
-                        curBetragNeu = curBetragNeu + 0.01m;
+                        curBetragNeu = curBetragNeu + (curBetrag < 0 ? -0.01m : 0.01m);
                         break;
                 }
             }
