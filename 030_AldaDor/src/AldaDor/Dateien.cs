@@ -184,7 +184,7 @@ namespace AldaDor
 
         DirectoryInfo d = new DirectoryInfo(Ordner);
 
-        int result1 = d.GetFiles().Length;
+        int result1 = d.GetFiles(Filter).Length;
 
         IEnumerable<string> fileList = Directory.EnumerateFiles(Ordner, Filter);
 
@@ -391,8 +391,8 @@ namespace AldaDor
             }
             else
             {
-                // Without the flag, the file is read as UTF-7.
-                StreamReader Hilf = new StreamReader(Dateiname, Encoding.UTF7);
+                // Without the flag, the file is read as ISO-8859-15.
+                StreamReader Hilf = new StreamReader(Dateiname, Encoding.GetEncoding("iso-8859-15"));
                 result = Hilf.ReadToEnd();
                 Hilf.Close();
             }
