@@ -44,19 +44,19 @@ namespace DorviTro
                 switch (strStelle3)
                 {
                     case "5":
-                        curErgebnis = curErgebnis + 0.01m;
+                        curErgebnis = curErgebnis + Math.Sign(curBetrag) * 0.01m;
                         break;
                     case "6":
-                        curErgebnis = curErgebnis + 0.01m;
+                        curErgebnis = curErgebnis + Math.Sign(curBetrag) * 0.01m;
                         break;
                     case "7":
-                        curErgebnis = curErgebnis + 0.01m;
+                        curErgebnis = curErgebnis + Math.Sign(curBetrag) * 0.01m;
                         break;
                     case "8":
-                        curErgebnis = curErgebnis + 0.01m;
+                        curErgebnis = curErgebnis + Math.Sign(curBetrag) * 0.01m;
                         break;
                     case "9":
-                        curErgebnis = curErgebnis + 0.01m;
+                        curErgebnis = curErgebnis + Math.Sign(curBetrag) * 0.01m;
                         break;
                 }
             }
