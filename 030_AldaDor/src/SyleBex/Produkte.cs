@@ -68,7 +68,7 @@ namespace SyleBex
                 // value of 20 in the insert. For example, 24.00 gross gives 20.00 net.
                 decimal Netto2 = Netto.NettoAusBrutto(Brutto, 20);
 
-                SQL = "INSERT INTO Produkte (Bezeichnung, ProduktTyp, UmsatzSteuer, Zulassungsnummer, Verstecken, PreisOhneUmsatzsteuer, VerkaufPreis, Spezialfall) VALUES (?, 1, 20, '', 0, " + ZahlungW.SQLBetrag(Netto2) + ", " + ZahlungW.SQLBetrag(Brutto) + ", " + Spezialfall.ToString() + ")";
+                SQL = "INSERT INTO Produkte (Bezeichnung, ProduktTyp, UmsatzSteuer, Zulassungsnummer, Verstecken, PreisOhneUmsatzsteuer, VerkaufPreis, Spezialfall) VALUES (?, 1, 20, '', " + intVerstecken.ToString() + ", " + ZahlungW.SQLBetrag(Netto2) + ", " + ZahlungW.SQLBetrag(Brutto) + ", " + Spezialfall.ToString() + ")";
 
                 command = new OleDbCommand(SQL, DB);
                 command.Parameters.AddWithValue("@Bezeichnung", Bezeichnung);
