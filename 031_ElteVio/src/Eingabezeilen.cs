@@ -10,15 +10,17 @@ namespace ElteVio
         /// </summary>
         public bool Check_NumericKey(KeyPressEventArgs e, bool DezimalErlaubt = true, bool NegativErlaubt = true)
         {
-            // Codes 48 to 57 are the characters '0' to '9'; minus sign and dot return false.
+            // Codes 48 to 57 are the characters '0' to '9'; the dot returns false, the minus sign only passes when negatives are allowed.
             if (e.KeyChar >= 48 && e.KeyChar <= 57)
                 return true;
             // Backspace must pass, otherwise typed digits could not be deleted.
             if (e.KeyChar == 8)   //backspace
                 return true;
-            // Only the comma counts as decimal separator, and it passes every time.
+            // Only the comma counts as decimal separator, and it passes when decimals are allowed.
             if (e.KeyChar == ',')
-                return true;
+                return DezimalErlaubt;
+            if (e.KeyChar == '-')
+                return NegativErlaubt;
             return false;
         }
 
