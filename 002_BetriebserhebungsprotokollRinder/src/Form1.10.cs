@@ -172,7 +172,7 @@ namespace BetriebserhebungsprotokollRinder
 
             string Verbindung = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Global.TierarztDBName;
 
-            string SQLQuery = "SELECT ID FROM TgdVisiten WHERE LFBIS = ?";
+            string SQLQuery = "SELECT ID FROM TgdVisiten WHERE LFBIS = ? AND Tierart = 'Rind'";
 
             using (var conn = new OleDbConnection(Verbindung))
             {
