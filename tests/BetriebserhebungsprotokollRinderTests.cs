@@ -262,17 +262,17 @@ namespace Praxis.Tests
             Assert.Contains("<PersonenID>17</PersonenID>", auftrag);
             Assert.Contains("<Kunde>Huber Hans</Kunde>", auftrag);
 
-            // was Unterschrift.exe tut: Auftrag lesen und löschen, Bild unter dem Namen des Tierhalters ablegen
+            // was Unterschrift.exe tut: Auftrag lesen und löschen, Bild unter dem Namen aus dem Auftrag ablegen
             File.Delete("UnterschriftAuftrag.xml");
             using (var bild = new Bitmap(20, 10))
-                bild.Save("Huber, Hans.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                bild.Save("Huber Hans.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
             Rufen("tmrWartenAufUnterschrift_Tick", null, null);
 
             Assert.False(Feld<Panel>("frmWartenAufUnterschrift").Visible);
             Assert.True(File.Exists("th_1.jpg"));
             Assert.NotNull(Feld<PictureBox>("picTierhalter").Image);
-            Assert.False(File.Exists("Huber, Hans.jpg"));
-            Assert.Single(Directory.GetFiles("Unterschriften", "Huber, Hans_*.jpg"));
+            Assert.False(File.Exists("Huber Hans.jpg"));
+            Assert.Single(Directory.GetFiles("Unterschriften", "Huber Hans_*.jpg"));
         }
 
         [Fact]
