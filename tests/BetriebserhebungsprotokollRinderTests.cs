@@ -92,6 +92,14 @@ namespace Praxis.Tests
         }
 
         [Fact]
+        public void VisitenlisteZeigtNurVisitenDerRinder()
+        {
+            TestHilfen.Sql("Tierarzt", "INSERT INTO TgdVisiten (LFBIS, Tierart, Jahr, Wievielte, TierarztID, Datum) VALUES (1234567, 'Schwein', ?, 1, 3, ?)", jahr, new DateTime(jahr, 9, 1));
+            Laden(17, 0);
+            Assert.Equal(new[] { "1" }, Feld<ListView>("lvwListe").Items.Cast<ListViewItem>().Select(i => i.Text));
+        }
+
+        [Fact]
         public void StammdatenWerdenGespeichertUndEineNeueVisiteAngelegt()
         {
             Laden(0, 1);
@@ -107,6 +115,23 @@ namespace Praxis.Tests
             Assert.Equal(2L, Wert("SELECT COUNT(*) FROM TgdVisiten"));
             Assert.Equal(3L, Wert("SELECT TierarztID FROM TgdVisiten WHERE LFBIS = 1234567 AND Jahr = ? AND Wievielte = 2", jahr));
             Assert.Equal(new DateTime(jahr, 6, 3), Datum("SELECT Datum FROM TgdVisiten WHERE Wievielte = 2"));
+        }
+
+        [Fact]
+        public void EingabeDieEineVisiteAnlegtWirdGespeichert()
+        {
+            Laden(0, 1);
+            Feld<TextBox>("txtErhebungNr").Text = "2";
+            Feld<TextBox>("txtKuehe").Text = "21";
+            Assert.Equal(21L, Wert("SELECT Kuehe FROM TgdVisiten WHERE Wievielte = 2"));
+        }
+
+        [Fact]
+        public void ZahlMitBuchstabenWirdNichtGespeichert()
+        {
+            Laden(0, 1);
+            Feld<TextBox>("txt314Ka").Text = "3a";
+            Assert.Equal(0L, Wert("SELECT COUNT(*) FROM TgdVisitenDetails WHERE Objekt = '314Ka'"));
         }
 
         [Fact]
@@ -182,6 +207,16 @@ namespace Praxis.Tests
             using (Process p = Process.Start(info))
                 Assert.Contains("Huber, Hans", p.StandardOutput.ReadToEnd());
             Assert.Equal(pdf, Wert("SELECT PDFDateiname FROM TgdVisiten WHERE ID = 1"));
+        }
+
+        [Fact]
+        public void AnmerkungenWerdenMitAllenZeilenGedruckt()
+        {
+            Wert("UPDATE TgdVisiten SET Anmerkungen = ? WHERE ID = 1", "Stall umgebaut" + Environment.NewLine + "Klauenbad neu");
+            Laden(0, 1);
+            DateTime seit = DateTime.Now;
+            Rufen("cmdDokumentErstellen_Click", null, null);
+            Assert.Contains("Klauenbad neu", TestHilfen.GedruckterText(seit, "Klauenbad neu"));
         }
 
         [Fact]

@@ -117,6 +117,16 @@ namespace Praxis.Tests
         }
 
         [Fact]
+        public void FehlerhafteIDBleibtWennDieZeileNichtGelesenWerdenKann()
+        {
+            Datenbanken();
+            File.WriteAllText("FehlerhafteID.txt", "<FehlerhafteID><Tabelle>Schwund</Tabelle><ID>2</ID></FehlerhafteID>");
+            string ausgabe = Starten("n", "n", "", "n", "n", "n", "n");
+            Assert.Contains("konnte nicht geöffnet werden!", ausgabe);
+            Assert.True(File.Exists("FehlerhafteID.txt"));
+        }
+
+        [Fact]
         public void EMailRechnungNurBeiGueltigerAdresse()
         {
             Datenbanken();
