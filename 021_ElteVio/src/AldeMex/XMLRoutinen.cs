@@ -110,7 +110,7 @@ namespace AldeMex
 
 
             //Die Position der eckigen Klammer des öffnenden Tagnames finden ", das " ">" nach <ANstn>"
-            intPosSchliesserTag = strGanzerText.IndexOf(strTagName + ">", intPosOffenerTag + strTagName.Length + 3);
+            intPosSchliesserTag = strGanzerText.IndexOf(bolOhneAbschlussKlammer ? strTagName : strTagName + ">", intPosOffenerTag + strTagName.Length + 3);
 
             //Gefunden?
             if (intPosSchliesserTag == -1) { return ""; }
