@@ -65,6 +65,18 @@ namespace Praxis.Tests
         }
 
         [Fact]
+        public void GleichesMittelZweimalWirdZweimalGelistet()
+        {
+            using (var f = Auswerten())
+            {
+                Feld<DataGridView>(f, "dataGridView1").Rows.Clear();
+                File.WriteAllText("zweimal.txt", "<Wartezeitenzettel>\n" + Behandlung(1, 17, "False", "Berta", Medikament("Synulox", "Angewandt", 7, 3), Medikament("Synulox", "Angewandt", 7, 3)) + "</Wartezeitenzettel>\n");
+                f.EinzelnesProtokollAuswerten("zweimal.txt");
+                Assert.Equal(4, Zeilen(f).Length);
+            }
+        }
+
+        [Fact]
         public void KopiertDieTabelleAlsCsv()
         {
             using (var f = Auswerten())
