@@ -35,8 +35,8 @@ internal class SQLServerExpress
 		}
 		if (text2 == "TEXT")
 		{
-			// With the default Groesse of 0 this produces VARCHAR(0).
-			text = "VARCHAR(" + Groesse.ToString() + ")";
+			// With the default Groesse of 0 this produces VARCHAR(MAX).
+			text = Groesse == 0 ? "VARCHAR(MAX)" : "VARCHAR(" + Groesse.ToString() + ")";
 		}
 		if (text2 == "BOOLEAN")
 		{
