@@ -4,8 +4,8 @@ using System.Data.SqlClient;
 internal class SQLServerExpress
 {
 	/// <summary>
-	/// Null fields are stored as empty strings rather than NULL. The return value is false even
-	/// after a successful insert, so callers cannot use it to detect success.
+	/// Null fields are stored as empty strings rather than NULL. Returns true after a successful
+	/// insert; a failure surfaces as an exception.
 	/// </summary>
 	public bool KontaktHinzuSql(SqlConnection connection, string Namen, string Adresse, string Telefon, string EMail)
 	{
@@ -18,7 +18,7 @@ internal class SQLServerExpress
 			sqlCommand.Parameters.AddWithValue("@EMail", EMail ?? "");
 			sqlCommand.ExecuteNonQuery();
 		}
-		return false;
+		return true;
 	}
 
 	/// <summary>
@@ -71,6 +71,6 @@ internal class SQLServerExpress
 		{
 			sqlCommand.ExecuteNonQuery();
 		}
-		return false;
+		return true;
 	}
 }
