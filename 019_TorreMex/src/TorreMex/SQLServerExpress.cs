@@ -11,7 +11,7 @@ namespace TorreMex
         /// Fügt einen Datensatz in eine Tabelle an.
         /// </summary>
         /// <param name="connection">The connection.</param>
-        /// <returns>Immer <c>false</c>.</returns>
+        /// <returns>Immer <c>true</c>.</returns>
         public bool KontaktHinzuSql(SqlConnection connection, string Namen, string Adresse, string Telefon, string EMail)
         {
             string strSQL = "INSERT INTO Kontakte (Namen, Adresse, Telefon, EMail) VALUES (@Namen, @Adresse, @Telefon, @EMail)";
@@ -25,14 +25,14 @@ namespace TorreMex
                 command.Parameters.AddWithValue("@EMail", (object)EMail ?? "");
                 command.ExecuteNonQuery();
             }
-            // Always returns false; errors come only as exceptions from ExecuteNonQuery.
-            return false;
+            // Always returns true; errors come only as exceptions from ExecuteNonQuery.
+            return true;
         }
         /// <summary>
         /// Fügt einen Feld in eine Tabelle ein.
         /// </summary>
         /// <param name="connection">The connection.</param>
-        /// <returns>Immer <c>false</c>.</returns>
+        /// <returns>Immer <c>true</c>.</returns>
         public bool FeldHinzufuegenSql(SqlConnection connection, string Tabelle, string Feld, string Typ, int Groesse = 0, bool NullErlauben = true)
         {
             // Maps Jet-style type names to SQL Server types, ignoring case. Names not in the list
@@ -83,7 +83,7 @@ namespace TorreMex
             {
                 command.ExecuteNonQuery();
             }
-            return false;
+            return true;
         }
     }
 }
