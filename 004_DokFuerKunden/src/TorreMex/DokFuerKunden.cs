@@ -58,8 +58,8 @@ namespace TorreMex
             }
             if (strTypAcc == "TEXT")
             {
-                // Groesse only matters for TEXT. With the default 0 the result is VARCHAR(0).
-                strFeld = "VARCHAR(" + Groesse.ToString() + ")";
+                // Groesse only matters for TEXT. With the default 0 the result is VARCHAR(MAX).
+                strFeld = Groesse == 0 ? "VARCHAR(MAX)" : "VARCHAR(" + Groesse.ToString() + ")";
             }
             if (strTypAcc == "BOOLEAN")
             {
