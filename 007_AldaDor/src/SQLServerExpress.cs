@@ -34,11 +34,11 @@ class SQLServerExpress
         string ColTyp = Typ.ToUpper();
 
         if (ColTyp == "DATETIME" | ColTyp == "DATE") { SqlTyp = "DATETIME"; }
-        if (ColTyp == "TEXT") { SqlTyp = "VARCHAR(" + Groesse.ToString() + ")"; }
+        if (ColTyp == "TEXT") { SqlTyp = Groesse == 0 ? "VARCHAR(MAX)" : "VARCHAR(" + Groesse.ToString() + ")"; }
         if (ColTyp == "BOOLEAN") { SqlTyp = "BIT"; }
         if (ColTyp == "LONG") { SqlTyp = "BIGINT"; }
         if (ColTyp == "DOUBLE") { SqlTyp = "FLOAT"; }
-        if (ColTyp == "CURRENCY") { SqlTyp = "DECIMAL"; }
+        if (ColTyp == "CURRENCY") { SqlTyp = "MONEY"; }
         // No mapping matched, so the caller's type name is used as it stands.
         if (SqlTyp == "") { SqlTyp = ColTyp; }
 
