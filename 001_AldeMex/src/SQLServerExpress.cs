@@ -24,9 +24,9 @@ class SQLServerExpress
             SQLkommando.Parameters.AddWithValue("@EMail", EMail ?? "");
             SQLkommando.ExecuteNonQuery();
         }
-        // Returns false even after a successful insert; a database error surfaces as a
+        // Returns true after a successful insert; a database error surfaces as a
         // SqlException instead.
-        return false;
+        return true;
     }
     #endregion
 
@@ -36,8 +36,8 @@ class SQLServerExpress
         string strTyp = Typ.ToUpper();
 
         if (strTyp == "DATETIME" || strTyp == "DATE") { strTyp2 = "DATETIME"; }
-        // Groesse goes only into TEXT columns, so its default of 0 yields VARCHAR(0).
-        if (strTyp == "TEXT") { strTyp2 = "VARCHAR(" + Groesse.ToString() + ")"; }
+        // Groesse goes only into TEXT columns, so its default of 0 yields VARCHAR(MAX).
+        if (strTyp == "TEXT") { strTyp2 = Groesse == 0 ? "VARCHAR(MAX)" : "VARCHAR(" + Groesse.ToString() + ")"; }
         if (strTyp == "BOOLEAN") { strTyp2 = "BIT"; }
         if (strTyp == "LONG") { strTyp2 = "BIGINT"; }
         if (strTyp == "DOUBLE") { strTyp2 = "FLOAT"; }
@@ -65,7 +65,7 @@ class SQLServerExpress
         }
 
 
-        return false;
+        return true;
     }
 
 
