@@ -5,7 +5,7 @@ class SQLServerExpress
 {
     /// <summary>
     /// Inserts one contact row through named parameters; a null argument is stored as an empty
-    /// string, not as NULL. The result is false whether or not the insert succeeds.
+    /// string, not as NULL. Returns true after a successful insert.
     /// </summary>
     public bool KontaktHinzuSql(SqlConnection connection, string Namen, string Adresse, string Telefon, string EMail)
     {
@@ -18,7 +18,7 @@ class SQLServerExpress
             Command.Parameters.AddWithValue("@EMail", EMail ?? "");
             Command.ExecuteNonQuery();
         }
-        return false;
+        return true;
     }
 
     /// <summary>
@@ -71,8 +71,7 @@ class SQLServerExpress
 
             case "CURRENCY":
                 {
-                    // DECIMAL without precision takes the server's default precision and scale.
-                    SQLServerTyp = "DECIMAL";
+                    SQLServerTyp = "MONEY";
                     break;
                 }
         }
@@ -89,8 +88,8 @@ class SQLServerExpress
         {
             Befehl.ExecuteNonQuery();
         }
-        // Returns false after a successful ALTER as well; a failure surfaces as an exception from
+        // Returns true after a successful ALTER; a failure surfaces as an exception from
         // ExecuteNonQuery.
-        return false;
+        return true;
     }
 }
