@@ -9,9 +9,8 @@ using TorreMex;
 class SQLServerExpress
 {
     /// <summary>
-    /// Inserts one contact row; a null argument is stored as an empty string, not as DB NULL. Every
-    /// path returns false, so the result cannot tell success from failure. A failing insert
-    /// surfaces as an SqlException instead.
+    /// Inserts one contact row; a null argument is stored as an empty string, not as DB NULL.
+    /// Returns true after a successful insert. A failing insert surfaces as an SqlException instead.
     /// </summary>
     public bool KontaktHinzuSql(SqlConnection connection, string Namen, string Adresse, string Telefon, string EMail)
     {
@@ -26,14 +25,14 @@ class SQLServerExpress
             commandA.ExecuteNonQuery();
         }
 
-        return false;
+        return true;
     }
 
     /// <summary>
     /// Adds one column. Access-style type names become SQL Server types: DATETIME/DATE to DATETIME,
     /// TEXT to VARCHAR(Groesse), BOOLEAN to BIT, LONG to BIGINT, DOUBLE to FLOAT, CURRENCY to
-    /// DECIMAL. Example: ("Kunden", "Ort", "text", 50, false) gives "ALTER TABLE Kunden ADD Ort
-    /// VARCHAR(50) NOT NULL". Returns false on every path.
+    /// MONEY. Example: ("Kunden", "Ort", "text", 50, false) gives "ALTER TABLE Kunden ADD Ort
+    /// VARCHAR(50) NOT NULL". Returns true after a successful ALTER.
     /// </summary>
     public bool FeldHinzufuegenSql(SqlConnection connection, string Tabelle, string Feld, string Typ, int Groesse = 0, bool NullErlauben = true)
     {
@@ -47,8 +46,8 @@ class SQLServerExpress
 
         if (strTypGross == "TEXT")
         {
-            // Groesse goes in exactly as passed, so the default of 0 yields VARCHAR(0).
-            strTyp = "VARCHAR(" + Groesse.ToString() + ")";
+            // Groesse goes in exactly as passed; the default of 0 yields VARCHAR(MAX).
+            strTyp = Groesse == 0 ? "VARCHAR(MAX)" : "VARCHAR(" + Groesse.ToString() + ")";
         }
 
         if (strTypGross == "BOOLEAN")
@@ -68,7 +67,7 @@ class SQLServerExpress
 
         if (strTypGross == "CURRENCY")
         {
-            strTyp = "DECIMAL";
+            strTyp = "MONEY";
         }
 
         // Any other type name passes through upper-cased, e.g. "int" becomes "INT".
@@ -95,6 +94,6 @@ class SQLServerExpress
             commandB.ExecuteNonQuery();
         }
 
-        return false;
+        return true;
     }
 }
