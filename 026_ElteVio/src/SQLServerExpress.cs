@@ -6,7 +6,7 @@ class SQLServerExpress
 {
     /// <summary>
     /// Inserts one row into Kontakte with null arguments stored as empty strings; the result is
-    /// always false, so callers cannot use it to detect success.
+    /// true after a successful insert.
     /// </summary>
     public bool KontaktHinzuSql(SqlConnection connection, string Namen, string Adresse, string Telefon, string EMail)
     {
@@ -20,12 +20,12 @@ class SQLServerExpress
             command.ExecuteNonQuery();
         }
 
-        return false;
+        return true;
     }
 
     /// <summary>
     /// Maps Access-style type names (case-insensitive) to SQL Server types and adds the column; any
-    /// unlisted name is passed through upper-cased. Always returns false.
+    /// unlisted name is passed through upper-cased. Returns true after a successful ALTER.
     /// </summary>
     public bool FeldHinzufuegenSql(SqlConnection connection, string Tabelle, string Feld, string Typ, int Groesse = 0, bool NullErlauben = true)
     {
@@ -38,8 +38,8 @@ class SQLServerExpress
 
         if (Suche == "TEXT")
         {
-            // Groesse goes straight into the length, so the default of 0 yields VARCHAR(0).
-            Datentyp = "VARCHAR(" + Groesse + ")";
+            // Groesse goes straight into the length; the default of 0 yields VARCHAR(MAX).
+            Datentyp = Groesse == 0 ? "VARCHAR(MAX)" : "VARCHAR(" + Groesse + ")";
         }
 
         if (Suche == "BOOLEAN")
@@ -59,7 +59,7 @@ class SQLServerExpress
 
         if (Suche == "CURRENCY")
         {
-            Datentyp = "DECIMAL";
+            Datentyp = "MONEY";
         }
 
         if (Datentyp == "")
@@ -83,6 +83,6 @@ class SQLServerExpress
             command.ExecuteNonQuery();
         }
 
-        return false;
+        return true;
     } 
 }
