@@ -123,8 +123,8 @@ namespace TorreMex
             return bolTest;
         }
         /// <summary>
-        /// Opens and then closes the connection again when the using block ends. True only shows
-        /// that the file exists and that Open succeeded.
+        /// Opens the caller's connection, which stays open. True shows that the file exists and
+        /// that Open succeeded.
         /// </summary>
         public bool DatenbankOeffnen(OleDbConnection DB, string Dateiname)
         {   // Öffnet die Datenbank, deren Name mit der Variablen übergeben wird
@@ -138,7 +138,7 @@ namespace TorreMex
             else
             {
                 string strDBName = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Dateiname;
-                using (DB = new OleDbConnection(strDBName))
+                DB.ConnectionString = strDBName;
                 {
                     DB.Open();
                     RC = true;
