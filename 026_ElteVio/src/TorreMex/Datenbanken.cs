@@ -84,8 +84,8 @@ namespace TorreMex
         }
 
         /// <summary>
-        /// Returns false when the file does not exist. Because of the using block, the connection
-        /// is closed again when this method returns.
+        /// Returns false when the file does not exist. The caller's connection is opened and stays
+        /// open.
         /// </summary>
         public bool DatenbankOeffnen(OleDbConnection DB, string Dateiname)
         {
@@ -98,7 +98,7 @@ namespace TorreMex
             else
             {
                 string strConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Dateiname;
-                using (DB = new OleDbConnection(strConnectionString))
+                DB.ConnectionString = strConnectionString;
                 {
                     DB.Open();
                     DatenbankOeffnen = true;
