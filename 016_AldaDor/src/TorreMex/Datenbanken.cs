@@ -28,8 +28,8 @@ namespace TorreMex
         {
             string SQLDatum;
             // Month first as Access literals expect; hour, minute and second are joined with
-            // points instead of colons.
-            SQLDatum = "#" + Datum.ToString("MM") + "/" + Datum.ToString("dd") + "/" + Datum.ToString("yyyy") + " " + Datum.ToString("HH") + "." + Datum.ToString("mm") + "." + Datum.ToString("ss") + "#";
+            // colons.
+            SQLDatum = "#" + Datum.ToString("MM") + "/" + Datum.ToString("dd") + "/" + Datum.ToString("yyyy") + " " + Datum.ToString("HH") + ":" + Datum.ToString("mm") + ":" + Datum.ToString("ss") + "#";
             return SQLDatum;
         }
 
