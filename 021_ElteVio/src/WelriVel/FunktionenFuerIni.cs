@@ -50,9 +50,8 @@ namespace WelriVel
             if (PosEnde == -1)
                 PosEnde = KapitelInhalt.Length;
             string Ergebnis = KapitelInhalt.Substring(PosStart, PosEnde - PosStart);
-            string[] Werte = Ergebnis.Split('=');
-            // Only the text between the first and second "=" is returned; "a=b=c" gives "b".
-            print = Werte[1];
+            // Everything after the first "=" is returned, so a value may itself contain "=".
+            print = Ergebnis.Substring(Schluessel.Length + 1);
             return print;
         }
 
@@ -91,9 +90,8 @@ namespace WelriVel
                         {
                             if ((line.Substring(0, Zeile.Length + 1) == Zeile + "="))
                             {
-                                // As with the section variant, "a=b=c" yields "b".
-                                string[] Werte = line.Split('=');
-                                string stat = Werte[1];
+                                // As with the section variant, everything after the first "=" is returned.
+                                string stat = line.Substring(Zeile.Length + 1);
                                 return stat;
                             }
 
