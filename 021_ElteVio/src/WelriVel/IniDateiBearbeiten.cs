@@ -52,13 +52,11 @@ namespace WelriVel
                         {
                             if (LeseStr.Length > Schluessel.Length)
                             {
-                                // The key must start the line and is case-sensitive. Only the text
-                                // between the first and second '=' is returned, e.g. "a=b=c" gives
-                                // "b".
+                                // The key must start the line and is case-sensitive. Everything
+                                // after the first '=' is returned, e.g. "a=b=c" gives "b=c".
                                 if (LeseStr.Substring(0, Schluessel.Length + 1) == Schluessel + "=")
                                 {
-                                    string[] TeilLeseStr = LeseStr.Split('=');
-                                    string INIString = TeilLeseStr[1];
+                                    string INIString = LeseStr.Substring(Schluessel.Length + 1);
                                     return INIString;
                                 }
                             }
