@@ -64,8 +64,8 @@ namespace ElteVio
             int posEOL = KapitelInhalt.IndexOf(Environment.NewLine, posSchluessel + 1);
             if (posEOL == -1) posEOL = KapitelInhalt.Length;
             string ganzeZeile = KapitelInhalt.Substring(posSchluessel, posEOL - posSchluessel);
-            string[] ia = ganzeZeile.Split('=');
-            Ergebnis = ia[1];
+            // Everything after the first "=" is returned, so a value may itself contain "=".
+            Ergebnis = ganzeZeile.Substring(Schluessel.Length + 1);
 
 
 
@@ -124,8 +124,7 @@ namespace ElteVio
                         {
                             if (aktuelleZeile.Substring(0, Zeile.Length + 1) == Zeile + "=")
                             {
-                                string[] ia = aktuelleZeile.Split('=');
-                                string Ergebnis = ia[1];
+                                string Ergebnis = aktuelleZeile.Substring(Zeile.Length + 1);
                                 return Ergebnis;
                             }
                         }
