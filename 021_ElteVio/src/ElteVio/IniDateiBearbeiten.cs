@@ -56,10 +56,9 @@ namespace ElteVio
                         {
                             if (Dateizeile.Substring(0, Schluessel.Length + 1) == Schluessel + "=")
                             {
-                                // Only the part between the first and second "=" is returned, so
-                                // "Pfad=a=b" gives "a".
-                                string[] ia = Dateizeile.Split('=');
-                                string Ergebnis = ia[1];
+                                // Everything after the first "=" is returned, so "Pfad=a=b" gives
+                                // "a=b".
+                                string Ergebnis = Dateizeile.Substring(Schluessel.Length + 1);
                                 return Ergebnis;
                             }
                         }
