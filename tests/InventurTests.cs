@@ -388,5 +388,21 @@ namespace Praxis.Tests
                 File.Delete(ini);
             }
         }
+
+        [Fact]
+        public void SuchtextMitUmlautBleibtImIni()
+        {
+            Daten();
+            string ini;
+            using (var f = Starten())
+            {
+                ini = (string)Feld(f, "INIDateiname");
+                Element<TextBox>(f, "txtSuchen").Text = "Kälber";
+                f.Close();
+            }
+            using (var neu = new Inventur.Form1())
+                Assert.Equal("Kälber", Element<TextBox>(neu, "txtSuchen").Text);
+            File.Delete(ini);
+        }
     }
 }

@@ -119,5 +119,14 @@ namespace Praxis.Tests
             Assert.True(offen);
             Assert.Equal(Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("neuesPW")), PreiseHolen.Properties.Settings.Default.RichterPasswort);
         }
+
+        [Fact]
+        public void NeuerIniEintragLaesstDieLetzteZeileOhneZeilenumbruchGanz()
+        {
+            TestHilfen.DatenOrdner();
+            File.WriteAllText("Kontakt.ini", "[RichterPreisliste]\nBenutzername=kunde");
+            new WelriVel.FunktionenFuerIni().INISpeichern("Kontakt.ini", "RichterPreisliste", "LetzteGroesse", "42");
+            Assert.Equal(new[] { "[RichterPreisliste]", "Benutzername=kunde", "LetzteGroesse=42" }, File.ReadAllLines("Kontakt.ini"));
+        }
     }
 }

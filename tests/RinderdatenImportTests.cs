@@ -112,5 +112,19 @@ namespace Praxis.Tests
                 Assert.Equal("Keine Daten erhalten!", Formular.Feld<Label>(form, "lblStatus").Text);
             }
         }
+
+        [Fact]
+        public void ZugangsdatenOhneAbholdatumUndOhneLetztenZeilenumbruchGenuegen()
+        {
+            TestHilfen.DatenOrdner();
+            Datenbanken();
+            File.WriteAllText("Kontakt.ini", "[Rinderdaten]\nTieraerztekammerEMail=praxis@tierarzt.at\nTieraerztekammerToken=0123456789abcdef");
+            using (var form = new RinderdatenImport.Form1())
+            {
+                var daten = form.ZugangsdatenAmaRinder("Kontakt.ini");
+                Assert.True(daten.GefundenUndVollstaendig);
+                Assert.Equal("0123456789abcdef", daten.Token);
+            }
+        }
     }
 }
