@@ -400,7 +400,7 @@ namespace LansaRio
         /// </summary>
         public string LebensnummerAlsIso(string ProgKuerzel, string strOriginal, bool bolMeldungBeiFehler = false)
         {
-            if (strOriginal == "")
+            if (strOriginal.Trim().Length < 2)
             {
                 return "";
             }
@@ -412,7 +412,6 @@ namespace LansaRio
 
             strOriginal = strOriginal.Trim();
 
-            // strOriginal needs at least two characters after trimming, or Substring throws.
             string strKed = strOriginal.Substring(0, 2);
 
             strKed = strKed.ToUpper();
