@@ -55,7 +55,7 @@ namespace LansaRio
                 return Nummer;
             }
 
-            // Keeps only digits and drops everything else, letters included.
+            // Keeps digits and letters (upper-cased) and drops everything else.
             for (int x = 0; x < Nummer.Length; x++)
             {
                 switch (Nummer.Substring(x, 1))
@@ -95,6 +95,10 @@ namespace LansaRio
                         strValide = strValide + Nummer.Substring(x, 1);
                         break;
                     default:
+                        if (System.Text.RegularExpressions.Regex.IsMatch(Nummer.Substring(x, 1), "[A-Za-z]"))
+                        {
+                            strValide = strValide + Nummer.Substring(x, 1).ToUpper();
+                        }
                         break;
                 }
             }
@@ -104,9 +108,7 @@ namespace LansaRio
 
             short Buchstabenanzahl = 0;
             string strLaenderkennung = "";
-            // After the digit filter Nummer holds no letters, so Buchstabenanzahl is always 0 here
-            // and only the AT branch below is reached. Nummer must still have at least 2
-            // characters.
+            // Nummer must still have at least 2 characters.
             for (int x = 0; x < 2; x++)
             {
                 string Zeichen = Nummer.Substring(x, 1);
@@ -135,12 +137,12 @@ namespace LansaRio
                         }
                     }
 
-                    Nummer = Nummer.Substring(Nummer.Length - strWeitereZahlen.Length - 3, 2);
+                    Nummer = Nummer.Substring(2);
                 }
                 else
                 {
                     strWeitereZahlen = "";
-                    Nummer = Nummer.Substring(Nummer.Length - 3, 2);
+                    Nummer = Nummer.Substring(2);
                 }
             }
 
