@@ -419,7 +419,7 @@ namespace SyleBex
                     ", 1" +
                     ", 20" +
                     ", ''" +
-                    ", 0" +
+                    ", " + intVerstecken.ToString() +
                     ", " + SQLText.SQLBetrag(curNetto) +
                     ", " + SQLText.SQLBetrag(curBrutto) +
                     ", " + Spezialfall.ToString() + ")";
