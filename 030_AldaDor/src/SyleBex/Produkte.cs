@@ -9,7 +9,7 @@ namespace SyleBex
     {
         /// <summary>
         /// Returns 0 if a matching product already exists or the insert fails. Otherwise it returns
-        /// the ID found again by name after the insert.
+        /// the ID found again after the insert.
         /// </summary>
         public int LeistungAnlegen(OleDbConnection DB, string strBezeichnung, decimal curEinzelPreis, short intVerstecken = 0, short Spezialfall = 0)
         {
@@ -83,12 +83,19 @@ namespace SyleBex
                 }
             }
 
-            // The new ID is looked up by name even when Spezialfall was used for the check. If
-            // several rows share the name, the last row read wins.
+            // The new ID is looked up the same way as the check: by Spezialfall when it is set,
+            // otherwise by name. If several rows share the name, the last row read wins.
             SQL = "SELECT ID FROM Produkte WHERE ProduktTyp = 1 AND Bezeichnung = ?";
+            if (!mitBezeichnung)
+            {
+                SQL = "SELECT ID FROM Produkte WHERE ProduktTyp = 1 AND Spezialfall = " + Spezialfall.ToString();
+            }
             using (OleDbCommand Command = new OleDbCommand(SQL, DB))
             {
-                Command.Parameters.AddWithValue("@Bezeichnung", Bezeichnung);
+                if (mitBezeichnung)
+                {
+                    Command.Parameters.AddWithValue("@Bezeichnung", Bezeichnung);
+                }
                 using (OleDbDataReader R = Command.ExecuteReader())
                 {
                     while (R.Read())
