@@ -59,8 +59,8 @@ namespace SyleBex
 
 		/// <summary>
 		/// Sets the expiry date on every purchase row with this product and batch, then writes a
-		/// log entry. If the update throws, a purchase row with quantity 0 is inserted instead. An
-		/// update that matches no rows does not throw, so no row is inserted in that case.
+		/// log entry. If the update throws or matches no rows, a purchase row with quantity 0 is
+		/// inserted instead.
 		/// </summary>
 		public bool AblaufDatumSchreiben(string ProgrammKuerzel, string UmsatzDBName, int lngProduktID, string Charge, DateTime AblaufDatum, string strBemerkung)
 		{
@@ -69,6 +69,7 @@ namespace SyleBex
 			using (OleDbConnection oleDbConnection = new OleDbConnection(lPObjekt))
 			{
 				bool flag = false;
+				bool aktualisiert = false;
 				oleDbConnection.Open();
 				string text = "UPDATE Einkauf SET AblaufDatum = " + HoleSQLDatum.SQLDatum(AblaufDatum) + " WHERE ProduktID = " + lngProduktID + " AND Charge = ?";
 				try
@@ -76,7 +77,11 @@ namespace SyleBex
 					OleDbCommand oleDbCommand = new OleDbCommand();
 					oleDbCommand = new OleDbCommand(text, oleDbConnection);
 					oleDbCommand.Parameters.AddWithValue("?", Charge ?? "");
-					oleDbCommand.ExecuteNonQuery();
+					if (oleDbCommand.ExecuteNonQuery() == 0)
+					{
+						throw new InvalidOperationException();
+					}
+					aktualisiert = true;
 					string text2 = "<AblaufdatumEintragen>" + Environment.NewLine;
 					text2 = text2 + "    <ProduktID>" + lngProduktID + "</ProduktID>" + Environment.NewLine;
 					text2 = text2 + "    <Charge>" + Charge + "</Charge>" + Environment.NewLine;
@@ -94,10 +99,10 @@ namespace SyleBex
 				}
 				catch
 				{
-					flag = true;
+					flag = !aktualisiert;
 				}
-				// This is only reached after the update threw. The result is true only if the
-				// fallback insert and the log entry both succeed.
+				// This is only reached when the update threw or matched no rows. The result is true
+				// only if the fallback insert and the log entry both succeed.
 				if (flag)
 				{
 					string text3 = "INSERT INTO Einkauf ( ProduktID, Anzahl, Charge, AblaufDatum) VALUES (" + lngProduktID + ", 0, ?, " + HoleSQLDatum.SQLDatum(AblaufDatum) + ")";
@@ -231,8 +236,7 @@ namespace SyleBex
 			{
 				bool flag = false;
 				lagerDB.Open();
-				// Matching uses the date and time here, while InventurAendern matches by date
-				// only.
+				// Matching uses the date and time here, as InventurAendern does.
 				string cSQL = "SELECT ProduktID, Datum, Menge, Charge, AblaufDatum, Ort, Bemerkung FROM Inventur WHERE Datum = " + HoleSQLDatumUndUhrzeit.SQLDatumUhrzeit(datStichtag) + " AND ProduktID = " + lngProduktID + " AND Charge = ? AND Ort = ?";
 				using (OleDbCommand oleDbCommand = new OleDbCommand(cSQL, lagerDB))
 				{
@@ -265,9 +269,7 @@ namespace SyleBex
 				// The ? markers bind in order: Bemerkung, Charge, Ort. Parameters must be added in
 				// that same order.
 				string text = "UPDATE Inventur SET Menge = " + decMenge.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", Bemerkung = ?";
-				// Only the date is used, so a row stored with a time of day may not match. In that
-				// case nothing is updated, yet the method still returns true.
-				text = text + " WHERE Datum = " + HoleSQLDatum.SQLDatum(datStichtag);
+				text = text + " WHERE Datum = " + HoleSQLDatumUndUhrzeit.SQLDatumUhrzeit(datStichtag);
 				text = text + " AND ProduktID = " + lngProduktID;
 				text = text + " AND Charge = ?";
 				text = text + " AND Ort = ?";
@@ -324,7 +326,7 @@ namespace SyleBex
 			{
 				OleDbCommand oleDbCommand = new OleDbCommand();
 				oleDbCommand = new OleDbCommand(cSQL, LagerDB);
-				oleDbCommand.Parameters.AddWithValue("?", strCharge ?? "");
+				oleDbCommand.Parameters.AddWithValue("?", (strCharge ?? "").Trim());
 				oleDbCommand.Parameters.AddWithValue("?", strOrt ?? "");
 				oleDbCommand.Parameters.AddWithValue("?", strBemerkung ?? "");
 				oleDbCommand.ExecuteNonQuery();
