@@ -125,7 +125,7 @@ namespace CalveNix
             if (Leerzeichen == 10)
             {
                 string Datum = DatumUndUhrzeit.Substring(0, 10);
-                string Uhrzeit = DatumUndUhrzeit.Substring(Leerzeichen + 1, 8);
+                string Uhrzeit = DatumUndUhrzeit.Substring(Leerzeichen + 1, Math.Min(8, DatumUndUhrzeit.Length - Leerzeichen - 1));
                 int Doppelpunkt = Uhrzeit.IndexOf(".");
                 if (Doppelpunkt != -1)
                 {
@@ -151,7 +151,7 @@ namespace CalveNix
 
             double dblEuro = 1500;
 
-            // The thousands separator is taken from the currency format of 1500, character 1. For
+            // The thousands separator is the currency group separator of the current culture. For
             // example, "1.500,00 €" gives ".".
             string Euro = dblEuro.ToString("C");
 
@@ -162,7 +162,7 @@ namespace CalveNix
             // 1500
 
 
-            Trennzeichen = Euro.Substring(1, 1);
+            Trennzeichen = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyGroupSeparator;
             strText = strText.Replace(Trennzeichen, "");
 
             if (strText != "")
