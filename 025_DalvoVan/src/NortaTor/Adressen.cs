@@ -82,8 +82,8 @@ namespace NortaTor
                         int pos = Namen.IndexOf(" ");
                         if (pos != 0)
                         {
-                            int p1 = Namen.IndexOf("u.");
-                            int p2 = Namen.IndexOf("und");
+                            int p1 = (" " + Namen).IndexOf(" u.");
+                            int p2 = (" " + Namen + " ").IndexOf(" und ");
                             // Both "u." and "und" must occur. Since "und" never contains "u.", p1
                             // is always at least 0 here, so mypos is never -1 and the p2 fallback
                             // is not used.
@@ -118,16 +118,10 @@ namespace NortaTor
                                 int pos1 = Stadt.IndexOf(",");
                                 if (pos1 != -1)
                                 {
-                                    // The tail after a comma becomes the extra name line. The
-                                    // start index is Length - pos1, not pos1 + 1, so for "Huber,
-                                    // Hof" (Length 10, comma at 5) it takes the text from index 5,
-                                    // which is ", Hof". A comma further along yields fewer
-                                    // characters.
-                                    strZusatzZeile = Stadt.Substring(Stadt.Length - pos1).Trim();
-                                    // Only the last character is dropped, not the text after the
-                                    // comma. If the comma is never removed, the loop stays on this
-                                    // branch again on the next pass.
-                                    Stadt = Stadt.Substring(0, Stadt.Length - 1).Trim();
+                                    // The tail after a comma becomes the extra name line; the
+                                    // name keeps the text before the comma.
+                                    strZusatzZeile = Stadt.Substring(pos1 + 1).Trim();
+                                    Stadt = Stadt.Substring(0, pos1).Trim();
                                 }
 
                                 if (firma != 0)
@@ -148,7 +142,7 @@ namespace NortaTor
                                 }
 
 
-                                // Any "u." or "und" past the first position, or the family flag,
+                                // A word "u." or "und" past the first position, or the family flag,
                                 // makes the whole name a family salutation.
                                 if (!(p1 <= 0 && p2 <= 0) || fml != 0)
                                 {
@@ -415,11 +409,7 @@ namespace NortaTor
                                 {
                                     strHofname = Vorname.Substring(p + 1);
                                     s.Hofname = strHofname;
-                                    // Substring(0, p - 1) also drops the character just before the
-                                    // second comma. For "Dorfstr. 5, Hof" (comma at 11) it keeps
-                                    // "Dorfstr. ", which is 10 characters. A comma at index 0
-                                    // would give length -1 and throw.
-                                    Vorname = Vorname.Substring(0, p - 1);
+                                    Vorname = Vorname.Substring(0, p);
 
                                     // A comma line found in the name takes priority over the farm
                                     // name as the extra line.
@@ -497,19 +487,16 @@ namespace NortaTor
                             //PLZOrt berechnen
                             int p6 = s.PLZOrt.Trim().IndexOf(" ");
                             // A hyphen at position 1 or 2 marks a country-prefixed postcode such
-                            // as "D-12345" or "CZ-...". A hyphen further right is treated as
-                            // position 0, which matches neither branch, so PLZ, Ort and Strasse
-                            // stay unset.
+                            // as "D-12345" or "CZ-...". A hyphen further right is ignored.
                             int p7 = s.PLZOrt.Trim().IndexOf("-");
                             if (p7 > 2)
                             {
-                                p7 = 0;
+                                p7 = -1;
                             }
                             if (p7 == 1 || p7 == 2)
                             {
-                                // Always takes exactly 7 characters. "D-12345" fits, a longer
-                                // postcode is cut off, and text shorter than 7 characters throws.
-                                s.PLZ = s.PLZOrt.Trim().Substring(0, 7);
+                                // The prefixed postcode is the first word, e.g. "D-12345".
+                                s.PLZ = p6 > 0 ? s.PLZOrt.Trim().Substring(0, p6) : s.PLZOrt.Trim();
                                 if (s.Adresse.Trim().Length > 3)
                                 {
                                     //Hofname abtrennen NUR wenn Zahlen in der Adresse sind
@@ -578,9 +565,7 @@ namespace NortaTor
                                     {
 
                                         s.Strasse = "";
-                                        // When p6 is -1, meaning there is no space, Substring
-                                        // throws.
-                                        s.Ort = s.PLZOrt.Substring(p6).Trim();
+                                        s.Ort = s.PLZOrt.Trim().Substring(p6 + 1).Trim();
                                     }
                                     else
                                     {
@@ -599,7 +584,7 @@ namespace NortaTor
                                 {
                                     // A street of 3 characters or fewer is not shown; the town is
                                     // the text after the first space.
-                                    s.Ort = s.PLZOrt.Substring(p6).Trim();
+                                    s.Ort = s.PLZOrt.Trim().Substring(p6 + 1).Trim();
                                     s.Strasse = "";
                                 }
 
@@ -672,11 +657,11 @@ namespace NortaTor
                                         {
                                             //nur Nummer im Straßenadresse => nicht extra darstellen
                                             s.Strasse = "";
-                                            s.Ort = s.PLZOrt.Substring(p6).Trim();
+                                            s.Ort = s.PLZOrt.Trim().Substring(p6 + 1).Trim();
                                         }
                                         else
                                         {
-                                            s.Ort = s.PLZOrt.Substring(p6).Trim();
+                                            s.Ort = s.PLZOrt.Trim().Substring(p6 + 1).Trim();
                                             // Both branches give the same street, so here any
                                             // address longer than 3 characters is shown whether or
                                             // not it has a digit.
@@ -695,7 +680,7 @@ namespace NortaTor
                                     else
                                     {
                                         s.Strasse = "";
-                                        s.Ort = s.PLZOrt.Substring(p6);
+                                        s.Ort = s.PLZOrt.Trim().Substring(p6 + 1).Trim();
                                     }
 
 
