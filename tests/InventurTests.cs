@@ -208,6 +208,30 @@ namespace Praxis.Tests
             }
         }
 
+        // Zwei Zählungen zum selben gewählten Zeitpunkt: die zweite ändert die erste
+        [Fact]
+        public void ZweiteZaehlungZumGewaehltenZeitpunktAendertDieMenge()
+        {
+            Daten();
+            using (var f = Starten())
+            {
+                Auswerten(f);
+                DataGridView liste = Liste(f);
+                Element<CheckBox>(f, "chkBegruendungErfassen").Checked = false;
+                Element<TextBox>(f, "txtZeitpunkt").Text = DateTime.Today.ToString("dd.MM.yy") + " 10:30";
+                Element<TextBox>(f, "txtZeitpunkt").BackColor = System.Drawing.Color.Turquoise;
+                foreach (string menge in new[] { "12", "11" })
+                {
+                    int a100 = Zeile(f, "A100");
+                    liste.CurrentCell = liste[10, a100];
+                    Aufruf(f, "dataGridView1_CellBeginEdit", liste, new DataGridViewCellCancelEventArgs(10, a100));
+                    liste[10, a100].Value = menge;
+                    Aufruf(f, "dataGridView1_CellEndEdit", liste, new DataGridViewCellEventArgs(10, a100));
+                }
+                Assert.Equal(11.0, TestHilfen.Sql("Lager", "SELECT Menge FROM Inventur WHERE ProduktID = 1 AND Charge = 'A100'"));
+            }
+        }
+
         [Fact]
         public void GeschichteZeigtLoeschtUndOeffnetNachkontrolle()
         {
