@@ -97,6 +97,15 @@ namespace Praxis.Tests
             Assert.Equal("1899-12-30", Formular.Wert("Tierarzt", "SELECT substr(Abgang, 1, 10) FROM Patienten WHERE Patientennummer = 'AT000000000001'"));
         }
 
+        // Eine kurze Ohrmarke wird vor dem Speichern aufgefüllt; ihre Länderkennung bleibt
+        [Fact]
+        public void KurzeOhrmarkeBehaeltDieLaenderkennung()
+        {
+            var ohrmarken = new LansaRio.Ohrmarken();
+            Assert.Equal("AT   123456789", ohrmarken.LebensnummerAusnullen("AT123456789"));
+            Assert.Equal("DE  0123456789", ohrmarken.LebensnummerAusnullen("DE0123456789"));
+        }
+
         [Fact]
         public void UnvollstaendigeZugangsdatenHolenNichts()
         {
