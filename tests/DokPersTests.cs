@@ -1,3 +1,4 @@
+extern alias praxis;
 using System;
 using System.IO;
 using System.Linq;
@@ -58,6 +59,23 @@ namespace Praxis.Tests
                 finally
                 {
                     File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PDF Writer", "Bullzip_PDF_Printer", "settings.ini"));
+                }
+            }
+        }
+
+        // "und" mitten in einem Vornamen (Edmund) macht aus der Person keine Familie
+        [Fact]
+        public void VornameMitUndImWortBekommtDieAnredeHerrn()
+        {
+            using (var f = Starten())
+            {
+                TestHilfen.Sql("Kontakt", "INSERT INTO Namensliste (ID, Namen, Adresse, Familie, Firma, KeineAnrede, Du) VALUES (9, 'Huber Edmund', '6850 Dornbirn, Dorfstraße 3', 0, 0, 0, 0)");
+                TestHilfen.Sql("Kontakt", "INSERT INTO Vornamen (Vorname, [Männlich]) VALUES ('Edmund', true)");
+                using (var db = new praxis::System.Data.OleDb.OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=Kontakt.mdb"))
+                {
+                    db.Open();
+                    NortaTor.AnschriftTyp anschrift = ((NortaTor.Adressen)Feld(f, "ErstelleAnschrift")).AnschriftErstellen(9, db);
+                    Assert.Equal("Herrn Edmund Huber", anschrift.Anrede + " " + anschrift.GanzerName);
                 }
             }
         }
