@@ -134,8 +134,15 @@ namespace FernzugriffAnfordern
                     if (prcName == "TeamViewer")
                     {
                         Console.WriteLine("TeamViewer läuft schon. Wird beendet.");
-                        theprocess.Kill();
-                        Console.WriteLine("TeamViewer wurde beendet.");
+                        try
+                        {
+                            theprocess.Kill();
+                            Console.WriteLine("TeamViewer wurde beendet.");
+                        }
+                        catch (Exception ex) when (ex is InvalidOperationException || ex is System.ComponentModel.Win32Exception)
+                        {
+                            Console.WriteLine("TeamViewer konnte nicht beendet werden: " + ex.Message);
+                        }
                     }
                     else
                     {
