@@ -132,6 +132,28 @@ namespace Praxis.Tests
             }
         }
 
+        // Eine Pkg-Zeile geht in die Stk-Zeile gleicher Charge auf; danach vergleicht die Suche wieder ab der nächsten Zeile
+        [Fact]
+        public void PackungInStueckZusammenlegenTrifftNurDieGleicheCharge()
+        {
+            Daten();
+            string produkt = "INSERT INTO Produkte (ID, Bezeichnung, Einheit, Zulassungsnummer, UmsatzSteuer, Packungsgroesse, PackungsgroesseMeldung, ProduktTyp) VALUES (?, ?, ?, ?, 10, 1, 1, 2)";
+            TestHilfen.Sql("Umsatz", produkt, 5, "Gleich A", "Pkg", "8-00777");
+            TestHilfen.Sql("Umsatz", produkt, 6, "Gleich B", "Stk", "8-00777");
+            TestHilfen.Sql("Umsatz", produkt, 7, "Gleich C", "Stk", "8-00777");
+            TestHilfen.Sql("Umsatz", produkt, 8, "Gleich D", "Stk", "8-00888");
+            TestHilfen.Sql("Umsatz", produkt, 9, "Gleich E", "Stk", "8-00777");
+            TestHilfen.Sql("Umsatz", "INSERT INTO Einkauf (ProduktID, Charge, Anzahl, Datum) VALUES (5, 'M1', 2, ?), (6, 'N1', 3, ?), (7, 'M1', 4, ?), (8, 'N2', 5, ?), (9, 'M1', 6, ?)",
+                Tag(-3), Tag(-3), Tag(-3), Tag(-3), Tag(-3));
+            using (var f = Starten())
+            {
+                Element<TextBox>(f, "txtSuchen").Text = "Gleich";
+                Element<CheckBox>(f, "chkGleicheZusammenlegen").Checked = true;
+                Auswerten(f);
+                Assert.Equal(new[] { "N1|3", "M1|12", "N2|5" }, Bestand(f));
+            }
+        }
+
         [Fact]
         public void BestandEingebenSchreibtInventurUndSchwundMitBegruendung()
         {
