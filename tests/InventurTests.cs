@@ -389,6 +389,21 @@ namespace Praxis.Tests
             Assert.Contains("InventurAuflisten beendet.", Protokoll(monat, "m"));
         }
 
+        // Monatsmodus mit weniger als zehn Medikamenten: Meldung, und das Fenster ist wieder bedienbar
+        [Fact]
+        public void MonatOhneZehnMedikamenteGibtDasFensterFrei()
+        {
+            Daten();
+            using (var f = Starten())
+            {
+                Setzen(f, "Modus", "Monat");
+                f.InventurAuflisten();
+                Assert.Equal("Es sind keine 10 Medikamente angelegt!", Element<Label>(f, "lblMeldungen").Text);
+                Assert.Equal(Cursors.Default, f.Cursor);
+                Assert.True(Element<CheckBox>(f, "chk10").Enabled);
+            }
+        }
+
         // Zulassungs-Chargen-Modus: die Abfrage nimmt die Zulassung, die Charge wird beim Sammeln gefiltert
         [Fact]
         public void GesuchteZulassungUndChargeListenNurDieseCharge()
