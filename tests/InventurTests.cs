@@ -389,6 +389,23 @@ namespace Praxis.Tests
             Assert.Contains("InventurAuflisten beendet.", Protokoll(monat, "m"));
         }
 
+        // Fester Zeitpunkt (Uhr steht), Doppelklick aufs Zeitfeld: wieder die laufende Uhr
+        [Fact]
+        public void DoppelklickAufFestenZeitpunktStartetDieUhr()
+        {
+            Daten();
+            using (var f = Starten())
+            {
+                var zeit = Element<TextBox>(f, "txtZeitpunkt");
+                zeit.BackColor = System.Drawing.Color.Turquoise;
+                zeit.Text = "01.01.20 10:00:00";
+                Element<Timer>(f, "tmrZeitpunkt").Enabled = false;
+                Aufruf(f, "txtZeitpunkt_MouseDoubleClick", zeit, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                Assert.True(Element<Timer>(f, "tmrZeitpunkt").Enabled);
+                Assert.StartsWith(DateTime.Now.ToString("dd.MM.yy "), zeit.Text);
+            }
+        }
+
         // Monatsmodus mit weniger als zehn Medikamenten: Meldung, und das Fenster ist wieder bedienbar
         [Fact]
         public void MonatOhneZehnMedikamenteGibtDasFensterFrei()
