@@ -138,8 +138,13 @@ namespace AldaDor
                 Wievielte = 1;
             }
 
+            // Ohne Vorgabe alle Dateien berücksichtigen
+            if (Vorgabe == "")
+            {
+                Vorgabe = "*";
+            }
+
             d = new DirectoryInfo(Ordner);
-            // An empty Vorgabe pattern matches no files, so the result is then always "not found".
             intAnzahlGefunden = d.GetFiles(Vorgabe).Length;
 
             for (short i = 0; i < intAnzahlGefunden; i++)
@@ -543,8 +548,8 @@ namespace AldaDor
         }
 
         /// <summary>
-        /// A missing file gives "". Without the flag the file is decoded as UTF-7, not the system
-        /// ANSI code page. Read errors still throw, because the finally block is empty.
+        /// A missing file gives "". Without the flag the file is decoded as ISO-8859-15. Read errors
+        /// still throw, because the finally block is empty.
         /// </summary>
         public string TextDateiEinlesen(string Dateiname, bool UTF8wegenUmlauten = false)
 
@@ -570,7 +575,7 @@ namespace AldaDor
                     }
                     else
                     {
-                        StreamReader ini = new StreamReader(Dateiname, Encoding.UTF7);     // einzige Möglichkeit die 'Umlaute zu konvertieren AUTF8 AU8
+                        StreamReader ini = new StreamReader(Dateiname, Encoding.GetEncoding("iso-8859-15"));     // einzige Möglichkeit die 'Umlaute zu konvertieren AUTF8 AU8
                         TextdateiEinlesen = ini.ReadToEnd();
                         ini.Close();
                     }
