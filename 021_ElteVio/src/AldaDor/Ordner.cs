@@ -61,15 +61,15 @@ namespace AldaDor
         }
 
         /// <summary>
-        /// Returns -1 and deletes nothing when the path is exactly the working directory. A
-        /// trailing backslash or different letter case does not match. Subfolders stay. A failed
+        /// Returns -1 and deletes nothing when the path is the working directory, also with a
+        /// trailing backslash or different letter case. Subfolders stay. A failed
         /// delete throws after earlier files are already gone.
         /// </summary>
         public int AlleDateienImOrdnerLoeschen(string GanzerPfad)
 
         {
             string OrdnerAnwendung = OrdnerDerAnwendung();
-            if (OrdnerAnwendung == GanzerPfad)
+            if (string.Equals(Path.GetFullPath(OrdnerAnwendung).TrimEnd('\\', '/'), Path.GetFullPath(GanzerPfad).TrimEnd('\\', '/'), StringComparison.OrdinalIgnoreCase))
             {
                 return -1;
             }
