@@ -31,10 +31,10 @@ namespace DorviTro
             decimal curHilfNeu = intHilfZwei;
             decimal curErgebnis = curHilfNeu / 100;
 
-            // The third decimal is read from the text, which only works when ToString uses a comma
-            // as the separator. Without a comma, the truncated value is returned as it is.
-            string strBetrag = curBetrag.ToString();
-            int intPositionKomma = strBetrag.IndexOf(",") + 1;
+            // The third decimal is read from the invariant text, whose separator is a point in
+            // every culture. Without one, the truncated value is returned as it is.
+            string strBetrag = curBetrag.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            int intPositionKomma = strBetrag.IndexOf(".") + 1;
             int intLaenge = strBetrag.Length;
 
             if (intPositionKomma > 0 && intLaenge > ((intPositionKomma + 2)))
