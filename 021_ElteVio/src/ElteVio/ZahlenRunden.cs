@@ -22,8 +22,8 @@ namespace ElteVio
 
         /// <summary>
         /// Truncates to two decimals, then adds 0.01 when the third decimal is 5 to 9; 2.345
-        /// becomes 2.35. The digit is found by the "," in ToString, so this only works in a culture
-        /// that uses a decimal comma.
+        /// becomes 2.35. The digit is found by the "." in the invariant ToString, whatever the
+        /// culture.
         /// </summary>
         public decimal BetragRunden2Dec(decimal curBetrag)
         {
@@ -35,10 +35,10 @@ namespace ElteVio
             decimal decGerundet = _longuZwischenRechnung / 100;
 
             //' Betrag formatsicher machen für die Textsuche
-            string _strBetrag = curBetrag.ToString();
+            string _strBetrag = curBetrag.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             //' den eer die 2 Stelle hinter dem Komma finden
-            int _intPosende = _strBetrag.IndexOf(",") + 1;
+            int _intPosende = _strBetrag.IndexOf(".") + 1;
 
             //' chdet ob hinter dem neuen Betrag überhaupt noch was kommt
             int _intLaenge = _strBetrag.Length;
