@@ -38,13 +38,13 @@ namespace ElteVio
             decimal curR = intNeu;
             curNeu = curR / 100;
 
-            // Reads the third decimal digit from the text form, so it relies on a comma as decimal
-            // separator; without one, IndexOf gives -1 and intStart is 0.
-            string strFormat = curBetrag.ToString();
-            int intStart = strFormat.IndexOf(",") + 1; //Position wo die Kommastellen beginnen
+            // Reads the third decimal digit from the invariant text form, whose separator is a
+            // point in every culture; without one, IndexOf gives -1 and intStart is 0.
+            string strFormat = curBetrag.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            int intStart = strFormat.IndexOf(".") + 1; //Position wo die Kommastellen beginnen
             int len = strFormat.Length;
 
-            if (len > intStart + 2)
+            if (intStart > 0 && len > intStart + 2)
             {
                 string strRundungsstelle = strFormat.Substring(intStart + 2, 1);
                 switch (strRundungsstelle)
