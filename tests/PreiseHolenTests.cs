@@ -102,6 +102,17 @@ namespace Praxis.Tests
         }
 
         [Fact]
+        public void EinstellungSpeichernLaesstDieTelefonnummerMitPlusStehen()
+        {
+            TestHilfen.DatenOrdner();
+            File.WriteAllText("Kontakt.ini", "[Praxis]\nTelefon=+43 5572 12345\n[RichterPreisliste]\nBenutzername=kunde\n");
+            new WelriVel.FunktionenFuerIni().INISpeichern("Kontakt.ini", "RichterPreisliste", "LetzteGroesse", "123");
+            string[] ini = File.ReadAllLines("Kontakt.ini");
+            Assert.Contains("Telefon=+43 5572 12345", ini);
+            Assert.Contains("LetzteGroesse=123", ini);
+        }
+
+        [Fact]
         public void OhneKontaktIniOeffnenSichDieEinstellungenUndSpeichernDasPasswortCodiert()
         {
             TestHilfen.DatenOrdner();
