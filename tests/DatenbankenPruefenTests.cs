@@ -49,6 +49,15 @@ namespace Praxis.Tests
         }
 
         [Fact]
+        public void GutschriftOhneUmsatzsteuerWirdKaufmaennischGerundet()
+        {
+            Datenbanken();
+            TestHilfen.Sql("Umsatz", "INSERT INTO Produkte (ID, Bezeichnung, VerkaufPreis, UmsatzSteuer, PreisOhneUmsatzsteuer) VALUES (1, 'Gutschrift', -12.01, 20, 0)");
+            Starten("n", "j");
+            Assert.Equal(-10.01m, Convert.ToDecimal(TestHilfen.Sql("Umsatz", "SELECT PreisOhneUmsatzsteuer FROM Produkte WHERE ID = 1")));
+        }
+
+        [Fact]
         public void UmsaetzeAbDemEingegebenenDatumWerdenKorrigiert()
         {
             Datenbanken();
