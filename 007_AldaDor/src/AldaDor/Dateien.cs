@@ -201,13 +201,13 @@ namespace AldaDor
             return Dateiname;
         }
         /// <summary>
-        /// Counts all files in the folder. The Filter argument does not affect the result.
+        /// Counts the files in the folder that match Filter.
         /// </summary>
         public int DateienImOrdner(string Ordner, string Filter = "*.PDF")
         {   // Zählt die im gewählten Ordner vorhandene Anzahl an Dateien
             if (System.IO.Directory.Exists(Ordner) == false) { return 0; }
             DirectoryInfo theFolder = new DirectoryInfo(Ordner);
-            int Anzahl = theFolder.GetFiles().Length;
+            int Anzahl = theFolder.GetFiles(Filter).Length;
             IEnumerable<string> Vom = System.IO.Directory.EnumerateFiles(Ordner, Filter);
             return Anzahl;
         }
