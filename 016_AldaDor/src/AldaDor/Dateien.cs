@@ -40,9 +40,10 @@ namespace AldaDor
 
             if (Wievielte == 0)
                 Wievielte = 1;
+            if (Vorgabe == "")
+                Vorgabe = "*";
 
             DirectoryInfo d = new DirectoryInfo(Ordner);
-            // An empty Vorgabe matches nothing, so the result then never exists.
             int AnzahlDateien = d.GetFiles(Vorgabe).Length;
 
             for (short i = 0; i < AnzahlDateien; i++)
