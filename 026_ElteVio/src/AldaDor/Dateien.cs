@@ -75,6 +75,10 @@ namespace AldaDor
       {
          Wievielte = 1;
       }
+      if(Vorgabe == "")
+      {
+         Vorgabe = "*";
+      }
 
       DirectoryInfo dirInfo=new DirectoryInfo(Ordner);
       int AnzahlDerFunde            = dirInfo.GetFiles(Vorgabe).Length;
@@ -128,7 +132,13 @@ namespace AldaDor
           {
             // The target is deleted before copying because File.Copy without overwrite throws when
             // the target exists.
-            bool blnGeloescht = this.DateiLoeschen(strZiel);
+            try
+            {
+              bool blnGeloescht = this.DateiLoeschen(strZiel);
+            }
+            catch (UnauthorizedAccessException)
+            {
+            }
           }
         }
 
@@ -431,8 +441,7 @@ namespace AldaDor
 
 
     /// <summary>
-    /// Returns "" for a missing file. Without the flag the file is read as UTF-7, so a '+' in the
-    /// text can change the result.
+    /// Returns "" for a missing file. Without the flag the file is read as ISO-8859-15.
     /// </summary>
     public string TextDateiEinlesen(string Dateiname, bool UTF8wegenUmlauten = false)
     {
@@ -453,7 +462,7 @@ namespace AldaDor
         }
         else
         {
-          sw = new StreamReader(Dateiname, System.Text.Encoding.UTF7);
+          sw = new StreamReader(Dateiname, System.Text.Encoding.GetEncoding("iso-8859-15"));
           InhaltDatei = sw.ReadToEnd();
           sw.Close();
         }
