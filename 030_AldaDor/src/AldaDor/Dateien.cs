@@ -58,6 +58,11 @@ namespace AldaDor
                 Wievielte = 1;
             }
 
+            if (Vorgabe == "")
+            {
+                Vorgabe = "*";
+            }
+
             DirectoryInfo D = new DirectoryInfo(Ordner);
             // Wievielte counts from 1, and 0 is treated as 1. If fewer files match, Existiert
             // stays false.
@@ -106,7 +111,13 @@ namespace AldaDor
                 {
                     // The target is deleted before copying because File.Copy without overwrite
                     // throws if the target exists.
-                    bool bolEnDe = DateiLoeschen(strZiel);
+                    try
+                    {
+                        bool bolEnDe = DateiLoeschen(strZiel);
+                    }
+                    catch (UnauthorizedAccessException)
+                    {
+                    }
                 }
             }
 
