@@ -72,9 +72,8 @@ namespace AldaDor
             // -1 Der Ordner der Anwendung kann nicht gelöscht werden.
 
             string AnwendungsOrdner = OrdnerDerAnwendung();
-            // The guard is a plain string compare, so a trailing backslash or different casing of
-            // the same folder gets past it.
-            if (AnwendungsOrdner == GanzerPfad)
+            // A trailing backslash or different casing of the same folder is caught too.
+            if (string.Equals(Path.GetFullPath(AnwendungsOrdner).TrimEnd('\\', '/'), Path.GetFullPath(GanzerPfad).TrimEnd('\\', '/'), StringComparison.OrdinalIgnoreCase))
             {
                 return -1;
             }
