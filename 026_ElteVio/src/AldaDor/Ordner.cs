@@ -57,9 +57,8 @@ namespace AldaDor
     {
       // der eigene Ordner ist nicht erlaubt
       string EigenerPfad = this.OrdnerDerAnwendung();
-      // Plain string comparison, so a different case or a trailing backslash gets past this guard.
-      // Returns -1 when it blocks.
-      if (EigenerPfad == GanzerPfad)
+      // A different case or a trailing backslash is caught too. Returns -1 when it blocks.
+      if (string.Equals(Path.GetFullPath(EigenerPfad).TrimEnd('\\', '/'), Path.GetFullPath(GanzerPfad).TrimEnd('\\', '/'), StringComparison.OrdinalIgnoreCase))
       {
         return -1;
       }
