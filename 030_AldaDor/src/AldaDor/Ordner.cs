@@ -52,9 +52,9 @@ namespace AldaDor
         public int AlleDateienImOrdnerLoeschen(string GanzerPfad)
         {
             string Hilf1 = OrdnerDerAnwendung();
-            // Refuses with -1 when the target is the working directory. Only an exact string match
-            // is caught here.
-            if (Hilf1 == GanzerPfad)
+            // Refuses with -1 when the target is the working directory, also with a trailing
+            // backslash or different casing.
+            if (string.Equals(Path.GetFullPath(Hilf1).TrimEnd('\\', '/'), Path.GetFullPath(GanzerPfad).TrimEnd('\\', '/'), StringComparison.OrdinalIgnoreCase))
             {
                 return -1;
             }
