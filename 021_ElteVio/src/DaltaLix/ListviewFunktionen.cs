@@ -49,8 +49,7 @@ namespace DaltaLix
 
             if (GesuchteDatei.Existiert)
             {
-                // The existing file is deleted before the dialog, so a cancelled dialog still
-                // writes under the default name.
+                // The existing file is deleted before the dialog, even when it is then cancelled.
                 LoescheEineDatei.DateiLoeschen(strDateiname, false);
             }
 
@@ -67,6 +66,10 @@ namespace DaltaLix
                     if (sfd.ShowDialog() == DialogResult.OK)
                     {
                         strDateiname = sfd.FileName;
+                    }
+                    else
+                    {
+                        return;
                     }
                 }
             }
@@ -110,7 +113,7 @@ namespace DaltaLix
                             // or this throws.
                             string Daten = item.SubItems[i].Text;
 
-                            if (Datenzeile != "") { Datenzeile += ";"; };
+                            if (i > 0) { Datenzeile += ";"; };
                             Datenzeile += CsvFeld(Daten);
                         }
 
@@ -170,14 +173,14 @@ namespace DaltaLix
             // Assumes rows are 16 px high, plus two rows of offset; e.g. row 0 gives Top + 32.
             txt1.Top = lvw1.Top + intZelleObenHinzu * (MarkierungsInfo.EinzelneZeile + 2);
 
-            // Needs at least five columns. The width of column 0 is not added to Left.
+            // Needs at least five columns.
             int OpaKasse = lvw1.Columns[1].Width;
             int OpaZahl = lvw1.Columns[2].Width;
             int OpaBuchungstext = lvw1.Columns[3].Width;
 
 
 
-            txt1.Left = lvw1.Left + OpaKasse + OpaZahl + OpaBuchungstext;
+            txt1.Left = lvw1.Left + lvw1.Columns[0].Width + OpaKasse + OpaZahl + OpaBuchungstext;
             txt1.Width = lvw1.Columns[4].Width;
 
 
