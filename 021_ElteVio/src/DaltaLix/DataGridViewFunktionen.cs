@@ -84,12 +84,11 @@ namespace DaltaLix
             // the data.
             for (int I = 1; I < dgv.Columns.Count; I++)
             {
-                if (strSpaltenName != string.Empty)
+                if (I > 1)
                 {
-                    // Values are not quoted, so a ';' inside a cell shifts the following columns.
                     strSpaltenName += ";";
                 }
-                strSpaltenName += dgv.Columns[I].Name;
+                strSpaltenName += ListviewFunktionen.CsvFeld(dgv.Columns[I].Name);
             }
 
             strErgebnis = strSpaltenName + Environment.NewLine;
@@ -101,12 +100,12 @@ namespace DaltaLix
                 string strInhalt = string.Empty;
                 for (int J = 1; J < dgv.Columns.Count; J++)
                 {
-                    if (strInhalt != string.Empty)
+                    if (J > 1)
                     {
                         strInhalt += ";";
                     }
                     // Null cells become empty fields.
-                    strInhalt += dgv.Rows[I].Cells[J].Value?.ToString();
+                    strInhalt += ListviewFunktionen.CsvFeld(dgv.Rows[I].Cells[J].Value?.ToString());
                 }
 
                 strErgebnis = strErgebnis + strInhalt + Environment.NewLine;

@@ -141,7 +141,7 @@ namespace DaltaLix
 
         }
 
-        private static string CsvFeld(string s)
+        internal static string CsvFeld(string s)
         {
             if (s == null) return "";
             if (s.IndexOfAny(new[] { ';', '"', '\r', '\n' }) < 0) return s;
