@@ -339,6 +339,21 @@ namespace Praxis.Tests
             }
         }
 
+        [Fact]
+        public void CsvBehaeltDenStrichpunktNachLeeremErstenFeld()
+        {
+            Daten();
+            using (var f = Starten())
+            {
+                Element<CheckBox>(f, "chk13").Checked = true;
+                Auswerten(f);
+                Aufruf(f, "ganzeListeAlsCSVToolStripMenuItem_Click", f, EventArgs.Empty);
+                // Futter Senior hat keine Zulassung: das erste Feld bleibt leer, die Charge steht in der vierten Spalte
+                string[] zeilen = File.ReadAllLines(Directory.GetFiles(".", "Inventur_*.csv").Single());
+                Assert.Equal("F1", zeilen.Single(z => z.Contains("Futter Senior")).Split(';')[3]);
+            }
+        }
+
         // Startet Inventur.exe in einer Kopie des Datenordners mit den Argumenten
         static Process Startmodus(string ordner, params string[] args)
         {
