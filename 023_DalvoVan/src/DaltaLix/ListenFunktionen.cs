@@ -103,7 +103,7 @@ namespace DaltaLix
         public Int16 DataGridViewSpalteHinzufuegen(DataGridView dgv, Int16 Index, string Bezeichnung, int Breite=0, DataGridViewContentAlignment Ausrichtung=DataGridViewContentAlignment.MiddleCenter, string HeaderText="", bool Unveraenderbar = false, bool SortierenVerbieten = false)
         {
             dgv.Columns[Index].Name = Bezeichnung;
-            dgv.Columns[Index].Width = Breite;
+            dgv.Columns[Index].Width = Math.Max(Breite, dgv.Columns[Index].MinimumWidth);
 
             dgv.Columns[Index].DefaultCellStyle.Alignment = Ausrichtung;
         
@@ -211,7 +211,7 @@ namespace DaltaLix
 
             for (int X = 1; X < dgv.Columns.Count; X++)
             {
-                if (strKopfzeile != string.Empty)
+                if (X > 1)
                 {
                     strKopfzeile += ";";
                 }
@@ -225,7 +225,7 @@ namespace DaltaLix
                 string strZeile = string.Empty;
                 for (int x = 1; x < dgv.Columns.Count; x++)
                 {
-                    if (strZeile != string.Empty) { strZeile += ";"; }
+                    if (x > 1) { strZeile += ";"; }
                     // A null cell becomes an empty field.
                     strZeile += dgv.Rows[y].Cells[x].Value?.ToString();
                 }
@@ -338,7 +338,7 @@ namespace DaltaLix
                     {
                         string Daten = item.SubItems[i].Text;
 
-                        if (Datenzeile != "") { Datenzeile = Datenzeile + ";"; }
+                        if (i > 0) { Datenzeile = Datenzeile + ";"; }
                         Datenzeile = Datenzeile + Daten;
                     }
                     sb.AppendLine(Datenzeile);
@@ -493,8 +493,7 @@ namespace DaltaLix
             int lngSpalte2 = lvw1.Columns[2].Width;
             int lngSpalte3 = lvw1.Columns[3].Width;
 
-            // Column 0 is left out of the horizontal offset, as the code stands.
-            txt1.Left = lvw1.Left + lngSpalte1 + lngSpalte2 + lngSpalte3;
+            txt1.Left = lvw1.Left + lvw1.Columns[0].Width + lngSpalte1 + lngSpalte2 + lngSpalte3;
             
             //wie breit?
             txt1.Width = lvw1.Columns[4].Width;
