@@ -44,9 +44,8 @@ namespace DaltaLix
         public Int16 DataGridViewSpalteHinzufuegen(DataGridView dgv, Int16 Index, string Bezeichnung, int Breite = 0, DataGridViewContentAlignment Ausrichtung = DataGridViewContentAlignment.MiddleCenter, string HeaderText = "", bool Unveraenderbar = false, bool SortierenVerbieten = false)
         {
             dgv.Columns[Index].Name = Bezeichnung;
-            // With the default width of 0, the minimum column width applies, because AutoSizeMode
-            // is set to None below.
-            dgv.Columns[Index].Width = Breite;
+            // With the default width of 0, the minimum column width applies.
+            dgv.Columns[Index].Width = Math.Max(Breite, dgv.Columns[Index].MinimumWidth);
             dgv.Columns[Index].DefaultCellStyle.Alignment = Ausrichtung;
             dgv.Columns[Index].HeaderText = HeaderText;
             if (Unveraenderbar)
