@@ -187,9 +187,7 @@ namespace DaltaLix
             int lngSubItem2 = lvw1.Columns[2].Width;
             int lngSubItem3 = lvw1.Columns[3].Width;
 
-            // Column 0 width is not added, so the left edge only lines up when column 0 has zero
-            // width.
-            txt1.Left = lvw1.Left + lngSubItem1 + lngSubItem2 + lngSubItem3;
+            txt1.Left = lvw1.Left + lvw1.Columns[0].Width + lngSubItem1 + lngSubItem2 + lngSubItem3;
             txt1.Width = lvw1.Columns[4].Width;
 
             txt1.Visible = true;
