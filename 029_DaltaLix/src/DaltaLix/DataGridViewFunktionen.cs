@@ -91,7 +91,7 @@ namespace DaltaLix
             string Kopfzeile = string.Empty;
             for (int Spalte = 1; Spalte < dgv.Columns.Count; Spalte++)
             {
-                if (Kopfzeile != string.Empty)
+                if (Spalte > 1)
                 {
                     Kopfzeile += ";";
                 }
@@ -105,7 +105,7 @@ namespace DaltaLix
                 string SpalteText = string.Empty;
                 for (int Spalte = 1; Spalte < dgv.Columns.Count; Spalte++)
                 {
-                    if (SpalteText != string.Empty)
+                    if (Spalte > 1)
                     {
                         SpalteText += ";";
                     }
