@@ -59,11 +59,14 @@ namespace DaltaLix
 
                 using (SaveFileDialog sfd = SFNeu)
                 {
-                    // When the dialog is cancelled, the default path under the program folder is
-                    // still written.
+                    // When the dialog is cancelled, no file is written.
                     if (sfd.ShowDialog() == DialogResult.OK)
                     {
                         strDateiname = sfd.FileName;
+                    }
+                    else
+                    {
+                        return;
                     }
                 }
             }
@@ -103,7 +106,7 @@ namespace DaltaLix
                         // ArgumentOutOfRangeException.
                         string Daten = item.SubItems[i].Text;
 
-                        if (Datenzeile != "")
+                        if (i > 0)
                         {
                             Datenzeile += ";";
                         }
