@@ -8,8 +8,7 @@ namespace DalvoVan
     class Eingabezeilen
     {
         /// <summary>
-        /// Accepts only digits, backspace (8) and comma; DezimalErlaubt and NegativErlaubt do not
-        /// change the result, so '-' is always rejected.
+        /// Accepts only digits, backspace (8), the comma if DezimalErlaubt and '-' if NegativErlaubt.
         /// </summary>
         public bool Check_NumericKey(KeyPressEventArgs e, bool DezimalErlaubt = true, bool NegativErlaubt = true)
         {
@@ -20,7 +19,10 @@ namespace DalvoVan
             else if (e.KeyChar==(char)8)
             { return true; }
 
-            else if (e.KeyChar == ',')
+            else if (DezimalErlaubt && e.KeyChar == ',')
+            { return true; }
+
+            else if (NegativErlaubt && e.KeyChar == '-')
             { return true; }
 
             else { return false; }
@@ -29,7 +31,8 @@ namespace DalvoVan
         /// <summary>
         /// Backspace is always allowed. A non-blank strErlaubteZeichen works as an exclusive
         /// whitelist, skipping all other rules. Otherwise spaces (if allowed), digits, ASCII
-        /// letters, CR, '-', '.', '+' and ':' pass; umlauts are rejected.
+        /// letters, CR (unless bolPingUnterdruecken without bolZeilenwechselErlaubt), '-', '.', '+',
+        /// ':' and the comma-separated strZusatzZeichen pass; umlauts are rejected.
         /// </summary>
         public bool Check_ZahlenUndBuchstaben(KeyPressEventArgs e,
             bool bolMitLeerzeichen,
@@ -62,9 +65,11 @@ namespace DalvoVan
                 if (e.KeyChar == ' ') { return true; }
             }
 
+            if (Array.IndexOf(strZusatzZeichen.Split(','), e.KeyChar.ToString()) > -1) { return true; }
+
             if (e.KeyChar >= '0' && e.KeyChar <= '9') { return true; }
 
-            if (e.KeyChar == (char)13) { return true; } //Carriage return
+            if (e.KeyChar == (char)13 && (!bolPingUnterdruecken || bolZeilenwechselErlaubt)) { return true; } //Carriage return
 
 
             if (e.KeyChar >= 'a' && e.KeyChar <= 'z') { return true; }
