@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace DalvoVan {
     class Eingabezeilen {
         /// <summary>
-        /// Allows the digits 0-9, backspace (char 8) and the comma; every other key returns false.
-        /// The two flags are not read, so a minus sign is refused even when NegativErlaubt is true.
+        /// Allows the digits 0-9, backspace (char 8), the comma if DezimalErlaubt and the minus sign
+        /// if NegativErlaubt; every other key returns false.
         /// </summary>
         public bool Check_NumericKey(KeyPressEventArgs e, bool DezimalErlaubt = true, bool NegativErlaubt = true) {
 
@@ -22,7 +22,12 @@ namespace DalvoVan {
             }
 
             // Komma ist erlaubt (Zentnerpreis 12,50 muss eingegeben werden)
-            else if (e.KeyChar.ToString() == ",") {
+            else if (DezimalErlaubt && e.KeyChar.ToString() == ",") {
+
+                return true;
+            }
+
+            else if (NegativErlaubt && e.KeyChar.ToString() == "-") {
 
                 return true;
             }
@@ -62,13 +67,17 @@ namespace DalvoVan {
 
                 return true;
             }
+            else if (Array.IndexOf(strZusatzZeichen.Split(','), e.KeyChar.ToString()) > -1) {
+
+                return true;
+            }
             // 0 bis 9 sind erlaubt
             else if (e.KeyChar >= '0' && e.KeyChar <= '9') {
 
                 return true;
             }
             // Zeilenvorschub ist erlaubt
-            else if (e.KeyChar.ToString() == "\r") {
+            else if (e.KeyChar.ToString() == "\r" && (!bolPingUnterdruecken || bolZeilenwechselErlaubt)) {
 
                 return true;
             }
