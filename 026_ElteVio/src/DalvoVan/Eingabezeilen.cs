@@ -7,8 +7,7 @@ namespace DalvoVan
   class Eingabezeilen
   {
     /// <summary>
-    /// Allows digits, backspace and the comma only; the two flags are ignored, so '-' is always
-    /// rejected.
+    /// Allows digits, backspace, the comma if DezimalErlaubt and '-' if NegativErlaubt.
     /// </summary>
     public bool Check_NumericKey(System.Windows.Forms.KeyPressEventArgs e, bool DezimalErlaubt = true, bool NegativErlaubt = true)
     {
@@ -21,7 +20,11 @@ namespace DalvoVan
       {
         return true;
       }
-      else if (e.KeyChar == ',')
+      else if (e.KeyChar == ',' && DezimalErlaubt)
+      {
+        return true;
+      }
+      else if (e.KeyChar == '-' && NegativErlaubt)
       {
         return true;
       }
@@ -29,8 +32,8 @@ namespace DalvoVan
     }
 
     /// <summary>
-    /// A non-empty strErlaubteZeichen replaces all other rules except backspace. strZusatzZeichen,
-    /// bolPingUnterdruecken and bolZeilenwechselErlaubt are not used, and Enter is always allowed.
+    /// A non-empty strErlaubteZeichen replaces all other rules except backspace. strZusatzZeichen
+    /// adds characters; Enter is refused with bolPingUnterdruecken unless bolZeilenwechselErlaubt.
     /// </summary>
     public bool Check_ZahlenUndBuchstaben(KeyPressEventArgs e, bool bolMitLeerzeichen, string strZusatzZeichen = "", bool bolPingUnterdruecken = false, string strErlaubteZeichen = "", bool bolZeilenwechselErlaubt = false )
     {
@@ -67,12 +70,16 @@ namespace DalvoVan
       }
 
 
-      if ((e.KeyChar >= '0') && (e.KeyChar <= '9')) 
+      if (Array.IndexOf(strZusatzZeichen.Split(','), e.KeyChar.ToString()) > -1)
+      {
+        return true;
+      }
+      else if ((e.KeyChar >= '0') && (e.KeyChar <= '9')) 
       {
         // Ziffern bis 9 sind noch ok
         return true;
       }
-      else if (e.KeyChar == '\r') 
+      else if (e.KeyChar == '\r' && (!bolPingUnterdruecken || bolZeilenwechselErlaubt)) 
       {
         // Zeilenwechsel darf ebenfalls
         return true;
