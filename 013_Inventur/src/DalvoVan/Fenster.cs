@@ -88,10 +88,11 @@ namespace DalvoVan
 
 
 
-            int left = myForm.Left;
-            int top = myForm.Top;
-            int width = myForm.Width;
-            int height = myForm.Height;
+            System.Drawing.Rectangle rectFenster = myForm.WindowState == FormWindowState.Normal ? myForm.Bounds : myForm.RestoreBounds;
+            int left = rectFenster.Left;
+            int top = rectFenster.Top;
+            int width = rectFenster.Width;
+            int height = rectFenster.Height;
 
             string ProgrammExport = System.Windows.Forms.Application.ExecutablePath;
             ProgrammExport = ProgrammExport.Replace(".exe", "");
