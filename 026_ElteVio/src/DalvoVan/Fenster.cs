@@ -60,10 +60,11 @@ namespace DalvoVan
 
     public void FensterpositionSpeichern(Form myForm, string Kennung = " ")
     {
-      int neu_Links = myForm.Left;
-      int neu_Oben = myForm.Top;
-      int neu_Breit = myForm.Width;
-      int neu_Hoch = myForm.Height;
+      System.Drawing.Rectangle rectFenster = myForm.WindowState == FormWindowState.Normal ? myForm.Bounds : myForm.RestoreBounds;
+      int neu_Links = rectFenster.Left;
+      int neu_Oben = rectFenster.Top;
+      int neu_Breit = rectFenster.Width;
+      int neu_Hoch = rectFenster.Height;
 
       string APfadUndProgramm = System.Windows.Forms.Application.ExecutablePath;
       APfadUndProgramm = APfadUndProgramm.Replace(".exe", "");
