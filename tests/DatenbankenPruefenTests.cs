@@ -49,6 +49,15 @@ namespace Praxis.Tests
         }
 
         [Fact]
+        public void GutschriftOhneUmsatzsteuerWirdKaufmaennischGerundet()
+        {
+            Datenbanken();
+            TestHilfen.Sql("Umsatz", "INSERT INTO Produkte (ID, Bezeichnung, VerkaufPreis, UmsatzSteuer, PreisOhneUmsatzsteuer) VALUES (1, 'Gutschrift', -12.01, 20, 0)");
+            Starten("n", "j");
+            Assert.Equal(-10.01m, Convert.ToDecimal(TestHilfen.Sql("Umsatz", "SELECT PreisOhneUmsatzsteuer FROM Produkte WHERE ID = 1")));
+        }
+
+        [Fact]
         public void UmsaetzeAbDemEingegebenenDatumWerdenKorrigiert()
         {
             Datenbanken();
@@ -114,6 +123,16 @@ namespace Praxis.Tests
             Assert.Contains("Der Datensatz wurde gelöscht.", ausgabe);
             Assert.Equal(1L, TestHilfen.Sql("Umsatz", "SELECT COUNT(*) FROM Lieferungen"));
             Assert.False(File.Exists("FehlerhafteID.txt"));
+        }
+
+        [Fact]
+        public void FehlerhafteIDBleibtWennDieZeileNichtGelesenWerdenKann()
+        {
+            Datenbanken();
+            File.WriteAllText("FehlerhafteID.txt", "<FehlerhafteID><Tabelle>Schwund</Tabelle><ID>2</ID></FehlerhafteID>");
+            string ausgabe = Starten("n", "n", "", "n", "n", "n", "n");
+            Assert.Contains("konnte nicht geöffnet werden!", ausgabe);
+            Assert.True(File.Exists("FehlerhafteID.txt"));
         }
 
         [Fact]

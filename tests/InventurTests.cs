@@ -132,6 +132,28 @@ namespace Praxis.Tests
             }
         }
 
+        // Eine Pkg-Zeile geht in die Stk-Zeile gleicher Charge auf; danach vergleicht die Suche wieder ab der nächsten Zeile
+        [Fact]
+        public void PackungInStueckZusammenlegenTrifftNurDieGleicheCharge()
+        {
+            Daten();
+            string produkt = "INSERT INTO Produkte (ID, Bezeichnung, Einheit, Zulassungsnummer, UmsatzSteuer, Packungsgroesse, PackungsgroesseMeldung, ProduktTyp) VALUES (?, ?, ?, ?, 10, 1, 1, 2)";
+            TestHilfen.Sql("Umsatz", produkt, 5, "Gleich A", "Pkg", "8-00777");
+            TestHilfen.Sql("Umsatz", produkt, 6, "Gleich B", "Stk", "8-00777");
+            TestHilfen.Sql("Umsatz", produkt, 7, "Gleich C", "Stk", "8-00777");
+            TestHilfen.Sql("Umsatz", produkt, 8, "Gleich D", "Stk", "8-00888");
+            TestHilfen.Sql("Umsatz", produkt, 9, "Gleich E", "Stk", "8-00777");
+            TestHilfen.Sql("Umsatz", "INSERT INTO Einkauf (ProduktID, Charge, Anzahl, Datum) VALUES (5, 'M1', 2, ?), (6, 'N1', 3, ?), (7, 'M1', 4, ?), (8, 'N2', 5, ?), (9, 'M1', 6, ?)",
+                Tag(-3), Tag(-3), Tag(-3), Tag(-3), Tag(-3));
+            using (var f = Starten())
+            {
+                Element<TextBox>(f, "txtSuchen").Text = "Gleich";
+                Element<CheckBox>(f, "chkGleicheZusammenlegen").Checked = true;
+                Auswerten(f);
+                Assert.Equal(new[] { "N1|3", "M1|12", "N2|5" }, Bestand(f));
+            }
+        }
+
         [Fact]
         public void BestandEingebenSchreibtInventurUndSchwundMitBegruendung()
         {
@@ -205,6 +227,30 @@ namespace Praxis.Tests
                 Aufruf(f, "dataGridView1_CellEndEdit", liste, new DataGridViewCellEventArgs(10, a100));
                 Assert.Equal(12.0, TestHilfen.Sql("Lager", "SELECT Menge FROM Inventur WHERE ProduktID = 1 AND Charge = 'A100'"));
                 Assert.Equal(0L, TestHilfen.Sql("Umsatz", "SELECT COUNT(*) FROM Schwund"));
+            }
+        }
+
+        // Zwei Zählungen zum selben gewählten Zeitpunkt: die zweite ändert die erste
+        [Fact]
+        public void ZweiteZaehlungZumGewaehltenZeitpunktAendertDieMenge()
+        {
+            Daten();
+            using (var f = Starten())
+            {
+                Auswerten(f);
+                DataGridView liste = Liste(f);
+                Element<CheckBox>(f, "chkBegruendungErfassen").Checked = false;
+                Element<TextBox>(f, "txtZeitpunkt").Text = DateTime.Today.ToString("dd.MM.yy") + " 10:30";
+                Element<TextBox>(f, "txtZeitpunkt").BackColor = System.Drawing.Color.Turquoise;
+                foreach (string menge in new[] { "12", "11" })
+                {
+                    int a100 = Zeile(f, "A100");
+                    liste.CurrentCell = liste[10, a100];
+                    Aufruf(f, "dataGridView1_CellBeginEdit", liste, new DataGridViewCellCancelEventArgs(10, a100));
+                    liste[10, a100].Value = menge;
+                    Aufruf(f, "dataGridView1_CellEndEdit", liste, new DataGridViewCellEventArgs(10, a100));
+                }
+                Assert.Equal(11.0, TestHilfen.Sql("Lager", "SELECT Menge FROM Inventur WHERE ProduktID = 1 AND Charge = 'A100'"));
             }
         }
 
@@ -293,6 +339,21 @@ namespace Praxis.Tests
             }
         }
 
+        [Fact]
+        public void CsvBehaeltDenStrichpunktNachLeeremErstenFeld()
+        {
+            Daten();
+            using (var f = Starten())
+            {
+                Element<CheckBox>(f, "chk13").Checked = true;
+                Auswerten(f);
+                Aufruf(f, "ganzeListeAlsCSVToolStripMenuItem_Click", f, EventArgs.Empty);
+                // Futter Senior hat keine Zulassung: das erste Feld bleibt leer, die Charge steht in der vierten Spalte
+                string[] zeilen = File.ReadAllLines(Directory.GetFiles(".", "Inventur_*.csv").Single());
+                Assert.Equal("F1", zeilen.Single(z => z.Contains("Futter Senior")).Split(';')[3]);
+            }
+        }
+
         // Startet Inventur.exe in einer Kopie des Datenordners mit den Argumenten
         static Process Startmodus(string ordner, params string[] args)
         {
@@ -343,6 +404,38 @@ namespace Praxis.Tests
             Assert.Contains("InventurAuflisten beendet.", Protokoll(monat, "m"));
         }
 
+        // Fester Zeitpunkt (Uhr steht), Doppelklick aufs Zeitfeld: wieder die laufende Uhr
+        [Fact]
+        public void DoppelklickAufFestenZeitpunktStartetDieUhr()
+        {
+            Daten();
+            using (var f = Starten())
+            {
+                var zeit = Element<TextBox>(f, "txtZeitpunkt");
+                zeit.BackColor = System.Drawing.Color.Turquoise;
+                zeit.Text = "01.01.20 10:00:00";
+                Element<Timer>(f, "tmrZeitpunkt").Enabled = false;
+                Aufruf(f, "txtZeitpunkt_MouseDoubleClick", zeit, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+                Assert.True(Element<Timer>(f, "tmrZeitpunkt").Enabled);
+                Assert.StartsWith(DateTime.Now.ToString("dd.MM.yy "), zeit.Text);
+            }
+        }
+
+        // Monatsmodus mit weniger als zehn Medikamenten: Meldung, und das Fenster ist wieder bedienbar
+        [Fact]
+        public void MonatOhneZehnMedikamenteGibtDasFensterFrei()
+        {
+            Daten();
+            using (var f = Starten())
+            {
+                Setzen(f, "Modus", "Monat");
+                f.InventurAuflisten();
+                Assert.Equal("Es sind keine 10 Medikamente angelegt!", Element<Label>(f, "lblMeldungen").Text);
+                Assert.Equal(Cursors.Default, f.Cursor);
+                Assert.True(Element<CheckBox>(f, "chk10").Enabled);
+            }
+        }
+
         // Zulassungs-Chargen-Modus: die Abfrage nimmt die Zulassung, die Charge wird beim Sammeln gefiltert
         [Fact]
         public void GesuchteZulassungUndChargeListenNurDieseCharge()
@@ -387,6 +480,22 @@ namespace Praxis.Tests
                 neu.Dispose();
                 File.Delete(ini);
             }
+        }
+
+        [Fact]
+        public void SuchtextMitUmlautBleibtImIni()
+        {
+            Daten();
+            string ini;
+            using (var f = Starten())
+            {
+                ini = (string)Feld(f, "INIDateiname");
+                Element<TextBox>(f, "txtSuchen").Text = "Kälber";
+                f.Close();
+            }
+            using (var neu = new Inventur.Form1())
+                Assert.Equal("Kälber", Element<TextBox>(neu, "txtSuchen").Text);
+            File.Delete(ini);
         }
     }
 }

@@ -102,6 +102,17 @@ namespace Praxis.Tests
         }
 
         [Fact]
+        public void EinstellungSpeichernLaesstDieTelefonnummerMitPlusStehen()
+        {
+            TestHilfen.DatenOrdner();
+            File.WriteAllText("Kontakt.ini", "[Praxis]\nTelefon=+43 5572 12345\n[RichterPreisliste]\nBenutzername=kunde\n");
+            new WelriVel.FunktionenFuerIni().INISpeichern("Kontakt.ini", "RichterPreisliste", "LetzteGroesse", "123");
+            string[] ini = File.ReadAllLines("Kontakt.ini");
+            Assert.Contains("Telefon=+43 5572 12345", ini);
+            Assert.Contains("LetzteGroesse=123", ini);
+        }
+
+        [Fact]
         public void OhneKontaktIniOeffnenSichDieEinstellungenUndSpeichernDasPasswortCodiert()
         {
             TestHilfen.DatenOrdner();
@@ -118,6 +129,15 @@ namespace Praxis.Tests
             }, 30);
             Assert.True(offen);
             Assert.Equal(Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("neuesPW")), PreiseHolen.Properties.Settings.Default.RichterPasswort);
+        }
+
+        [Fact]
+        public void NeuerIniEintragLaesstDieLetzteZeileOhneZeilenumbruchGanz()
+        {
+            TestHilfen.DatenOrdner();
+            File.WriteAllText("Kontakt.ini", "[RichterPreisliste]\nBenutzername=kunde");
+            new WelriVel.FunktionenFuerIni().INISpeichern("Kontakt.ini", "RichterPreisliste", "LetzteGroesse", "42");
+            Assert.Equal(new[] { "[RichterPreisliste]", "Benutzername=kunde", "LetzteGroesse=42" }, File.ReadAllLines("Kontakt.ini"));
         }
     }
 }

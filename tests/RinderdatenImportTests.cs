@@ -97,6 +97,15 @@ namespace Praxis.Tests
             Assert.Equal("1899-12-30", Formular.Wert("Tierarzt", "SELECT substr(Abgang, 1, 10) FROM Patienten WHERE Patientennummer = 'AT000000000001'"));
         }
 
+        // Eine kurze Ohrmarke wird vor dem Speichern aufgefüllt; ihre Länderkennung bleibt
+        [Fact]
+        public void KurzeOhrmarkeBehaeltDieLaenderkennung()
+        {
+            var ohrmarken = new LansaRio.Ohrmarken();
+            Assert.Equal("AT   123456789", ohrmarken.LebensnummerAusnullen("AT123456789"));
+            Assert.Equal("DE  0123456789", ohrmarken.LebensnummerAusnullen("DE0123456789"));
+        }
+
         [Fact]
         public void UnvollstaendigeZugangsdatenHolenNichts()
         {
@@ -110,6 +119,20 @@ namespace Praxis.Tests
                 Assert.False(form.ZugangsdatenAmaRinder("Kontakt.ini").GefundenUndVollstaendig);
                 Formular.Warten(form.AMARinderImportieren());
                 Assert.Equal("Keine Daten erhalten!", Formular.Feld<Label>(form, "lblStatus").Text);
+            }
+        }
+
+        [Fact]
+        public void ZugangsdatenOhneAbholdatumUndOhneLetztenZeilenumbruchGenuegen()
+        {
+            TestHilfen.DatenOrdner();
+            Datenbanken();
+            File.WriteAllText("Kontakt.ini", "[Rinderdaten]\nTieraerztekammerEMail=praxis@tierarzt.at\nTieraerztekammerToken=0123456789abcdef");
+            using (var form = new RinderdatenImport.Form1())
+            {
+                var daten = form.ZugangsdatenAmaRinder("Kontakt.ini");
+                Assert.True(daten.GefundenUndVollstaendig);
+                Assert.Equal("0123456789abcdef", daten.Token);
             }
         }
     }

@@ -4,8 +4,8 @@ using System.Data.SqlClient;
 internal class SQLServerExpress
 {
 	/// <summary>
-	/// Null fields are stored as empty strings rather than NULL. The return value is false even
-	/// after a successful insert, so callers cannot use it to detect success.
+	/// Null fields are stored as empty strings rather than NULL. Returns true after a successful
+	/// insert; a failure surfaces as an exception.
 	/// </summary>
 	public bool KontaktHinzuSql(SqlConnection connection, string Namen, string Adresse, string Telefon, string EMail)
 	{
@@ -18,7 +18,7 @@ internal class SQLServerExpress
 			sqlCommand.Parameters.AddWithValue("@EMail", EMail ?? "");
 			sqlCommand.ExecuteNonQuery();
 		}
-		return false;
+		return true;
 	}
 
 	/// <summary>
@@ -35,8 +35,8 @@ internal class SQLServerExpress
 		}
 		if (text2 == "TEXT")
 		{
-			// With the default Groesse of 0 this produces VARCHAR(0).
-			text = "VARCHAR(" + Groesse.ToString() + ")";
+			// With the default Groesse of 0 this produces VARCHAR(MAX).
+			text = Groesse == 0 ? "VARCHAR(MAX)" : "VARCHAR(" + Groesse.ToString() + ")";
 		}
 		if (text2 == "BOOLEAN")
 		{
@@ -52,7 +52,7 @@ internal class SQLServerExpress
 		}
 		if (text2 == "CURRENCY")
 		{
-			text = "DECIMAL";
+			text = "MONEY";
 		}
 		if (text == "")
 		{
@@ -71,6 +71,6 @@ internal class SQLServerExpress
 		{
 			sqlCommand.ExecuteNonQuery();
 		}
-		return false;
+		return true;
 	}
 }

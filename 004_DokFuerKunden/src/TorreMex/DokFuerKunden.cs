@@ -26,7 +26,7 @@ namespace TorreMex
                 command.Parameters.AddWithValue("@EMail", EMail ?? "");
                 command.ExecuteNonQuery();
             }
-            return false;
+            return true;
         }
 
 
@@ -58,8 +58,8 @@ namespace TorreMex
             }
             if (strTypAcc == "TEXT")
             {
-                // Groesse only matters for TEXT. With the default 0 the result is VARCHAR(0).
-                strFeld = "VARCHAR(" + Groesse.ToString() + ")";
+                // Groesse only matters for TEXT. With the default 0 the result is VARCHAR(MAX).
+                strFeld = Groesse == 0 ? "VARCHAR(MAX)" : "VARCHAR(" + Groesse.ToString() + ")";
             }
             if (strTypAcc == "BOOLEAN")
             {
@@ -75,7 +75,7 @@ namespace TorreMex
             }
             if (strTypAcc == "CURRENCY")
             {
-                strFeld = "DECIMAL";
+                strFeld = "MONEY";
             }
 
             // Any type not in the list above, such as INTEGER, is passed to SQL Server exactly as
@@ -106,7 +106,7 @@ namespace TorreMex
                 command.ExecuteNonQuery();
             }
 
-            return false;
+            return true;
         }
     }
 

@@ -123,8 +123,8 @@ namespace TorreMex
             return bolTest;
         }
         /// <summary>
-        /// Opens and then closes the connection again when the using block ends. True only shows
-        /// that the file exists and that Open succeeded.
+        /// Opens the caller's connection, which stays open. True shows that the file exists and
+        /// that Open succeeded.
         /// </summary>
         public bool DatenbankOeffnen(OleDbConnection DB, string Dateiname)
         {   // Öffnet die Datenbank, deren Name mit der Variablen übergeben wird
@@ -138,7 +138,7 @@ namespace TorreMex
             else
             {
                 string strDBName = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Dateiname;
-                using (DB = new OleDbConnection(strDBName))
+                DB.ConnectionString = strDBName;
                 {
                     DB.Open();
                     RC = true;
@@ -147,7 +147,7 @@ namespace TorreMex
             }
         }
         /// <summary>
-        /// Always matches on the column ID; strIDFeldName is not used here. An ID of 0 is refused
+        /// Matches on the column strIDFeldName, ID by default. An ID of 0 is refused
         /// and returns false.
         /// </summary>
         public bool FeldInhaltSpeichernLong(string strDatenbankName, string strTabelle, string strFeldname, int lngID, long NeuerWert, string strIDFeldName = "ID")
@@ -164,7 +164,7 @@ namespace TorreMex
                     conDB.Open();
                     // SQL-Statement, um den gewünschten Datenbankwert zu ändern, Zeile unten
                     string SQL = "UPDATE " + strTabelle + " SET [" + strFeldname + "] = " 
-                        + NeuerWert.ToString() + " WHERE ID = " + lngID.ToString();
+                        + NeuerWert.ToString() + " WHERE " + strIDFeldName + " = " + lngID.ToString();
                     OleDbCommand CommandDB = new OleDbCommand();
                     CommandDB = new OleDbCommand(SQL, conDB);
                     CommandDB.ExecuteNonQuery();
@@ -213,7 +213,7 @@ namespace TorreMex
             {
                 OleDbCommand CommandDB = new OleDbCommand();
                 DateTime DatumZeit = DateTime.Now;
-                string SQL = "UPDATE " + strTabelle + " SET " + strFeldname + " = " + NeuerWert.ToString() + " WHERE ID = "
+                string SQL = "UPDATE " + strTabelle + " SET " + strFeldname + " = " + NeuerWert.ToString() + " WHERE " + strIDFeldName + " = "
                     + lngID.ToString();
                 CommandDB = new OleDbCommand(SQL, DB);
                 CommandDB.ExecuteNonQuery();

@@ -49,8 +49,7 @@ namespace DaltaLix
 
             if (GesuchteDatei.Existiert)
             {
-                // The existing file is deleted before the dialog, so a cancelled dialog still
-                // writes under the default name.
+                // The existing file is deleted before the dialog, even when it is then cancelled.
                 LoescheEineDatei.DateiLoeschen(strDateiname, false);
             }
 
@@ -68,11 +67,17 @@ namespace DaltaLix
                     {
                         strDateiname = sfd.FileName;
                     }
+                    else
+                    {
+                        return;
+                    }
                 }
             }
 
 
             //Die Datei schreiben
+            try
+            {
             using (var fs = new FileStream(strDateiname, FileMode.Create))
             {
                 // Encoding.UTF8 writes a byte order mark at the file start.
@@ -90,7 +95,7 @@ namespace DaltaLix
                         var SpalteBezeichnung = lvwListe.Columns[i].Text;
 
                         if (Kopfzeile != "") { Kopfzeile += ";"; };
-                        Kopfzeile += SpalteBezeichnung;
+                        Kopfzeile += CsvFeld(SpalteBezeichnung);
                     }
 
 
@@ -108,8 +113,8 @@ namespace DaltaLix
                             // or this throws.
                             string Daten = item.SubItems[i].Text;
 
-                            if (Datenzeile != "") { Datenzeile += ";"; };
-                            Datenzeile += Daten;
+                            if (i > 0) { Datenzeile += ";"; };
+                            Datenzeile += CsvFeld(Daten);
                         }
 
                         sb.AppendLine(Datenzeile);
@@ -122,9 +127,25 @@ namespace DaltaLix
 
                 }
             }
+            }
+            catch (IOException ex)
+            {
+                MessageBox.Show("CSV konnte nicht geschrieben werden: " + ex.Message);
+            }
+            catch (UnauthorizedAccessException ex)
+            {
+                MessageBox.Show("CSV konnte nicht geschrieben werden: " + ex.Message);
+            }
 
 
 
+        }
+
+        internal static string CsvFeld(string s)
+        {
+            if (s == null) return "";
+            if (s.IndexOfAny(new[] { ';', '"', '\r', '\n' }) < 0) return s;
+            return "\"" + s.Replace("\"", "\"\"") + "\"";
         }
 
 
@@ -152,14 +173,14 @@ namespace DaltaLix
             // Assumes rows are 16 px high, plus two rows of offset; e.g. row 0 gives Top + 32.
             txt1.Top = lvw1.Top + intZelleObenHinzu * (MarkierungsInfo.EinzelneZeile + 2);
 
-            // Needs at least five columns. The width of column 0 is not added to Left.
+            // Needs at least five columns.
             int OpaKasse = lvw1.Columns[1].Width;
             int OpaZahl = lvw1.Columns[2].Width;
             int OpaBuchungstext = lvw1.Columns[3].Width;
 
 
 
-            txt1.Left = lvw1.Left + OpaKasse + OpaZahl + OpaBuchungstext;
+            txt1.Left = lvw1.Left + lvw1.Columns[0].Width + OpaKasse + OpaZahl + OpaBuchungstext;
             txt1.Width = lvw1.Columns[4].Width;
 
 

@@ -56,10 +56,9 @@ namespace ElteVio
                         {
                             if (Dateizeile.Substring(0, Schluessel.Length + 1) == Schluessel + "=")
                             {
-                                // Only the part between the first and second "=" is returned, so
-                                // "Pfad=a=b" gives "a".
-                                string[] ia = Dateizeile.Split('=');
-                                string Ergebnis = ia[1];
+                                // Everything after the first "=" is returned, so "Pfad=a=b" gives
+                                // "a=b".
+                                string Ergebnis = Dateizeile.Substring(Schluessel.Length + 1);
                                 return Ergebnis;
                             }
                         }
@@ -125,9 +124,9 @@ namespace ElteVio
             if (j > 0)
             {
                 af = DateiInhalt.Substring(j);
-                // The -1 drops the character just before the next "[", which leaves it out of both
-                // Abschnitt and af.
-                Abschnitt = DateiInhalt.Substring(i, (j - i) - 1);
+                // Abschnitt runs up to the character just before the next "[", so its last line
+                // keeps its line break.
+                Abschnitt = DateiInhalt.Substring(i, j - i);
             }
             else
             {
@@ -144,9 +143,9 @@ namespace ElteVio
             for (int x = 0; x < ende; x++)
             {
                 string aktuelleZeile = ZeilenListe[x].Trim();
-                // IndexOf matches the key anywhere in the line, so "AltKey=" also matches when the
+                // The trimmed line has to start with the key, so "AltKey=" does not match when the
                 // key is "Key".
-                if (ZeilenListe[x].IndexOf(Suchstring) != -1)
+                if (aktuelleZeile.StartsWith(Suchstring, StringComparison.Ordinal))
                 {
                     TreffferZeile = ZeilenListe[x];
                     
@@ -171,7 +170,7 @@ namespace ElteVio
                     // Replace changes every copy of the hit line in the section, not only the
                     // first. Removing the "\r" first makes the string match, because Split('\n')
                     // leaves the "\r" on each line.
-                    Abschnitt = Abschnitt.Replace(TreffferZeile, mnaa);
+                    Abschnitt = Abschnitt.Replace("\n" + TreffferZeile, "\n" + mnaa);
                     // Squeezes the blank line left by the added NewLine back into a single line
                     // break.
                     Abschnitt = Abschnitt.Replace("\r\n\r\n", "\r\n");

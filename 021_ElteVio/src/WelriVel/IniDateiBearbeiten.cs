@@ -52,13 +52,11 @@ namespace WelriVel
                         {
                             if (LeseStr.Length > Schluessel.Length)
                             {
-                                // The key must start the line and is case-sensitive. Only the text
-                                // between the first and second '=' is returned, e.g. "a=b=c" gives
-                                // "b".
+                                // The key must start the line and is case-sensitive. Everything
+                                // after the first '=' is returned, e.g. "a=b=c" gives "b=c".
                                 if (LeseStr.Substring(0, Schluessel.Length + 1) == Schluessel + "=")
                                 {
-                                    string[] TeilLeseStr = LeseStr.Split('=');
-                                    string INIString = TeilLeseStr[1];
+                                    string INIString = LeseStr.Substring(Schluessel.Length + 1);
                                     return INIString;
                                 }
                             }
@@ -117,9 +115,8 @@ namespace WelriVel
             if (intInetSchnittstellePos2 > 0)
             {
                 strNachher = DateiInhalt.Substring(intInetSchnittstellePos2);
-                // The -1 leaves off the character just before the next '[', normally the '\n' of
-                // the preceding line break.
-                strKapitelUndCo = DateiInhalt.Substring(intInetSchnittstellePos, intInetSchnittstellePos2 - intInetSchnittstellePos - 1);
+                // The section part runs up to the next '[', including the preceding line break.
+                strKapitelUndCo = DateiInhalt.Substring(intInetSchnittstellePos, intInetSchnittstellePos2 - intInetSchnittstellePos);
             }
             else
             {
@@ -136,15 +133,15 @@ namespace WelriVel
             string strUSuchbegriff = Schluessel + "=";
             string strGefundeneZeile = "";
 
-            // The part after the last '\n' of the section is not searched for the key.
-            int intAnzahl = strKapitelTEile.Length - 1;
+            // Every line of the section is searched for the key.
+            int intAnzahl = strKapitelTEile.Length;
 
             for (int i = 0; i < intAnzahl; i++)
             {
                 string strZeileJetztUntersucht = strKapitelTEile[i].Trim();
 
-                // The key may appear anywhere in the line, so "xKey=" also matches "Key=".
-                if (strKapitelTEile[i].IndexOf(strUSuchbegriff) != -1)
+                // The key must start the line, leading spaces aside.
+                if (strZeileJetztUntersucht.StartsWith(strUSuchbegriff, StringComparison.Ordinal))
                 {
 
                     //hier wurde die Schlüsselzeile gefunden
@@ -167,8 +164,9 @@ namespace WelriVel
                     string strNeu = Schluessel + "=" + Wert + Environment.NewLine;
 
                     strGefundeneZeile = strGefundeneZeile.Replace("\r", "");
-                    // Every copy of this line text in the section is replaced.
-                    strKapitelUndCo = strKapitelUndCo.Replace(strGefundeneZeile, strNeu);
+                    // Only this line of the section is replaced.
+                    strKapitelTEile[i] = strKapitelTEile[i].Replace(strGefundeneZeile, strNeu);
+                    strKapitelUndCo = string.Join("\n", strKapitelTEile);
 
                     //Solange selbstheilende Löcher suchen
                     //wichtig ist hinterher ein Extraloch

@@ -103,7 +103,7 @@ namespace DaltaLix
         public Int16 DataGridViewSpalteHinzufuegen(DataGridView dgv, Int16 Index, string Bezeichnung, int Breite=0, DataGridViewContentAlignment Ausrichtung=DataGridViewContentAlignment.MiddleCenter, string HeaderText="", bool Unveraenderbar = false, bool SortierenVerbieten = false)
         {
             dgv.Columns[Index].Name = Bezeichnung;
-            dgv.Columns[Index].Width = Breite;
+            dgv.Columns[Index].Width = Math.Max(Breite, dgv.Columns[Index].MinimumWidth);
 
             dgv.Columns[Index].DefaultCellStyle.Alignment = Ausrichtung;
         
@@ -211,7 +211,7 @@ namespace DaltaLix
 
             for (int X = 1; X < dgv.Columns.Count; X++)
             {
-                if (strKopfzeile != string.Empty)
+                if (X > 1)
                 {
                     strKopfzeile += ";";
                 }
@@ -225,7 +225,7 @@ namespace DaltaLix
                 string strZeile = string.Empty;
                 for (int x = 1; x < dgv.Columns.Count; x++)
                 {
-                    if (strZeile != string.Empty) { strZeile += ";"; }
+                    if (x > 1) { strZeile += ";"; }
                     // A null cell becomes an empty field.
                     strZeile += dgv.Rows[y].Cells[x].Value?.ToString();
                 }
@@ -276,8 +276,8 @@ namespace DaltaLix
 
             //gibt es schon eine Datei mit diesem Namen? Dann zuerst löschen
             AldaDor.DateiTyp GesuchteDatei = DieDateiExistiert.DateiExistiert(strDateiname);
-            // Any old file is deleted before the dialog is shown. A cancelled dialog still writes
-            // to the default path.
+            // Any old file is deleted before the dialog is shown. A cancelled dialog ends the
+            // export without writing a file.
             if (GesuchteDatei.Existiert == true)
             {
                 LoescheEineDatei.DateiLoeschen(strDateiname, false, "");
@@ -299,12 +299,18 @@ namespace DaltaLix
                 {
                     strDateiname = sfd.FileName;
                 }
+                else
+                {
+                    return;
+                }
                
 
             }
 
 
 
+            try
+            {
             using (StreamWriter sw = new StreamWriter(new FileStream(strDateiname, FileMode.Create), System.Text.Encoding.UTF8))
             {
                 StringBuilder sb = new StringBuilder();
@@ -332,7 +338,7 @@ namespace DaltaLix
                     {
                         string Daten = item.SubItems[i].Text;
 
-                        if (Datenzeile != "") { Datenzeile = Datenzeile + ";"; }
+                        if (i > 0) { Datenzeile = Datenzeile + ";"; }
                         Datenzeile = Datenzeile + Daten;
                     }
                     sb.AppendLine(Datenzeile);
@@ -343,6 +349,15 @@ namespace DaltaLix
                 // end of the file.
                 await sw.WriteLineAsync(sb.ToString());
 
+            }
+            }
+            catch (IOException ex)
+            {
+                MessageBox.Show("CSV kann nicht erstellt werden: " + ex.Message);
+            }
+            catch (UnauthorizedAccessException ex)
+            {
+                MessageBox.Show("CSV kann nicht erstellt werden: " + ex.Message);
             }
 
 
@@ -478,8 +493,7 @@ namespace DaltaLix
             int lngSpalte2 = lvw1.Columns[2].Width;
             int lngSpalte3 = lvw1.Columns[3].Width;
 
-            // Column 0 is left out of the horizontal offset, as the code stands.
-            txt1.Left = lvw1.Left + lngSpalte1 + lngSpalte2 + lngSpalte3;
+            txt1.Left = lvw1.Left + lvw1.Columns[0].Width + lngSpalte1 + lngSpalte2 + lngSpalte3;
             
             //wie breit?
             txt1.Width = lvw1.Columns[4].Width;

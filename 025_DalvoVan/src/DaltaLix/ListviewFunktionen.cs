@@ -56,6 +56,10 @@ namespace DaltaLix
                     {
                         strDateiname = sfd.FileName;
                     }
+                    else
+                    {
+                        return;
+                    }
                 }
             }
 
@@ -83,7 +87,7 @@ namespace DaltaLix
                         // Every item needs a subitem for each column. Otherwise SubItems[i]
                         // throws.
                         string Daten = item.SubItems[i].Text;
-                        if (Datenzeile != "") { Datenzeile += ";"; }
+                        if (i > 0) { Datenzeile += ";"; }
                         Datenzeile += Daten;
                     }
                     sb.AppendLine(Datenzeile);
@@ -183,9 +187,7 @@ namespace DaltaLix
             int lngSubItem2 = lvw1.Columns[2].Width;
             int lngSubItem3 = lvw1.Columns[3].Width;
 
-            // Column 0 width is not added, so the left edge only lines up when column 0 has zero
-            // width.
-            txt1.Left = lvw1.Left + lngSubItem1 + lngSubItem2 + lngSubItem3;
+            txt1.Left = lvw1.Left + lvw1.Columns[0].Width + lngSubItem1 + lngSubItem2 + lngSubItem3;
             txt1.Width = lvw1.Columns[4].Width;
 
             txt1.Visible = true;

@@ -38,33 +38,33 @@ namespace ElteVio
             decimal curR = intNeu;
             curNeu = curR / 100;
 
-            // Reads the third decimal digit from the text form, so it relies on a comma as decimal
-            // separator; without one, IndexOf gives -1 and intStart is 0.
-            string strFormat = curBetrag.ToString();
-            int intStart = strFormat.IndexOf(",") + 1; //Position wo die Kommastellen beginnen
+            // Reads the third decimal digit from the invariant text form, whose separator is a
+            // point in every culture; without one, IndexOf gives -1 and intStart is 0.
+            string strFormat = curBetrag.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            int intStart = strFormat.IndexOf(".") + 1; //Position wo die Kommastellen beginnen
             int len = strFormat.Length;
 
-            if (len > intStart + 2)
+            if (intStart > 0 && len > intStart + 2)
             {
                 string strRundungsstelle = strFormat.Substring(intStart + 2, 1);
                 switch (strRundungsstelle)
                 {
                     case "5":
-                        // For negative amounts adding 0.01 moves toward zero: -16,005 gives
-                        // -15,99.
-                        curNeu += Convert.ToDecimal(0.01);
+                        // For negative amounts 0.01 is subtracted, away from zero: -16,005 gives
+                        // -16,01.
+                        curNeu += Convert.ToDecimal(curBetrag < 0 ? -0.01 : 0.01);
                         break;
                     case "6":
-                        curNeu += Convert.ToDecimal(0.01);
+                        curNeu += Convert.ToDecimal(curBetrag < 0 ? -0.01 : 0.01);
                         break;
                     case "7":
-                        curNeu += Convert.ToDecimal(0.01);
+                        curNeu += Convert.ToDecimal(curBetrag < 0 ? -0.01 : 0.01);
                         break;
                     case "8":
-                        curNeu += Convert.ToDecimal(0.01);
+                        curNeu += Convert.ToDecimal(curBetrag < 0 ? -0.01 : 0.01);
                         break;
                     case "9":
-                        curNeu += Convert.ToDecimal(0.01);
+                        curNeu += Convert.ToDecimal(curBetrag < 0 ? -0.01 : 0.01);
                         break;
                 }
 

@@ -55,7 +55,7 @@ namespace LansaRio
                 return Nummer;
             }
 
-            // Keeps only digits and drops everything else, letters included.
+            // Keeps digits and letters (upper-cased) and drops everything else.
             for (int x = 0; x < Nummer.Length; x++)
             {
                 switch (Nummer.Substring(x, 1))
@@ -95,6 +95,10 @@ namespace LansaRio
                         strValide = strValide + Nummer.Substring(x, 1);
                         break;
                     default:
+                        if (System.Text.RegularExpressions.Regex.IsMatch(Nummer.Substring(x, 1), "[A-Za-z]"))
+                        {
+                            strValide = strValide + Nummer.Substring(x, 1).ToUpper();
+                        }
                         break;
                 }
             }
@@ -104,9 +108,7 @@ namespace LansaRio
 
             short Buchstabenanzahl = 0;
             string strLaenderkennung = "";
-            // After the digit filter Nummer holds no letters, so Buchstabenanzahl is always 0 here
-            // and only the AT branch below is reached. Nummer must still have at least 2
-            // characters.
+            // Nummer must still have at least 2 characters.
             for (int x = 0; x < 2; x++)
             {
                 string Zeichen = Nummer.Substring(x, 1);
@@ -135,12 +137,12 @@ namespace LansaRio
                         }
                     }
 
-                    Nummer = Nummer.Substring(Nummer.Length - strWeitereZahlen.Length - 3, 2);
+                    Nummer = Nummer.Substring(2);
                 }
                 else
                 {
                     strWeitereZahlen = "";
-                    Nummer = Nummer.Substring(Nummer.Length - 3, 2);
+                    Nummer = Nummer.Substring(2);
                 }
             }
 
@@ -182,11 +184,10 @@ namespace LansaRio
 
                 if (bolNur9ZahlenWennMoeglich)
                 {
-                    // With the flag, a number starting "000" is cut to 3 characters taken just
-                    // before the last one.
+                    // With the flag, a number starting "000" is cut to its last 9 characters.
                     if (Nummer.Substring(0, 3) == "000")
                     {
-                        Nummer = Nummer.Substring(Nummer.Length - 4, 3);
+                        Nummer = Nummer.Substring(Nummer.Length - 9, 9);
                     }
                 }
             }
@@ -328,12 +329,12 @@ namespace LansaRio
         /// <summary>
         /// Reverse of LebensnummerISOInNormal: a two-letter prefix becomes a 3-digit code and the
         /// digits are padded or cut to 12, e.g. "AT 1234 5678" gives "040000012345678". Unknown
-        /// prefixes log an entry and use "000". Inputs with fewer than 2 characters throw on the
-        /// Substring call.
+        /// prefixes log an entry and use "000". Inputs with fewer than 2 characters after trimming
+        /// return an empty string.
         /// </summary>
         public string LebensnummerAlsIso (string ProgKuerzel, string strOriginal, bool bolMeldungBeiFehler = false)
         {
-            if (strOriginal == "")
+            if (strOriginal.Trim().Length < 2)
             {
                 return "";
             }

@@ -58,6 +58,11 @@ namespace AldaDor
                 Wievielte = 1;
             }
 
+            if (Vorgabe == "")
+            {
+                Vorgabe = "*";
+            }
+
             DirectoryInfo D = new DirectoryInfo(Ordner);
             // Wievielte counts from 1, and 0 is treated as 1. If fewer files match, Existiert
             // stays false.
@@ -106,7 +111,13 @@ namespace AldaDor
                 {
                     // The target is deleted before copying because File.Copy without overwrite
                     // throws if the target exists.
-                    bool bolEnDe = DateiLoeschen(strZiel);
+                    try
+                    {
+                        bool bolEnDe = DateiLoeschen(strZiel);
+                    }
+                    catch (UnauthorizedAccessException)
+                    {
+                    }
                 }
             }
 
@@ -184,7 +195,7 @@ namespace AldaDor
 
         DirectoryInfo d = new DirectoryInfo(Ordner);
 
-        int result1 = d.GetFiles().Length;
+        int result1 = d.GetFiles(Filter).Length;
 
         IEnumerable<string> fileList = Directory.EnumerateFiles(Ordner, Filter);
 
@@ -391,8 +402,8 @@ namespace AldaDor
             }
             else
             {
-                // Without the flag, the file is read as UTF-7.
-                StreamReader Hilf = new StreamReader(Dateiname, Encoding.UTF7);
+                // Without the flag, the file is read as ISO-8859-15.
+                StreamReader Hilf = new StreamReader(Dateiname, Encoding.GetEncoding("iso-8859-15"));
                 result = Hilf.ReadToEnd();
                 Hilf.Close();
             }

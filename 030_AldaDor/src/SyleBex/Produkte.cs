@@ -9,7 +9,7 @@ namespace SyleBex
     {
         /// <summary>
         /// Returns 0 if a matching product already exists or the insert fails. Otherwise it returns
-        /// the ID found again by name after the insert.
+        /// the ID found again after the insert.
         /// </summary>
         public int LeistungAnlegen(OleDbConnection DB, string strBezeichnung, decimal curEinzelPreis, short intVerstecken = 0, short Spezialfall = 0)
         {
@@ -68,7 +68,7 @@ namespace SyleBex
                 // value of 20 in the insert. For example, 24.00 gross gives 20.00 net.
                 decimal Netto2 = Netto.NettoAusBrutto(Brutto, 20);
 
-                SQL = "INSERT INTO Produkte (Bezeichnung, ProduktTyp, UmsatzSteuer, Zulassungsnummer, Verstecken, PreisOhneUmsatzsteuer, VerkaufPreis, Spezialfall) VALUES (?, 1, 20, '', 0, " + ZahlungW.SQLBetrag(Netto2) + ", " + ZahlungW.SQLBetrag(Brutto) + ", " + Spezialfall.ToString() + ")";
+                SQL = "INSERT INTO Produkte (Bezeichnung, ProduktTyp, UmsatzSteuer, Zulassungsnummer, Verstecken, PreisOhneUmsatzsteuer, VerkaufPreis, Spezialfall) VALUES (?, 1, 20, '', " + intVerstecken.ToString() + ", " + ZahlungW.SQLBetrag(Netto2) + ", " + ZahlungW.SQLBetrag(Brutto) + ", " + Spezialfall.ToString() + ")";
 
                 command = new OleDbCommand(SQL, DB);
                 command.Parameters.AddWithValue("@Bezeichnung", Bezeichnung);
@@ -83,12 +83,19 @@ namespace SyleBex
                 }
             }
 
-            // The new ID is looked up by name even when Spezialfall was used for the check. If
-            // several rows share the name, the last row read wins.
+            // The new ID is looked up the same way as the check: by Spezialfall when it is set,
+            // otherwise by name. If several rows share the name, the last row read wins.
             SQL = "SELECT ID FROM Produkte WHERE ProduktTyp = 1 AND Bezeichnung = ?";
+            if (!mitBezeichnung)
+            {
+                SQL = "SELECT ID FROM Produkte WHERE ProduktTyp = 1 AND Spezialfall = " + Spezialfall.ToString();
+            }
             using (OleDbCommand Command = new OleDbCommand(SQL, DB))
             {
-                Command.Parameters.AddWithValue("@Bezeichnung", Bezeichnung);
+                if (mitBezeichnung)
+                {
+                    Command.Parameters.AddWithValue("@Bezeichnung", Bezeichnung);
+                }
                 using (OleDbDataReader R = Command.ExecuteReader())
                 {
                     while (R.Read())
