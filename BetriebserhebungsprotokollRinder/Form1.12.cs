@@ -1,9 +1,0 @@
-using Bullzip.PdfWriter;
-using System.Windows.Forms;
-
-namespace BetriebserhebungsprotokollRinder
-{
-    public partial class Form1 : Form
-    {
-    }
-}
