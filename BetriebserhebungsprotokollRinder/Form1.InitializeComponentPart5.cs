@@ -903,7 +903,6 @@ namespace BetriebserhebungsprotokollRinder
             this.lbl92Klb.TabIndex = 96;
             this.lbl92Klb.Text = "Klb";
             this.lbl92Klb.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.lbl92Klb.Click += new System.EventHandler(this.lbl92Klb_Click);
             this.lbl92Klb.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lbl92Klb_MouseDoubleClick);
             // 
             // lbl92Ka

@@ -91,9 +91,7 @@ namespace BetriebserhebungsprotokollRinder
         }
 
         /// <summary>
-        /// This label also has a double-click handler calling the same method, so one double-click
-        /// raises Click as well as MouseDoubleClick and BewertungAendern runs more than once for
-        /// the same key.
+        /// Not wired to the label: like every other rating label it changes on double-click only.
         /// </summary>
         private void lbl92Klb_Click(object sender, EventArgs e)
         {

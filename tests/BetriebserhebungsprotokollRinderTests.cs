@@ -163,6 +163,9 @@ namespace Praxis.Tests
             Rufen("lbl22Klb_MouseDoubleClick", null, null);
             Assert.Equal(Color.Red, Feld<Label>("lbl22Klb").BackColor);
             Assert.Equal(3L, Detail("22Klb"));
+            // ein einfacher Klick ändert keine Bewertung, auch nicht die von 9.2 Kalbinnen
+            typeof(Control).GetMethod("OnClick", Alle).Invoke(Feld<Label>("lbl92Klb"), new object[] { EventArgs.Empty });
+            Assert.Equal(Color.LightGray, Feld<Label>("lbl92Klb").BackColor);
 
             Feld<TextBox>("txt313").Text = "Klauenpflege";
             Assert.Equal("Klauenpflege", Wert("SELECT Inhalt FROM TgdVisitenDetails WHERE VisiteID = 1 AND Objekt = '313'"));
