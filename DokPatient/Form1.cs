@@ -75,10 +75,8 @@ namespace DokPatient
                 // args[0] ist der Pfad zum Programm, tatsächliche Argumente beginnen bei args[1]
                 string Pfad = args[0];
 
-                // args[0] is the path of the running executable, so the three IDs are taken over
-                // only when this program itself runs under a path ending in Rezept.exe. Otherwise
-                // all three IDs stay 0.
-                if( Pfad.EndsWith("Rezept.exe"))
+                // args[0] is the path of the running executable, not of the program that started
+                // this one, so the three IDs are taken over whatever the path is.
                 { 
                     string TierarztID = args[1];
                     string PersonenID = args[2];
@@ -112,12 +110,6 @@ namespace DokPatient
                 lngPersonenID = -1; // damit eigene Suche ausgeführt wird.
             }
 
-            if( lngPersonenID == 0 )
-            {
-                lngPersonenID = 123;
-                lngPatientenID = 62727;
-            }
-
             // -1 marks that only the patient was passed, so the owner is read from the PersonenID
             // column of the patient row. If no row matches, lngPersonenID stays -1. The owner
             // lookup in timer1_Tick then queries ID -1 and reports that nothing was found.
@@ -143,7 +135,8 @@ namespace DokPatient
                             if (reader.Read())
                             {
                                 // Daten aus der Datenbank abrufen (Spaltennamen der Tabelle `Patienten` entsprechend anpassen
-                                lngPersonenID = Convert.ToInt32(reader["PersonenID"]);
+                                // An empty owner column gives 0: no owner, only the patient is shown.
+                                lngPersonenID = reader["PersonenID"] == DBNull.Value ? 0 : Convert.ToInt32(reader["PersonenID"]);
 
                                 Prot.ProtokollEintragSchreiben(Global.ProgrammKuerzel, "Ermittelte PersonenID: " + lngPersonenID.ToString());
                             }

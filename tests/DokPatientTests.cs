@@ -24,6 +24,9 @@ namespace Praxis.Tests
                 File.Copy(Path.Combine(TestHilfen.Wurzel, "stubs", "Dokumentprogramme", "dokumentprogramm"), Path.Combine(ordner, programm + ".exe"));
             using (var f = new DokPatient.Form1())
             {
+                // ohne IDs gestartet wird niemand gezeigt
+                Assert.Equal(0, Feld(f, "lngPersonenID"));
+                Assert.Equal(0, Feld(f, "lngPatientenID"));
                 // wie mit den Argumenten "7 3" gestartet; das Beenden nach dem Start des Programms beendete den Testlauf
                 FeldInfo("lngPersonenID").SetValue(f, 7);
                 FeldInfo("lngPatientenID").SetValue(f, 3);
@@ -36,6 +39,23 @@ namespace Praxis.Tests
             string gestartet = Path.Combine(ordner, "gestartet.txt");
             for (int i = 0; i < 50 && !File.Exists(gestartet); i++) System.Threading.Thread.Sleep(100);
             Assert.Equal("Rezept.exe 0 7 3", File.ReadAllText(gestartet).Trim());
+        }
+
+        [Fact]
+        public void PatientOhneBesitzerStartetOhneAbsturz()
+        {
+            TestHilfen.DatenOrdner();
+            foreach (string db in new[] { "Kontakt", "Tierarzt" }) TestHilfen.Datenbank(db);
+            TestHilfen.Sql("Tierarzt", "INSERT INTO Patienten (ID, Name) VALUES (4, 'Mimi')");
+            var info = new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(TestHilfen.Wurzel, "out", "DokPatient.exe") + "\" 4")
+                { WorkingDirectory = Environment.CurrentDirectory, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (var p = System.Diagnostics.Process.Start(info))
+            {
+                bool beendet = p.WaitForExit(8000);
+                if (!beendet) p.Kill();
+                Assert.False(beendet, p.StandardError.ReadToEnd());
+            }
         }
     }
 }
