@@ -1095,6 +1095,7 @@ namespace DokFuerKunden
         private void cmdAbbrechen_Click(object sender, EventArgs e)
         {
             trmUebergebeneDateiDrucken.Enabled = false;
+            tmrDokumentInsArchiv.Enabled = false;
             TastenAusblenden();
         }
 

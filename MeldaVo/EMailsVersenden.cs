@@ -186,7 +186,7 @@ namespace MeldaVo
                 else
                 {
                     strXml = strXml +
-                    "        <Empfaenger EMailAdresse=" + Convert.ToChar(34) + strAdressen[i2] + Convert.ToChar(34) + "/>" + Environment.NewLine;
+                    "        <Empfaenger EMailAdresse=" + Convert.ToChar(34) + System.Security.SecurityElement.Escape(strAdressen[i2]) + Convert.ToChar(34) + "/>" + Environment.NewLine;
                 }
             }
 
@@ -197,7 +197,7 @@ namespace MeldaVo
 
 
             //Weitere Informationen darstellen und mitgeben an TelvoLor
-            "    <WeitereInformationen Betreff=" + Convert.ToChar(34) + strBetreff + Convert.ToChar(34) +
+            "    <WeitereInformationen Betreff=" + Convert.ToChar(34) + System.Security.SecurityElement.Escape(strBetreff) + Convert.ToChar(34) +
             " Nachricht=" + Convert.ToChar(34) + strFileNameNachricht + Convert.ToChar(34) +
             " ImmerImVordergrund=" + Convert.ToChar(34) + strimmerImVordergrund + Convert.ToChar(34) +
             " AntwortGeben=" + Convert.ToChar(34) + strAntwortGeben + Convert.ToChar(34) +
@@ -214,10 +214,10 @@ namespace MeldaVo
 
                 for (int i3 = 0; i3 <= intAnhaenge - 1; i3++)
                 {
-                    // Values are inserted without XML escaping, so quotes or an ampersand in
-                    // subject, addresses or file names end up in the file unchanged.
+                    // Subject, addresses and file names are XML-escaped, so quotes or an
+                    // ampersand reach the mail program as they are.
                     strXml = strXml +
-                    "        <Datei Dateiname=" + Convert.ToChar(34) + strAnhaenge[i3] + Convert.ToChar(34) + "/>" + Environment.NewLine;
+                    "        <Datei Dateiname=" + Convert.ToChar(34) + System.Security.SecurityElement.Escape(strAnhaenge[i3]) + Convert.ToChar(34) + "/>" + Environment.NewLine;
 
                 }
 

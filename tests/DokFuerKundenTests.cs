@@ -129,7 +129,7 @@ namespace Praxis.Tests
             File.WriteAllText("Kontakt.ini", "[SMTP]\r\nServerName=127.0.0.1\r\nUserName=praxis1\r\nPassword=geheim1\r\n[Sender]\r\nName=Praxis\r\nEmail=praxis@example.org\r\n");
             File.WriteAllText("SMTP.txt", "praxis1;geheim1");
             string name = Dokument(42, DateTime.Now);
-            string kennung = "Wartezeiten für Hübers Kuh";
+            string kennung = "Wartezeiten & Befunde für Hübers Kuh";
 
             using (var form = Gestartet())
             {
@@ -242,6 +242,19 @@ namespace Praxis.Tests
             Assert.Contains("Wartezeiten Huber Ziege Cilli", TestHilfen.GedruckterText(seit, "Huber Ziege Cilli"));
             Assert.True(File.Exists(Path.Combine("Wartezeiten", name)));
             Assert.False(File.Exists(Path.Combine("DokFuerKunden", name)));
+        }
+
+        [Fact]
+        public void AbbrechenHaeltDruckenUndAblegenDerUebergebenenDateiAn()
+        {
+            Ordner();
+            using (var form = new DokFuerKunden.Form1())
+            {
+                Aufrufen(form, "TastenEinblenden");
+                Aufrufen(form, "cmdAbbrechen_Click", form, EventArgs.Empty);
+                Assert.False(TelvoLorTests.Feld<Timer>(form, "trmUebergebeneDateiDrucken").Enabled);
+                Assert.False(TelvoLorTests.Feld<Timer>(form, "tmrDokumentInsArchiv").Enabled);
+            }
         }
     }
 }
