@@ -9,8 +9,8 @@ namespace BradaVan
     {
 
         /// <summary>
-        /// Uploads only when the mailbox directory can be listed and the listing has at least one
-        /// line; otherwise it returns false without uploading.
+        /// Uploads only when the mailbox directory can be listed, even when it is empty; otherwise
+        /// it returns false without uploading.
         /// </summary>
         public bool DateiInsPostfachLaden(string strNummer, string strDateiname = "", bool bolAnlegenWennNichtExistiert = false, int hConnection = 0, bool bolKeineMeldungAusgeben = false, string strFTPServer = "ftp.postfach.example")
         {
@@ -45,8 +45,7 @@ namespace BradaVan
 
             request.Credentials = new NetworkCredential(Benutzer, Passwort);
 
-            // A listing that returns no line counts as a missing mailbox, so an empty directory is
-            // treated as not existing.
+            // A listing that answers counts as an existing mailbox, also when it returns no line.
             request.Method = WebRequestMethods.Ftp.ListDirectoryDetails;
             // The listing waits at most 3 seconds.
             request.Timeout = 3000;
@@ -54,6 +53,7 @@ namespace BradaVan
             try
             {
                 FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+                existiert = true;
 
                 StreamReader streamReader = new StreamReader(response.GetResponseStream());
 

@@ -5,7 +5,7 @@ serves FOLDER on this machine for the user and password that BradaVan.Verbindung
 
   /usr/bin/python3 postfach.py PORT FOLDER KONTAKT.mdb NUMMER [NUMMER ...]
 
-Each NUMMER gets its mailbox FOLDER/Postfach/NUMMER/ holding Postfach.txt (the code takes a mailbox whose listing
+Each NUMMER gets its mailbox FOLDER/Postfach/NUMMER/ holding Postfach.txt (the existence check takes a mailbox whose listing
 is empty for a missing one). When a Suchanfrage.txt (UTF-8, the search text) arrives in a mailbox, the rows of
 Namensliste in KONTAKT.mdb (a SQLite file, as stubs/OleDb reads it) whose Namen or Adresse contain the text are
 written to Suchantwort.txt in that mailbox, one line per person: ID;Name;Adresse;Telefon;EMail. An answer is dropped

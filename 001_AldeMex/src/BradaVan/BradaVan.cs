@@ -55,6 +55,7 @@ namespace BradaVan
             try
             {
                 FtpWebResponse response2 = (FtpWebResponse)reqFTP.GetResponse();
+                bolErreichbar = true;
 
                 System.IO.StreamReader streamReader = new System.IO.StreamReader(response2.GetResponseStream());
 
@@ -64,7 +65,7 @@ namespace BradaVan
                 streamReader.Close();
                 response2.Close();
 
-                // A folder that lists with no lines counts as unreachable.
+                // A folder that lists with no lines is reachable too.
                 if (strLine != null)
                 {
                     bolErreichbar = true;

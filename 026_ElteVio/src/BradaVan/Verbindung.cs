@@ -11,7 +11,7 @@ namespace BradaVan
     {
         /// <summary>
         /// Uploads a local file into the FTP mailbox folder of strNummer, but only when a directory
-        /// listing of that folder returns at least one line; an empty or unreachable folder returns
+        /// listing of that folder answers, even with no line; an unreachable folder returns
         /// false without uploading. bolAnlegenWennNichtExistiert, hConnection and
         /// bolKeineMeldungAusgeben are not used.
         /// </summary>
@@ -62,6 +62,7 @@ namespace BradaVan
             try
             {
                 FtpWebResponse VerzeichnisResponse = (FtpWebResponse)VerzeichnisReq.GetResponse();
+                bolGefunden = true;
                 StreamReader VerzeichnisStreamReader = new StreamReader(VerzeichnisResponse.GetResponseStream());
                 List<string> Verzeichnisliste = new List<string>();
                 string line = VerzeichnisStreamReader.ReadLine();
