@@ -425,10 +425,10 @@ namespace AldaDor
         }
 
         /// <summary>
-        /// The DateTime parameters are passed by value, so the caller does not receive the times
-        /// read here.
+        /// The DateTime parameters are passed by reference, so the caller receives the times read
+        /// here.
         /// </summary>
-        public bool ReadFileTime(string Dateiname, DateTime Erstellt, DateTime LetzterZugriff, DateTime LetztesSchreiben)
+        public bool ReadFileTime(string Dateiname, ref DateTime Erstellt, ref DateTime LetzterZugriff, ref DateTime LetztesSchreiben)
         {
             bool Existiert = System.IO.File.Exists(Dateiname);
             if (Existiert == false) { return false; }

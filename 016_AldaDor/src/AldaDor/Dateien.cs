@@ -350,10 +350,10 @@ namespace AldaDor
         }
 
         /// <summary>
-        /// The DateTime parameters are passed by value, so the times read here do not reach the
-        /// caller; only the existence result does.
+        /// The DateTime parameters are passed by reference, so the times read here reach the
+        /// caller.
         /// </summary>
-        public bool ReadFileTime(string Dateiname, DateTime Erstellt, DateTime LetzterZugriff, DateTime LetztesSchreiben)
+        public bool ReadFileTime(string Dateiname, ref DateTime Erstellt, ref DateTime LetzterZugriff, ref DateTime LetztesSchreiben)
         {
             if (!File.Exists(Dateiname))
                 return false;

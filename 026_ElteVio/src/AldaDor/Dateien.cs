@@ -476,10 +476,10 @@ namespace AldaDor
 
 
     /// <summary>
-    /// The DateTime parameters are passed by value, so the timestamps read here never reach the
-    /// caller; only the existence result matters.
+    /// The DateTime parameters are passed by reference, so the timestamps read here reach the
+    /// caller.
     /// </summary>
-    public bool ReadFileTime(string Dateiname, System.DateTime Erstellt, System.DateTime LetzterZugriff, System.DateTime LetztesSchreiben)
+    public bool ReadFileTime(string Dateiname, ref System.DateTime Erstellt, ref System.DateTime LetzterZugriff, ref System.DateTime LetztesSchreiben)
     {
       bool bolVorhanden = System.IO.File.Exists(Dateiname);
       if(bolVorhanden == false)

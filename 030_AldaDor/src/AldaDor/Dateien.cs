@@ -416,7 +416,7 @@ namespace AldaDor
         return result;
     }
 
-    public bool ReadFileTime(string Dateiname, DateTime Erstellt, DateTime LetzterZugriff, DateTime LetztesSchreiben)
+    public bool ReadFileTime(string Dateiname, ref DateTime Erstellt, ref DateTime LetzterZugriff, ref DateTime LetztesSchreiben)
     {
         bool Hilf = File.Exists(Dateiname);
         if (!Hilf)
