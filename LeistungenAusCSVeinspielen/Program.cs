@@ -174,6 +174,9 @@ namespace LeistungenAusCSVeinspielen
                         }
                     }
 
+                    // A line whose price field holds no readable amount changes no price.
+                    if (!decimal.TryParse(Filtertext, out _)) continue;
+
                     // This parse relies on the comma being the current culture's decimal
                     // separator; otherwise the filtered text reads differently.
                     decimal curTextPreisD = HoleDecimalAusText.BetragtextInCurrency(Filtertext);

@@ -13,8 +13,9 @@ namespace Praxis.Tests
         {
             string ordner = TestHilfen.DatenOrdner();
             TestHilfen.Datenbank("Umsatz");
-            TestHilfen.Sql("Umsatz", "INSERT INTO Produkte (ID, Bezeichnung, VerkaufPreis, UmsatzSteuer, PreisOhneUmsatzsteuer) VALUES (1, 'Impfung', 10, 20, 8.33), (2, 'Visite', 24, 20, 20)");
-            File.WriteAllText("Leistungen definieren.csv", "Impfung;Leistung;€ 12,50;20;;;;1\nVisite;Leistung;24,00;20;;;;2\nRöntgen;Leistung;50,00;20;;;;99\n", Encoding.UTF8);
+            TestHilfen.Sql("Umsatz", "INSERT INTO Produkte (ID, Bezeichnung, VerkaufPreis, UmsatzSteuer, PreisOhneUmsatzsteuer) VALUES (1, 'Impfung', 10, 20, 8.33), (2, 'Visite', 24, 20, 20), (3, 'Kastration', 80, 20, 66.67)");
+            // Kastration ohne Preis in der Datei behält ihren Preis
+            File.WriteAllText("Leistungen definieren.csv", "Impfung;Leistung;€ 12,50;20;;;;1\nVisite;Leistung;24,00;20;;;;2\nRöntgen;Leistung;50,00;20;;;;99\nKastration;Leistung;;20;;;;3\n", Encoding.UTF8);
 
             string ausgabe = TestHilfen.KonsolenTeilStarten("LeistungenAusCSVeinspielen", "\n");
 
@@ -22,6 +23,7 @@ namespace Praxis.Tests
             Assert.Contains("1 Leistung wurde nicht gefunden!", ausgabe);
             Assert.Equal(12.5m, Convert.ToDecimal(TestHilfen.Sql("Umsatz", "SELECT VerkaufPreis FROM Produkte WHERE ID = 1")));
             Assert.Equal(10.42m, Convert.ToDecimal(TestHilfen.Sql("Umsatz", "SELECT PreisOhneUmsatzsteuer FROM Produkte WHERE ID = 1")));
+            Assert.Equal(80m, Convert.ToDecimal(TestHilfen.Sql("Umsatz", "SELECT VerkaufPreis FROM Produkte WHERE ID = 3")));
             Assert.Single(Directory.GetFiles(ordner, "KopieVorLeistungenAusCSVeinspielen_*_Umsatz.mdb"));
         }
 
