@@ -28,9 +28,8 @@ namespace ElteVio
             {
                 string str2 = "";
                 string str3 = "";
-                // Two spaces in a row create an empty word, and Substring on it throws. In word 2
-                // or 3 this is caught and shortens the result; in the first word it does not
-                // occur, because the input was trimmed.
+                // Runs of spaces are made single ones first, so no word between them is empty.
+                while (str1.Contains("  ")) str1 = str1.Replace("  ", " ");
                 string str4 = str1.Split(' ')[0];
                 int strlen4 = str4.Length;
                 string strc1 = str4.Substring(0, 1);

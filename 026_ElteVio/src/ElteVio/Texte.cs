@@ -21,8 +21,8 @@ namespace ElteVio
             {
                 string WortUm0 = "";
                 string WortUm1 = "";
-                // Words are split on single spaces; two spaces in a row give an empty word, whose
-                // Substring throws and ends the method through the catch below.
+                // Words are split on single spaces, so runs of spaces are first made single ones.
+                while (str1.Contains("  ")) str1 = str1.Replace("  ", " ");
                 string WortUm2 = str1.Split(' ')[0];
 
                 int Zeichenanzahl = WortUm2.Length;
