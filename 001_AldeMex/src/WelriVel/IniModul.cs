@@ -139,9 +139,8 @@ namespace WelriVel
             string[] arrLines = strAlt.Split('\n');
             string strLookup = Schluessel + "=";
             string strOrigin = "";
-            // The last piece after the final "\n" is never checked; it is empty when the section
-            // ends with a line break.
-            int intAnzahl = arrLines.Length - 1;
+            // Every piece is checked, also a last line without a line break.
+            int intAnzahl = arrLines.Length;
 
             for (int i = 0; i < intAnzahl; i++)
             {

@@ -112,7 +112,7 @@ namespace ElteVio
                         {                                       //Zeile mit Name ist länger als Schlüssel + NamenText
                             if (line.Substring(0, Zeile.Length + 1) == Zeile + "=")
                             {
-                                string[] Trennen = line.Split(new char[] { '=' });  //Zeile mit name=text wird an = geteilt
+                                string[] Trennen = line.Split(new char[] { '=' }, 2);  //Zeile mit name=text wird an = geteilt
                                 String Namenstext = Trennen[1];
                                 return Namenstext;
                             }

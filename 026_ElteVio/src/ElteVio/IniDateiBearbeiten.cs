@@ -62,9 +62,9 @@ namespace ElteVio
                                 // "Key =" is not found.
                                 if (strKomplett.Substring(0, Schluessel.Length + 1) == Schluessel + "=")
                                 {
-                                    string[] Trennen = strKomplett.Split(new char[] { '=' });       //Zeile mit name=text wird an = geteilt
-                                    // Only the part between the first and second "=" is returned;
-                                    // "a=b=c" gives "b".
+                                    string[] Trennen = strKomplett.Split(new char[] { '=' }, 2);       //Zeile mit name=text wird an = geteilt
+                                    // Everything after the first "=" is returned; "a=b=c" gives
+                                    // "b=c".
                                     string Namenstext = Trennen[1];
                                     return Namenstext;
                                 }
