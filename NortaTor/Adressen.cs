@@ -156,12 +156,11 @@ namespace NortaTor
 
                                 if (pos != -1)
                                 {
-                                    // Takes the leftmost word. Replace then removes every
-                                    // occurrence of that word from Stadt, so a word that appears
-                                    // twice is consumed only once.
+                                    // Takes the leftmost word and removes only that word from
+                                    // Stadt, so the same letters later in the name stay.
                                     strWort = HoleEinWort.Nummerisolieren(Stadt, "links", Trennzeichen: "\t");
                                     strWort = strWort.Trim();
-                                    Stadt = Stadt.Replace(strWort, "");
+                                    Stadt = Stadt.Remove(Stadt.IndexOf(strWort), strWort.Length);
                                     Stadt = Stadt.Trim();
                                 }
                                 else

@@ -71,11 +71,16 @@ namespace Praxis.Tests
             {
                 TestHilfen.Sql("Kontakt", "INSERT INTO Namensliste (ID, Namen, Adresse, Familie, Firma, KeineAnrede, Du) VALUES (9, 'Huber Edmund', '6850 Dornbirn, Dorfstraße 3', 0, 0, 0, 0)");
                 TestHilfen.Sql("Kontakt", "INSERT INTO Vornamen (Vorname, [Männlich]) VALUES ('Edmund', true)");
+                // der Zuname steckt im Vornamen
+                TestHilfen.Sql("Kontakt", "INSERT INTO Namensliste (ID, Namen, Adresse, Familie, Firma, KeineAnrede, Du) VALUES (10, 'Huber Hubert', '6850 Dornbirn, Dorfstraße 3', 0, 0, 0, 0)");
+                TestHilfen.Sql("Kontakt", "INSERT INTO Vornamen (Vorname, [Männlich]) VALUES ('Hubert', true)");
                 using (var db = new praxis::System.Data.OleDb.OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=Kontakt.mdb"))
                 {
                     db.Open();
                     NortaTor.AnschriftTyp anschrift = ((NortaTor.Adressen)Feld(f, "ErstelleAnschrift")).AnschriftErstellen(9, db);
                     Assert.Equal("Herrn Edmund Huber", anschrift.Anrede + " " + anschrift.GanzerName);
+                    anschrift = ((NortaTor.Adressen)Feld(f, "ErstelleAnschrift")).AnschriftErstellen(10, db);
+                    Assert.Equal("Herrn Hubert Huber", anschrift.Anrede + " " + anschrift.GanzerName);
                 }
             }
         }

@@ -175,14 +175,13 @@ namespace NortaTor
                                 // Von linken Rand des variablen Teils wird ein Wort ausgeschnitten und
                                 // bei der Aufteilung berücksichtigt.
                                 int intLeerzeichenMitte = strNamenAufteilung.IndexOf(" ");
-                                // The word is split off with a tab as separator. It is then
-                                // removed from the rest with Replace, which removes every
-                                // occurrence of that word.
+                                // The word is split off with a tab as separator. Only that first
+                                // occurrence is then removed from the rest.
                                 if (intLeerzeichenMitte != -1)
                                 {
                                     strBrief = HoleEinWort.Nummerisolieren(strNamenAufteilung, "links", "\t");
                                     strBrief = strBrief.Trim();
-                                    strNamenAufteilung = strNamenAufteilung.Replace(strBrief, "");
+                                    strNamenAufteilung = strNamenAufteilung.Remove(strNamenAufteilung.IndexOf(strBrief), strBrief.Length);
                                     strNamenAufteilung = strNamenAufteilung.Trim();
                                 }
                                 else // ist nur noch ein Wort übrig
