@@ -926,7 +926,7 @@ namespace VelraDor
             AccessVerbindung = AccessVerbindung + AccessDatei;
 
 
-            string Kontostring = "SELECT ID, Wortlaut FROM KontoStammdaten";
+            string Kontostring = "SELECT ID, Wortlaut, Nummer FROM KontoStammdaten";
 
 
             int Nummer = 0;
@@ -948,9 +948,8 @@ namespace VelraDor
                         while (reader.Read())
                         {
 
-                            // Nummer is filled from the ID column, not from the account number
-                            // column.
-                            Nummer = reader.GetInt32(0);
+                            // Nummer is the account number, as in KontoHolen.
+                            Nummer = reader.GetInt16(2);
 
                             Bezeichnung = reader.GetString(1);
 
