@@ -60,11 +60,6 @@ namespace BradaVan
                 var result = new System.Collections.Generic.List<string>();
 
                 string line = streamReader.ReadLine();
-
-                if (line != null)
-                {
-                    existiert = true;
-                }
             }
             catch { }
 

@@ -73,10 +73,6 @@ namespace DokPatient
             if (AnzahlParams == 4)
             {
                 // args[0] ist der Pfad zum Programm, tatsächliche Argumente beginnen bei args[1]
-                string Pfad = args[0];
-
-                // args[0] is the path of the running executable, not of the program that started
-                // this one, so the three IDs are taken over whatever the path is.
                 { 
                     string TierarztID = args[1];
                     string PersonenID = args[2];

@@ -55,6 +55,7 @@ namespace BradaVan
             try
             {
                 FtpWebResponse response2 = (FtpWebResponse)reqFTP.GetResponse();
+                // A folder that lists with no lines is reachable too.
                 bolErreichbar = true;
 
                 System.IO.StreamReader streamReader = new System.IO.StreamReader(response2.GetResponseStream());
@@ -64,12 +65,6 @@ namespace BradaVan
                 string strLine = streamReader.ReadLine();
                 streamReader.Close();
                 response2.Close();
-
-                // A folder that lists with no lines is reachable too.
-                if (strLine != null)
-                {
-                    bolErreichbar = true;
-                }
 
             }
             catch

@@ -66,10 +66,6 @@ namespace BradaVan
                 StreamReader VerzeichnisStreamReader = new StreamReader(VerzeichnisResponse.GetResponseStream());
                 List<string> Verzeichnisliste = new List<string>();
                 string line = VerzeichnisStreamReader.ReadLine();
-                if (line != null)
-                {
-                    bolGefunden = true;
-                }
             }
             catch
             {
