@@ -518,8 +518,15 @@ namespace BetriebserhebungsprotokollRinder
             settings.SetValue("ConfirmOverwrite", "yes");
             settings.WriteSettings(Bullzip.PdfWriter.PdfSettingsFileType.UserDefault);
 
+            // The printer writes the PDF only after the job has been spooled, so it is waited for
+            // (up to 30 s) before the copy; an older file of the same name does not count.
+            DateTime DruckBeginn = DateTime.Now.AddSeconds(-1);
             printDocument1.PrinterSettings.PrinterName = strPrinter;
             printDocument1.Print();
+            for (int Warten = 0; Warten < 60 && !(File.Exists(strPDFDateifullname) && File.GetLastWriteTime(strPDFDateifullname) >= DruckBeginn); Warten++)
+            {
+                Thread.Sleep(500);
+            }
 
             // Ordner TGDBetriebserhebung anlegen
 
@@ -546,9 +553,12 @@ namespace BetriebserhebungsprotokollRinder
                     PfadDatei, false, true);
                 Cursor.Current = Cursors.Default;
 
-                // PDF-Dateiname in Visitendatei speichern
+                // PDF-Dateiname in Visitendatei speichern, nur wenn das PDF kopiert wurde
 
-                VisiteStammdatenSpeichern("PDFDateiname", strPDFDateiname);
+                if (KopierErfolgreich)
+                {
+                    VisiteStammdatenSpeichern("PDFDateiname", strPDFDateiname);
+                }
             }
 
             

@@ -58,10 +58,6 @@ namespace DokPers
                 // The result is cast to int, and a value of 0 counts as no ID given.
                 lngPersonenID = (int)WandleTextInZahl.TextInLong(strLadeID);
             }
-            if (lngPersonenID == 0)
-            {
-                lngPersonenID = 123;         // Achtung Testzeile für Dokumentenverwaltung
-            }
 
             // Formularhöhe: 200, Breite bleibt konstant
             this.Height = 200;

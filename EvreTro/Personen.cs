@@ -201,7 +201,7 @@ namespace EvreTro
 
         /// <summary>
         /// Stores a changed e-mail address and writes an audit entry with the old and new value. It
-        /// always returns true, even when the read, update or audit log fails.
+        /// returns false when the update or audit log fails; a failed read still lets the update run.
         /// </summary>
         public bool EMailZurPersonSpeichern(string Kennung, string Programmbezeichnung, DateTime Versionsdatum, int PersonenID, string Mailadresse)
         {
@@ -210,6 +210,7 @@ namespace EvreTro
             bool Gefunden = false;
             string NamePerson = "";
             string AdressePerson = "";
+            bool Gespeichert = true;
             // This always opens Kontakt.mdb from the working directory, unlike BemerkungEintragen,
             // which takes the file name as a parameter.
             string strV = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=Kontakt.mdb";
@@ -272,11 +273,11 @@ namespace EvreTro
                                             "</PersonenStammdaten>";
                         Protokoll.ProtokollEintragSchreiben(Kennung, strInhalt, 0, 10, "");
                     }
-                    catch { }
+                    catch { Gespeichert = false; }
                     VorData.Close();
                 }
             }
-            return true;
+            return Gespeichert;
         }
 
 

@@ -423,7 +423,7 @@ namespace Inventur
 			string Zulassungsnummer = "";
 
 			// Data Source is only the file name, so the database is looked up relative to the
-			// current working directory, not the application folder checked at start-up.
+			// current working directory, the folder that OrdnerDerAnwendung checks at start-up.
 			string ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Global.UmsatzDBName;
 
 			using ( OleDbConnection myUmsatzVerbindung = new OleDbConnection ( ConnectionString ) )

@@ -210,6 +210,20 @@ namespace Praxis.Tests
             using (Process p = Process.Start(info))
                 Assert.Contains("Huber, Hans", p.StandardOutput.ReadToEnd());
             Assert.Equal(pdf, Wert("SELECT PDFDateiname FROM TgdVisiten WHERE ID = 1"));
+            Assert.True(File.Exists(Path.Combine("TGDBetriebserhebung", pdf)));
+
+            // der Bullzip-Drucker ist angehalten: kein PDF, also kein Dateiname bei der Visite
+            File.Delete(pdf);
+            Wert("UPDATE TgdVisiten SET PDFDateiname = NULL WHERE ID = 1");
+            Action<string, string> cups = (befehl, werte) => { using (Process p = Process.Start(new ProcessStartInfo(befehl, werte) { UseShellExecute = false })) p.WaitForExit(); };
+            cups("cupsdisable", "Bullzip_PDF_Printer");
+            try { Rufen("DokumentAlsPDFerstellen"); }
+            finally
+            {
+                cups("cancel", "-a Bullzip_PDF_Printer");
+                cups("cupsenable", "Bullzip_PDF_Printer");
+            }
+            Assert.Equal(DBNull.Value, Wert("SELECT PDFDateiname FROM TgdVisiten WHERE ID = 1"));
         }
 
         [Fact]

@@ -160,6 +160,16 @@ namespace Praxis.Tests
                 liste[2, 0].Value = "kein-at-zeichen";
                 Aufrufen(form, "dataGridView1_CellEndEdit", form, new DataGridViewCellEventArgs(2, 0));
                 Assert.Equal(Color.OrangeRed, liste[2, 0].Style.BackColor);
+
+                // Kontakt.mdb ist von einem anderen Programm zum Schreiben gesperrt: nicht gespeichert, die Zelle wird rot
+                using (var sperre = new Mono.Data.Sqlite.SqliteConnection("Data Source=Kontakt.mdb;Version=3"))
+                {
+                    sperre.Open();
+                    new Mono.Data.Sqlite.SqliteCommand("BEGIN IMMEDIATE", sperre).ExecuteNonQuery();
+                    liste[2, 0].Value = "maier@example.org";
+                    Aufrufen(form, "dataGridView1_CellEndEdit", form, new DataGridViewCellEventArgs(2, 0));
+                    Assert.Equal(Color.OrangeRed, liste[2, 0].Style.BackColor);
+                }
             }
             Assert.Equal("bernd@example.org", TestHilfen.Sql("Kontakt", "SELECT EMail FROM Namensliste WHERE ID = 43"));
             string protokoll = string.Concat(Directory.GetFiles(".", "*.txt").Select(File.ReadAllText));

@@ -34,6 +34,13 @@ namespace Praxis.Tests
             using (var f = Starten())
                 Assert.Equal("Huber Hans|Dorfstraße 3, 6850 Dornbirn|Hans|05.03.1970|Maria|12.08.1972",
                     string.Join("|", new[] { "lblNamen", "lblAdresse", "txtName", "txtGeburtstag", "txtName2", "txtGeburtstag2" }.Select(n => Text(f, n))));
+            // ohne PersonenID gestartet bleibt das Formular leer, auch wenn es eine Person 123 gibt
+            TestHilfen.Sql("Kontakt", "INSERT INTO Namensliste (ID, Namen, Adresse) VALUES (123, 'Test Person', 'Teststraße 1')");
+            using (var f = new DokPers.Form1())
+            {
+                Aufruf(f, "Form1_Load", f, EventArgs.Empty);
+                Assert.Equal("", Text(f, "lblNamen"));
+            }
         }
 
         // Der gewählte Drucker ist der Bullzip-Drucker (nicht der Standarddrucker): er legt das PDF unter "Output" ab

@@ -135,7 +135,7 @@ namespace LansaRio
         public string LebensnummerAlsIso(string strOriginal, bool bolMeldungBeiFehler = false)
         {
             //strOriginal: Leere Nr:
-            if (strOriginal == "")
+            if (strOriginal.Trim().Length < 2)
             {
                 return "";
             }
@@ -144,7 +144,6 @@ namespace LansaRio
             string strNummerOhneLand = "";
             string strCode = "";
             strOriginal = strOriginal.Trim();
-            // Input shorter than two characters after trimming throws here.
             string strLand = strOriginal.Substring(0, 2);
             strLand = strLand.ToUpper();
 
